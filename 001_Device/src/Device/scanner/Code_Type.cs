@@ -1,0 +1,11 @@
+namespace Device.scanner
+{
+    public enum Code_Type
+    {
+        /// <summary>
+        /// DELAY is 0, so an unassigned Code_Type field defaults to it.
+        /// </summary>
+        DELAY,
+        NO_DELAY
+    }
+}
