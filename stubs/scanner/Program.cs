@@ -127,6 +127,8 @@ namespace ScanService
             {
                 send(client, message);
             }
+            // The client reads one message per receive: keep messages apart.
+            Thread.Sleep(100);
         }
 
         private static void send(Socket client, string message)

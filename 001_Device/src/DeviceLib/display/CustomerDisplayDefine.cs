@@ -19,6 +19,7 @@ namespace DeviceLib.display
         CHECKOUT_PRICE,
         UNIT_PRICE,
         CHANGE_PRICE,
-        CLEAR
+        CLEAR,
+        ALL//任意金额
     }
 }

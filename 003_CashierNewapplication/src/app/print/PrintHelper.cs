@@ -263,7 +263,7 @@ namespace CashierNew.application.app.print
                 customFormList.Clear();
                 foreach (CustomFormData tempForm in data.CustomForm)
                 {
-                    customFormList.Add(new PrintData($"{tempForm.FormName}：{tempForm.Value}", Font.normal, Align.left, "", true));
+                    customFormList.Add(new PrintData($"{tempForm.FormName}：{tempForm.Value}", Font.ZHONG_SIZE, Align.LEFT, "", true));
                 }
             }
 
@@ -924,21 +924,21 @@ namespace CashierNew.application.app.print
             // hold at least three strings.
             foreach (Dictionary<string, object> dic in settleAccountResult.RecordList)
             {
-                tempList.Add(new PrintData(appendLine(dic["title"].ToString(), 32), align: Align.center));
+                tempList.Add(new PrintData(appendLine(dic["title"].ToString(), 32), align: Align.CENTER));
                 List<Dictionary<string, object>> items = Json.parseArray<Dictionary<string, object>>(dic["item"].ToString());
-                PrintData listData = new PrintData(PrintDataType.list, 0);
+                PrintData listData = new PrintData(PrintDataType.LIST, 0);
                 foreach (Dictionary<string, object> item in items)
                 {
                     List<string> titles = Json.parseArray<string>(item["subTitle"].ToString());
                     listData.ListData.Add(new PrintData(titles[0], "", width: 12));
-                    listData.ListData.Add(new PrintData(titles[1], "", align: Align.center, width: 8));
+                    listData.ListData.Add(new PrintData(titles[1], "", align: Align.CENTER, width: 8));
                     listData.ListData.Add(new PrintData(titles[2], "", isLn: true, align: Align.right, width: 12));
                     List<object> detail = Json.parseArray<object>(item["detail"].ToString());
                     foreach (object jTitle in detail)
                     {
                         List<string> titles2 = Json.parseArray<string>(jTitle.ToString());
                         listData.ListData.Add(new PrintData(titles2[0], "", width: 12));
-                        listData.ListData.Add(new PrintData(titles2[1], "", align: Align.center, width: 8));
+                        listData.ListData.Add(new PrintData(titles2[1], "", align: Align.CENTER, width: 8));
                         listData.ListData.Add(new PrintData(titles2[2], "", isLn: true, align: Align.right, width: 12));
                     }
                 }
@@ -1120,21 +1120,21 @@ namespace CashierNew.application.app.print
             List<PrintData> tempList = temp["list"].ListData;
             foreach (Dictionary<string, object> dic in settleAccountResult.RecordList)
             {
-                tempList.Add(new PrintData(appendLine(dic["title"].ToString(), 32), align: Align.center));
+                tempList.Add(new PrintData(appendLine(dic["title"].ToString(), 32), align: Align.CENTER));
                 List<Dictionary<string, object>> items = Json.parseArray<Dictionary<string, object>>(dic["item"].ToString());
-                PrintData listData = new PrintData(PrintDataType.list, 0);
+                PrintData listData = new PrintData(PrintDataType.LIST, 0);
                 foreach (Dictionary<string, object> item in items)
                 {
                     List<string> titles = Json.parseArray<string>(item["subTitle"].ToString());
                     listData.ListData.Add(new PrintData(titles[0], "", width: 12));
-                    listData.ListData.Add(new PrintData(titles[1], "", align: Align.center, width: 8));
+                    listData.ListData.Add(new PrintData(titles[1], "", align: Align.CENTER, width: 8));
                     listData.ListData.Add(new PrintData(titles[2], "", isLn: true, align: Align.right, width: 12));
                     List<object> detail = Json.parseArray<object>(item["detail"].ToString());
                     foreach (object jTitle in detail)
                     {
                         List<string> titles2 = Json.parseArray<string>(jTitle.ToString());
                         listData.ListData.Add(new PrintData(titles2[0], "", width: 12));
-                        listData.ListData.Add(new PrintData(titles2[1], "", align: Align.center, width: 8));
+                        listData.ListData.Add(new PrintData(titles2[1], "", align: Align.CENTER, width: 8));
                         listData.ListData.Add(new PrintData(titles2[2], "", isLn: true, align: Align.right, width: 12));
                     }
                 }
@@ -1278,7 +1278,7 @@ namespace CashierNew.application.app.print
                 productLength = Encoding.GetEncoding("GBK").GetBytes(productString).Length;
                 switch (productData0.Font)
                 {
-                    case Font.bigger:
+                    case Font.CU_SIZE:
                         productLength *= 2;
                         break;
                     case Font.biggest:
@@ -1301,7 +1301,7 @@ namespace CashierNew.application.app.print
                     productData1.Font = itemData0.Font;
                     productData1.IsPrint = itemData0.IsPrint;
                 }
-                productData1.Align = isPrintOrderPrice ? Align.center : Align.right;
+                productData1.Align = isPrintOrderPrice ? Align.CENTER : Align.right;
                 productData1.IsLn = !isPrintOrderPrice;
                 productData1.Width = use58 ? 8 : 12;
 
@@ -1341,7 +1341,7 @@ namespace CashierNew.application.app.print
 
 
                 PrintData productData3 = new PrintData();
-                PrintData _productData4 = new PrintData(PrintDataType.newline, 0);
+                PrintData _productData4 = new PrintData(PrintDataType.BAR_CODE, 0);
                 if (!string.IsNullOrEmpty(item.SkuBarCode))
                 {
                     _productData4.IsPrint = itemData3.IsPrint;
@@ -1351,7 +1351,7 @@ namespace CashierNew.application.app.print
                     productData3.Value = item.SkuBarCode;
                     // The barcode is left aligned unless the break before it is printed, in which
                     // case the template's alignment is used.
-                    productData3.Align = _productData4.IsPrint ? itemData4.Align : Align.left;
+                    productData3.Align = _productData4.IsPrint ? itemData4.Align : Align.LEFT;
                 }
                 else
                 {
@@ -1359,7 +1359,7 @@ namespace CashierNew.application.app.print
                     _productData4.IsPrint = false;
                 }
 
-                PrintData listData = new PrintData(PrintDataType.list, 0);
+                PrintData listData = new PrintData(PrintDataType.LIST, 0);
                 foreach (ExtendFormData formData in item.ExtendForm)
                 {
                     PrintData PrintData = new PrintData($"{formData.Name}：{formData.Value}");
@@ -1418,7 +1418,7 @@ namespace CashierNew.application.app.print
                 }
                 switch (productData0.Font)
                 {
-                    case Font.bigger:
+                    case Font.CU_SIZE:
                         productLength *= 2;
                         break;
                     case Font.biggest:
@@ -1439,7 +1439,7 @@ namespace CashierNew.application.app.print
                     productData1.Font = itemData0.Font;
                     productData1.IsPrint = itemData0.IsPrint;
                 }
-                productData1.Align = isPrintOrderPrice ? Align.center : Align.right;
+                productData1.Align = isPrintOrderPrice ? Align.CENTER : Align.right;
                 productData1.IsLn = !isPrintOrderPrice;
                 productData1.Width = use58 ? 8 : 12;
 
@@ -1479,7 +1479,7 @@ namespace CashierNew.application.app.print
 
 
                 PrintData productData3 = new PrintData();
-                PrintData _productData4 = new PrintData(PrintDataType.newline, 0);
+                PrintData _productData4 = new PrintData(PrintDataType.BAR_CODE, 0);
                 if (!string.IsNullOrEmpty(item.SkuBarCode))
                 {
                     _productData4.IsPrint = itemData3.IsPrint;
@@ -1487,7 +1487,7 @@ namespace CashierNew.application.app.print
                     productData3.IsPrint = itemData4.IsPrint;
                     productData3.Font = itemData4.Font;
                     productData3.Value = item.SkuBarCode;
-                    productData3.Align = _productData4.IsPrint ? itemData4.Align : Align.left;
+                    productData3.Align = _productData4.IsPrint ? itemData4.Align : Align.LEFT;
                 }
                 else
                 {
@@ -1495,7 +1495,7 @@ namespace CashierNew.application.app.print
                     _productData4.IsPrint = false;
                 }
 
-                PrintData listData = new PrintData(PrintDataType.list, 0);
+                PrintData listData = new PrintData(PrintDataType.LIST, 0);
                 foreach (ExtendFormData formData in item.ExtendForm)
                 {
                     PrintData PrintData = new PrintData($"{formData.Name}：{formData.Value}");
@@ -1554,45 +1554,45 @@ namespace CashierNew.application.app.print
             int width = use58 ? 32 : 48;
             tempList2 = temp["otherList"].ListData;
             tempList2.Clear();
-            PrintData tempData = new PrintData("商品小计", align: Align.both, width: width);
+            PrintData tempData = new PrintData("商品小计", align: Align.LEFT_SIDE, width: width);
             tempData.Value = data.ProductAmount;
             tempList2.Add(tempData);
 
-            tempData = new PrintData("包装费", align: Align.both, width: width);
+            tempData = new PrintData("包装费", align: Align.LEFT_SIDE, width: width);
             tempData.Value = data.PackageAmount;
             tempData.CheckPrint = data.PackageAmount;
             // The decimal form replaces the string just set, so zero fees hide the line.
             tempData.CheckPrint = DecimalUtil.getDecimal(data.PackageAmount);
             tempList2.Add(tempData);
 
-            tempData = new PrintData("运费", align: Align.both, width: width);
+            tempData = new PrintData("运费", align: Align.LEFT_SIDE, width: width);
             tempData.Value = data.Freight;
             tempData.CheckPrint = data.Freight;
             tempData.CheckPrint = DecimalUtil.getDecimal(data.Freight);
             tempList2.Add(tempData);
 
-            tempData = new PrintData("邮费", align: Align.both, width: width);
+            tempData = new PrintData("邮费", align: Align.LEFT_SIDE, width: width);
             tempData.Value = data.Postage;
             tempData.CheckPrint = data.Postage;
             tempData.CheckPrint = DecimalUtil.getDecimal(data.Postage);
             tempList2.Add(tempData);
 
-            tempData = new PrintData("会员优惠", align: Align.both, width: width);
+            tempData = new PrintData("会员优惠", align: Align.LEFT_SIDE, width: width);
             tempData.Value = $"-{DecimalUtil.decimal2String(data.TradeInfo.MemberCoupon)}";
             tempData.CheckPrint = data.TradeInfo.MemberCoupon;
             tempList2.Add(tempData);
 
-            tempData = new PrintData("活动优惠", align: Align.both, width: width);
+            tempData = new PrintData("活动优惠", align: Align.LEFT_SIDE, width: width);
             tempData.Value = $"-{DecimalUtil.decimal2String(data.TradeInfo.ActivityCoupon)}";
             tempData.CheckPrint = data.TradeInfo.ActivityCoupon;
             tempList2.Add(tempData);
 
-            tempData = new PrintData("卡券优惠", align: Align.both, width: width);
+            tempData = new PrintData("卡券优惠", align: Align.LEFT_SIDE, width: width);
             tempData.Value = $"-{DecimalUtil.decimal2String(data.TradeInfo.CardCoupon)}";
             tempData.CheckPrint = data.TradeInfo.CardCoupon;
             tempList2.Add(tempData);
 
-            tempData = new PrintData("积分抵扣", align: Align.both, width: width);
+            tempData = new PrintData("积分抵扣", align: Align.LEFT_SIDE, width: width);
             tempData.Value = $"-{DecimalUtil.decimal2String(data.TradeInfo.PointDeduction)}";
             tempData.CheckPrint = data.TradeInfo.PointDeduction;
             tempList2.Add(tempData);
@@ -1671,7 +1671,7 @@ namespace CashierNew.application.app.print
             productLength = Encoding.GetEncoding("GBK").GetBytes(productString).Length;
             switch (productData.Font)
             {
-                case Font.bigger:
+                case Font.CU_SIZE:
                     productLength *= 2;
                     break;
                 case Font.biggest:
@@ -1687,7 +1687,7 @@ namespace CashierNew.application.app.print
                 productData.Width = 16;
             }
             PrintData productData1 = new PrintData($"x{data.OrderNum}");
-            productData1.Align = Align.center;
+            productData1.Align = Align.CENTER;
             productData1.IsLn = false;
             productData1.Width = 8;
 
@@ -1730,10 +1730,10 @@ namespace CashierNew.application.app.print
 
 
             tempList = temp["otherList"].ListData;
-            PrintData tempData = new PrintData("商品小计", align: Align.both, width: 32);
+            PrintData tempData = new PrintData("商品小计", align: Align.LEFT_SIDE, width: 32);
             tempData.Value = reservePriceString;
             tempList.Add(tempData);
-            tempData = new PrintData("卡券优惠", align: Align.both, width: 32);
+            tempData = new PrintData("卡券优惠", align: Align.LEFT_SIDE, width: 32);
             tempData.Value = $"-{DecimalUtil.decimal2String(data.CardDiscount)}";
             tempData.CheckPrint = data.CardDiscount;
             tempList.Add(tempData);
@@ -1924,7 +1924,7 @@ namespace CashierNew.application.app.print
                 }
                 switch (productData0.Font)
                 {
-                    case Font.bigger:
+                    case Font.CU_SIZE:
                         productLength *= 2;
                         break;
                     case Font.biggest:
@@ -1939,7 +1939,7 @@ namespace CashierNew.application.app.print
                     productData0.Width = (int)(16 * scale);
                 }
                 PrintData _productData1 = new PrintData($"x{item.Count}");
-                _productData1.Align = Align.center;
+                _productData1.Align = Align.CENTER;
                 _productData1.IsLn = false;
                 _productData1.Width = (int)(8 * scale);
 
@@ -1994,7 +1994,7 @@ namespace CashierNew.application.app.print
                 }
 
 
-                PrintData listData = new PrintData(PrintDataType.list, 0);
+                PrintData listData = new PrintData(PrintDataType.LIST, 0);
                 foreach (ExtendFormData formData in item.ExtendForm)
                 {
                     PrintData PrintData = new PrintData($"{formData.Name}：{formData.Value}");
@@ -2041,7 +2041,7 @@ namespace CashierNew.application.app.print
                 }
                 switch (productData0.Font)
                 {
-                    case Font.bigger:
+                    case Font.CU_SIZE:
                         productLength *= 2;
                         break;
                     case Font.biggest:
@@ -2056,7 +2056,7 @@ namespace CashierNew.application.app.print
                     productData0.Width = (int)(16 * scale);
                 }
                 PrintData _productData1 = new PrintData($"x{item.CancelCount}");
-                _productData1.Align = Align.center;
+                _productData1.Align = Align.CENTER;
                 _productData1.IsLn = false;
                 _productData1.Width = (int)(8 * scale);
 
@@ -2108,7 +2108,7 @@ namespace CashierNew.application.app.print
                 }
 
 
-                PrintData listData = new PrintData(PrintDataType.list, 0);
+                PrintData listData = new PrintData(PrintDataType.LIST, 0);
                 foreach (ExtendFormData formData in item.ExtendForm)
                 {
                     PrintData PrintData = new PrintData($"{formData.Name}：{formData.Value}");
@@ -2300,7 +2300,7 @@ namespace CashierNew.application.app.print
             {
                 PrintData tempData = new PrintData($"{item.ProductName}({item.Specs})");
                 tempData.Value = $"{item.ProductNum}{item.Unit}";
-                tempData.Align = Align.both;
+                tempData.Align = Align.LEFT_SIDE;
                 tempData.Width = 32;
                 temp["productList"].ListData.Add(tempData);
             }
@@ -2526,7 +2526,7 @@ namespace CashierNew.application.app.print
                 {
                     Transpond = new ComPrinter(printerDevice.TranspondPrinter.Name, printerDevice.TranspondPrinter.Param);
                 }
-                else if (printerDevice.TranspondPrinter.Type == PrinterType.lpt)
+                else if (printerDevice.TranspondPrinter.Type == PrinterType.LPT)
                 {
                     Transpond = new LPTPrinter(printerDevice.TranspondPrinter.Name);
                 }

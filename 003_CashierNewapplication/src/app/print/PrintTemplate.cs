@@ -1,5 +1,4 @@
 using CashierNew.application.model;
-using CashierNew.@base;
 using Device.print;
 using System.Collections.Generic;
 

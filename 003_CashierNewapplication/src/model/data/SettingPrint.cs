@@ -1,4 +1,4 @@
-using CashierNew.Device.print;
+using Device.print;
 using DeviceLib.print.core;
 
 namespace CashierNew.application.model.data

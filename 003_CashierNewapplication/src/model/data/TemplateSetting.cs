@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using CashierNew.application.app.print;
-using CashierNew.Device.print;
+using Device.print;
 
 namespace CashierNew.application.model.data
 {

@@ -75,22 +75,22 @@ namespace CashierNew.application.view.dialog
                     switch (cbFont.SelectedIndex)
                     {
                         case 0:
-                            currPrintData.Font = Device.print.Font.FontA;
+                            currPrintData.Font = Device.print.Font.ZHONG_SIZE;
                             currLabel.Font = MxFont.Default.font_10px;
                             break;
                         case 1:
-                            currPrintData.Font = Device.print.Font.FontB;
+                            currPrintData.Font = Device.print.Font.CU_SIZE;
                             currLabel.Font = MxFont.Default.font_12px;
                             break;
                         case 2:
-                            currPrintData.Font = Device.print.Font.FontC;
+                            currPrintData.Font = Device.print.Font.biggest;
                             currLabel.Font = MxFont.Default.font_16px;
                             break;
                     }
                     // Double-ended rows put the label text on the left and the value on the right.
                     // A font change alters the measured width, so the gap of spaces is recomputed
                     // for the new font.
-                    if (currPrintData.Align == Align.DoubleEnd)
+                    if (currPrintData.Align == Align.LEFT_SIDE)
                     {
                         bool istrue = true;
                         string text = " ";
@@ -162,7 +162,7 @@ namespace CashierNew.application.view.dialog
 
         private void showData(PrintData data)
         {
-            if (data.Type == PrintDataType.Text && data.IsTemShow)
+            if (data.Type == PrintDataType.TEXT && data.IsTemShow)
             {
                 ClickLabel label = new ClickLabel();
                 label.Text = data.Text + data.TemText;
@@ -173,23 +173,23 @@ namespace CashierNew.application.view.dialog
                 label.Size = new Size((int)((flPanel.Width - 25) * ((data.Width == 0 || data.Width == 32) ? 1 : (data.Width * 1.0 / 32))), 25);
                 switch (data.Font)
                 {
-                    case Device.print.Font.FontA:
+                    case Device.print.Font.ZHONG_SIZE:
                         label.Font = MxFont.Default.font_10px;
                         break;
-                    case Device.print.Font.FontB:
+                    case Device.print.Font.CU_SIZE:
                         label.Font = MxFont.Default.font_12px;
                         break;
-                    case Device.print.Font.FontC:
+                    case Device.print.Font.biggest:
                         label.Font = MxFont.Default.font_16px;
                         break;
                 }
                 switch (data.Align)
                 {
-                    case Align.Left:
-                    case Align.Center:
-                    case Align.Right:
+                    case Align.LEFT:
+                    case Align.CENTER:
+                    case Align.right:
                         {
-                            label.TextAlign = (data.Align == Align.Left) ? ContentAlignment.MiddleLeft : (data.Align == Align.Right) ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
+                            label.TextAlign = (data.Align == Align.LEFT) ? ContentAlignment.MiddleLeft : (data.Align == Align.right) ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
                             // Separator rows are rebuilt by padding dashes evenly on both sides of
                             // data.Text until the text nearly fills the label, which keeps the
                             // preview centred at any font size.
@@ -219,7 +219,7 @@ namespace CashierNew.application.view.dialog
                             }
                             break;
                         }
-                    case Align.DoubleEnd:
+                    case Align.LEFT_SIDE:
                         {
                             bool istrue = true;
                             string text = " ";
@@ -316,7 +316,7 @@ namespace CashierNew.application.view.dialog
                     };
                 }
             }
-            else if (data.Type == PrintDataType.Auto)
+            else if (data.Type == PrintDataType.LIST)
             {
                 foreach (var childData in data.ListData)
                 {

@@ -62,15 +62,15 @@ namespace CashierNew.application.view.dialog {
                 if (currPrintData != null) {
                     switch (cbFont.SelectedIndex) {
                         case 0:
-                            currPrintData.Font = Device.print.Font.SMALL;
+                            currPrintData.Font = Device.print.Font.ZHONG_SIZE;
                             currLabel.Font = MxFont.Default.font_10px;
                             break;
                         case 1:
-                            currPrintData.Font = Device.print.Font.MIDDLE;
+                            currPrintData.Font = Device.print.Font.CU_SIZE;
                             currLabel.Font = MxFont.Default.font_12px;
                             break;
                         case 2:
-                            currPrintData.Font = Device.print.Font.BIG;
+                            currPrintData.Font = Device.print.Font.biggest;
                             currLabel.Font = MxFont.Default.font_16px;
                             break;
                         default:
@@ -103,7 +103,7 @@ namespace CashierNew.application.view.dialog {
             // Labels are added in the template's enumeration order. listLabel keeps the same
             // order, so Up/Down moves through it.
             foreach (PrintData data in setting.TemplateSetting.CheckoutTempalte.Values) {
-                if (data.Type == PrintDataType.TEXT || data.Type == PrintDataType.BAR) {
+                if (data.Type == PrintDataType.TEXT || data.Type == PrintDataType.BAR_CODE) {
                     if (data.IsTemShow) {
                         ClickLabel lb = new ClickLabel();
                         lb.Text = data.Text + data.TemText;
@@ -120,7 +120,7 @@ namespace CashierNew.application.view.dialog {
                             case Align.CENTER:
                                 lb.TextAlign = ContentAlignment.MiddleCenter;
                                 break;
-                            case Align.RIGHT:
+                            case Align.right:
                                 lb.TextAlign = ContentAlignment.MiddleRight;
                                 break;
                             default:
@@ -128,13 +128,13 @@ namespace CashierNew.application.view.dialog {
                                 break;
                         }
                         switch (data.Font) {
-                            case Device.print.Font.SMALL:
+                            case Device.print.Font.ZHONG_SIZE:
                                 lb.Font = MxFont.Default.font_10px;
                                 break;
-                            case Device.print.Font.MIDDLE:
+                            case Device.print.Font.CU_SIZE:
                                 lb.Font = MxFont.Default.font_12px;
                                 break;
-                            case Device.print.Font.BIG:
+                            case Device.print.Font.biggest:
                                 lb.Font = MxFont.Default.font_16px;
                                 break;
                             default:
@@ -143,7 +143,7 @@ namespace CashierNew.application.view.dialog {
                         // A barcode entry previews a generated image with a fixed caption in place
                         // of its text. Its font cannot be changed (see the Visible checks in the
                         // click handler).
-                        if (data.Type == PrintDataType.BAR) {
+                        if (data.Type == PrintDataType.BAR_CODE) {
                             lb.Image = ZxingUtil.CreateBarCode(data.TemText, 120, 30, false);
                             lb.ImageAlign = ContentAlignment.TopCenter;
                             lb.Size = new Size(flPanel.Width - 25, 60);
@@ -196,8 +196,8 @@ namespace CashierNew.application.view.dialog {
                                 } else {
                                     rbHide.Select();
                                 }
-                                lbFont.Visible = data.Type != PrintDataType.BAR;
-                                cbFont.Visible = data.Type != PrintDataType.BAR;
+                                lbFont.Visible = data.Type != PrintDataType.BAR_CODE;
+                                cbFont.Visible = data.Type != PrintDataType.BAR_CODE;
                                 // currLabel and currPrintData are reassigned before this line. The
                                 // font handler that fires here therefore writes to the clicked
                                 // entry, not the previous one.

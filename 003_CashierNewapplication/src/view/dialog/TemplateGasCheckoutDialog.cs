@@ -112,17 +112,17 @@ namespace CashierNew.application.view.dialog
                     switch (cbFont.SelectedIndex)
                     {
                         case 0:
-                            this.currPrintData.Font = Device.print.Font.Small;
+                            this.currPrintData.Font = Device.print.Font.ZHONG_SIZE;
                             this.currLabel.Font = MxFont.Default.font_10px;
                             break;
 
                         case 1:
-                            this.currPrintData.Font = Device.print.Font.Middle;
+                            this.currPrintData.Font = Device.print.Font.CU_SIZE;
                             this.currLabel.Font = MxFont.Default.font_12px;
                             break;
 
                         case 2:
-                            this.currPrintData.Font = Device.print.Font.Large;
+                            this.currPrintData.Font = Device.print.Font.biggest;
                             this.currLabel.Font = MxFont.Default.font_16px;
                             break;
                     }
@@ -163,8 +163,8 @@ namespace CashierNew.application.view.dialog
 
             foreach (var data in setting.TemplateSetting.GasTemplate.Values)
             {
-                if ((data.Type == PrintDataType.TypeText
-               || data.Type == PrintDataType.TypeBarcode)
+                if ((data.Type == PrintDataType.TEXT
+               || data.Type == PrintDataType.BAR_CODE)
                && data.IsTemShow)
                 {
                     var label = new ClickLabel()
@@ -188,11 +188,11 @@ namespace CashierNew.application.view.dialog
 
                     switch (data.Align)
                     {
-                        case Align.Center:
+                        case Align.CENTER:
                             label.TextAlign = ContentAlignment.MiddleCenter;
                             break;
 
-                        case Align.LeftRight:
+                        case Align.LEFT_SIDE:
                             label.TextAlign = ContentAlignment.MiddleRight;
                             break;
                         default:
@@ -202,21 +202,21 @@ namespace CashierNew.application.view.dialog
 
                     switch (data.Font)
                     {
-                        case Device.print.Font.Small:
+                        case Device.print.Font.ZHONG_SIZE:
                             label.Font = MxFont.Default.font_10px;
                             break;
 
-                        case Device.print.Font.Middle:
+                        case Device.print.Font.CU_SIZE:
                             label.Font = MxFont.Default.font_12px;
 
                             break;
-                        case Device.print.Font.Large:
+                        case Device.print.Font.biggest:
                             label.Font = MxFont.Default.font_16px;
                             break;
                     }
 
 
-                    if (data.Type == PrintDataType.TypeBarcode)
+                    if (data.Type == PrintDataType.BAR_CODE)
                     {
                         label.Image = ZxingUtil.CreateBarCode(data.TemText, 120, 30, false);
                         label.ImageAlign = ContentAlignment.TopCenter;
@@ -298,8 +298,8 @@ namespace CashierNew.application.view.dialog
 
                             // Barcode lines have no font choice, so the font controls are hidden
                             // while one is selected.
-                            this.lbFont.Visible = data.Type != PrintDataType.TypeBarcode;
-                            this.cbFont.Visible = data.Type != PrintDataType.TypeBarcode;
+                            this.lbFont.Visible = data.Type != PrintDataType.BAR_CODE;
+                            this.cbFont.Visible = data.Type != PrintDataType.BAR_CODE;
 
                             // Same index mapping as in the constructor; this also updates
                             // currLabel's font through SelectedIndexChanged.

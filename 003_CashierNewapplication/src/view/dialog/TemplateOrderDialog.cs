@@ -104,15 +104,15 @@ namespace CashierNew.application.view.dialog
                     switch(cbFont.SelectedIndex)
                     {
                         case 0:
-                            currPrintData.Font = Device.print.Font.small;
+                            currPrintData.Font = Device.print.Font.ZHONG_SIZE;
                             currLabel.Font = MxFont.Default.font_10px;
                             break;
                         case 1:
-                            currPrintData.Font = Device.print.Font.middle;
+                            currPrintData.Font = Device.print.Font.CU_SIZE;
                             currLabel.Font = MxFont.Default.font_12px;
                             break;
                         case 2:
-                            currPrintData.Font = Device.print.Font.big;
+                            currPrintData.Font = Device.print.Font.biggest;
                             currLabel.Font = MxFont.Default.font_16px;
                             break;
                     }
@@ -121,7 +121,7 @@ namespace CashierNew.application.view.dialog
                     // line reaches within 5 px of the label width, pushing TemText to the right
                     // edge. The padding must be redone here because the new font changes the
                     // measured width.
-                    if(currPrintData.Align == Device.print.Align.centerLeft)
+                    if(currPrintData.Align == Device.print.Align.LEFT_SIDE)
                     {
                         bool Flag = true;
                         string tem = " ";
@@ -197,7 +197,7 @@ namespace CashierNew.application.view.dialog
         {
             // Only text and barcode rows with IsTemShow get a label. Any other row type produces
             // nothing.
-            if(data.Type == Device.print.PrintDataType.text || data.Type == Device.print.PrintDataType.barCode)
+            if(data.Type == Device.print.PrintDataType.TEXT || data.Type == Device.print.PrintDataType.BAR_CODE)
             {
                 if(data.IsTemShow)
                 {
@@ -207,23 +207,23 @@ namespace CashierNew.application.view.dialog
                     lb.Size = new Size(flPanel.Width - 25, 25);
                     switch(data.Font)
                     {
-                        case Device.print.Font.small:
+                        case Device.print.Font.ZHONG_SIZE:
                             lb.Font = MxFont.Default.font_10px;
                             break;
-                        case Device.print.Font.middle:
+                        case Device.print.Font.CU_SIZE:
                             lb.Font = MxFont.Default.font_12px;
                             break;
-                        case Device.print.Font.big:
+                        case Device.print.Font.biggest:
                             lb.Font = MxFont.Default.font_16px;
                             break;
                     }
 
                     switch(data.Align)
                     {
-                        case Device.print.Align.left:
+                        case Device.print.Align.LEFT:
                             lb.TextAlign = ContentAlignment.MiddleLeft;
                             break;
-                        case Device.print.Align.center:
+                        case Device.print.Align.CENTER:
                             lb.TextAlign = ContentAlignment.MiddleCenter;
                             // Divider rows grow with one dash on each side per pass until they are
                             // within 10 px of the label width. They are rebuilt from Text alone,
@@ -254,7 +254,7 @@ namespace CashierNew.application.view.dialog
                         case Device.print.Align.right:
                             lb.TextAlign = ContentAlignment.MiddleRight;
                             break;
-                        case Device.print.Align.centerLeft:
+                        case Device.print.Align.LEFT_SIDE:
                             bool Flag2 = true;
                             string tem2 = " ";
                             string texContext2 = string.Empty;
@@ -281,7 +281,7 @@ namespace CashierNew.application.view.dialog
 
                     // Barcode rows override the size, alignment and text set above. The image is
                     // drawn from TemText and the label is made 60 px tall to fit it.
-                    if(data.Type == Device.print.PrintDataType.barCode)
+                    if(data.Type == Device.print.PrintDataType.BAR_CODE)
                     {
                         lb.Image = ZxingUtil.CreateBarCode(data.TemText, 120, 30, false);
                         lb.ImageAlign = ContentAlignment.TopCenter;
@@ -357,8 +357,8 @@ namespace CashierNew.application.view.dialog
                         }
 
                         // Barcode rows have no font choice.
-                        lbFont.Visible = data.Type != Device.print.PrintDataType.barCode;
-                        cbFont.Visible = data.Type != Device.print.PrintDataType.barCode;
+                        lbFont.Visible = data.Type != Device.print.PrintDataType.BAR_CODE;
+                        cbFont.Visible = data.Type != Device.print.PrintDataType.BAR_CODE;
                         // This fires SelectedIndexChanged, which applies the chosen font and
                         // padding to this label.
                         cbFont.SelectedIndex = (int)data.Font - 1;
@@ -368,7 +368,7 @@ namespace CashierNew.application.view.dialog
             }
             // Loop entries have no label of their own. Their children are shown in place,
             // recursively, keeping template order.
-            if(data.Type == PrintDataType.loop)
+            if(data.Type == PrintDataType.LIST)
             {
                 foreach(PrintData child in data.ListData)
                 {

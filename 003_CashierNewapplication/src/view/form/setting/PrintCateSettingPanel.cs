@@ -3,9 +3,7 @@ namespace CashierNew.application.view.form.setting
     using CashierNew.application.app.manage;
     using CashierNew.application.app.network;
     using CashierNew.application.app.print;
-    using CashierNew.application.app.service.mqtt;
     using CashierNew.application.app.utils;
-    using CashierNew.application.app.websocket;
     using CashierNew.application.model;
     using CashierNew.application.model.data;
     using CashierNew.application.view.adapter;
@@ -164,7 +162,7 @@ namespace CashierNew.application.view.form.setting
                 switch (cbPrinterType.SelectedIndex)
                 {
                     //选中打印机
-                    case (int)PrinterType.NONE:
+                    case (int)PrinterType.none:
                         // NONE offers no label option, so the panel is not re-added.
                         this.tpCate.Controls.Remove(this.flLabelSetting);
                         this.lbPrinter.Visible = true;
@@ -192,7 +190,7 @@ namespace CashierNew.application.view.form.setting
                         this.cbPrinter.Visible = true;
                         break;
                     //选中串口打印机
-                    case (int)PrinterType.COM:
+                    case (int)PrinterType.com:
                         this.tpCate.Controls.Remove(this.flLabelSetting);
                         // Baud rate occupies columns 2 and 3 of row 2, leaving only column 4 for
                         // the label options.
@@ -355,7 +353,7 @@ namespace CashierNew.application.view.form.setting
             switch ((PrinterType)cbPrinterType.SelectedIndex)
             {
                 //没有选中打印机
-                case (PrinterType.NONE):
+                case (PrinterType.none):
                     DialogManage.getInstance().showToast("请选择打印机");
                     return null;
                 //网络打印机
@@ -380,7 +378,7 @@ namespace CashierNew.application.view.form.setting
                     data.PrinterTag = (string)cbPrinter.SelectedItem;
                     break;
                 //串口打印机
-                case (PrinterType.COM):
+                case (PrinterType.com):
                     if (cbPrinter.SelectedItem == null)
                     {
                         DialogManage.getInstance().showToast("请选择串口打印机");
