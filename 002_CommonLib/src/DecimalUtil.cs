@@ -4,7 +4,7 @@ using System.Text;
 
 namespace CommonLib
 {
-    public class DecimalUtil
+    public static class DecimalUtil
     {
 
         public enum DecimalRule
@@ -35,7 +35,7 @@ namespace CommonLib
             return decimal.Parse(d.ToString("#0"));
         }
 
-        public static string decimal2String(decimal d)
+        public static string decimal2String(this decimal d)
         {
             return decimalFloor_2(d).ToString();
         }
@@ -54,7 +54,7 @@ namespace CommonLib
         /// Any text decimal.Parse rejects, including null, becomes 0, so 0 and invalid input cannot
         /// be told apart.
         /// </summary>
-        public static decimal getDecimal(string s)
+        public static decimal getDecimal(this string s)
         {
             decimal result;
             try

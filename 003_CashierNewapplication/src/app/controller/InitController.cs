@@ -10,17 +10,15 @@ using CashierNew.application.model;
 using CashierNew.application.model.data;
 using CashierNew.application.app.print;
 using CashierNew.application.app.controller.scaner;
-using CashierNew.Model;
 using Microsoft.Practices.EnterpriseLibrary.PolicyInjection;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
-using CashierNew.CashierStatus;
 using System.Timers;
 using CommonLib;
 using CommonLib.utils;
-using CashierNew.application.app.view.suspend;
+using CashierNew.application.view.suspend;
 using CashierNew.Properties;
 using DeviceLib;
 

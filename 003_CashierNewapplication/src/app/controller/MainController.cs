@@ -91,7 +91,7 @@ namespace CashierNew.application.app.controller
             {
                 // A reading is used when its type matches the configured type, or the setting is
                 // ALL, or the reading is TOTAL.
-                if (displayData.AmountType == type || displayData.AmountType == DeviceLib.display.DisplayAmountType.ALL || type == DeviceLib.display.DisplayAmountType.TOTAL ||
+                if (displayData.AmountType == type || displayData.AmountType == DeviceLib.display.DisplayAmountType.ALL || type == DeviceLib.display.DisplayAmountType.TOTAL_PRICE ||
                     (type == DeviceLib.display.DisplayAmountType.ALL && displayData.AmountType == DeviceLib.display.DisplayAmountType.ALL))
                 {
                     requestAmount(amount);
@@ -472,7 +472,7 @@ namespace CashierNew.application.app.controller
                 return false;
             }
             // 抹零不支持会员支付和挂账支付
-            if (payData.PayFor == 1 && CashierConfig.getCheckoutSetting().MolingSettingType != DecimalUtil.DecimalRule.NONE)
+            if (payData.PayFor == 1 && CashierConfig.getCheckoutSetting().MolingSettingType != DecimalUtil.DecimalRule.RULE_NONE)
             {
                 payData.Amount = DecimalUtil.decimal2StrByRule(DecimalUtil.getDecimal(amount),
                     CashierConfig.getCheckoutSetting().MolingSettingType);

@@ -19,6 +19,7 @@ namespace CashierNew.application.app.controller
 	/// </summary>
 	internal class MemberController : MarshalByRefObject
 	{
+		public const string MEMBER_RECHARGE = "member_recharge";
 		private static MemberController instance;
 
 		/// <summary>

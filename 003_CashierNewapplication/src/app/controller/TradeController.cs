@@ -3,7 +3,6 @@ using CashierNew.application.app.manage;
 using CashierNew.application.app.network;
 using CashierNew.application.model;
 using CashierNew.application.model.data;
-using CashierNew.application.model.request;
 using CashierNew.application.model.result;
 using CashierNew.application.view.dialog;
 using CashierNew.application.view.form;
@@ -82,7 +81,7 @@ namespace CashierNew.application.app.controller
                 return;
             }
 
-            HttpAction.checkPayStatus(tradeData.TradeId, tradeData.PayType);
+            HttpAction.checkPayStatus(tradeData.TradeId, tradeData.PayType, true);
         }
 
         /// <summary>

@@ -196,11 +196,12 @@ namespace CashierNew.application.app.manage
             //  配置父亲菜单容器
             if (paren.childContainer != null)
             {
+                BaseForm childForm;
                 //  如果子菜单中有对应的子菜单时候
                 if (formMap.ContainsKey(tName))
                 {
                     //  拿到移动的子菜单
-                    BaseForm childForm = formMap[type.FullName];
+                    childForm = formMap[type.FullName];
                     // An existing page is added to this parent's container if it is missing, then
                     // shown. All control work runs on the parent's UI thread.
                     if (paren.InvokeRequired)
@@ -228,7 +229,7 @@ namespace CashierNew.application.app.manage
                 }
 
                 //  获取需要显示的实例类
-                BaseForm childForm = (BaseForm)type.Assembly.CreateInstance(type.FullName);
+                childForm = (BaseForm)type.Assembly.CreateInstance(type.FullName);
 
                 //  这个childform将会是要显示的子窗体
                 childForm.IsChildForm = true;

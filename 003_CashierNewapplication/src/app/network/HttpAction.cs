@@ -15,7 +15,6 @@ using CashierNew.application.view.dialog.Toast;
 using CashierNew.application.view.form;
 using CashierNew.Properties;
 using CommonLib;
-using CommonLib.config;
 using CommonLib.utils;
 using log4net;
 using Microsoft.Practices.EnterpriseLibrary.PolicyInjection;

@@ -6,13 +6,9 @@ using WebSocketSharp;
 using WebSocketSharp.Net;
 
 using CommonLib;
-using CashierNew.application.app.constant;
-using CashierNew.application.app.exception;
 using CashierNew.application.app.manage;
 using CashierNew.application.app.print;
 using CashierNew.application.app.utils;
-using CashierNew.application.controller;
-using CashierNew.Controls;
 using CashierNew.application.app.controller;
 using CashierNew.application.model;
 using CashierNew.application.model.data;

@@ -8,12 +8,10 @@ using CommonLib.utils;
 using RestSharp;
 
 using CashierNew.application.app.manage;
-using CashierNew.application.controller;
 using CashierNew.application.data.result;
 using CashierNew.application.model;
 using CashierNew.application.model.result;
 using CashierNew.application.app.utils;
-using CashierNew.application.app.log;
 using log4net;
 
 namespace CashierNew.application.app.network

@@ -239,7 +239,7 @@ namespace CashierNew.application.app.print
                 temp["advertisementTips"].IsPrint = false;
             }
             //积分小票
-            PointTicketInfoData pointTicket = data.PointTicket;
+            PointTicketData pointTicket = data.PointTicket;
             // The points ticket QR needs the print flag set to 1 and a non-empty URL.
             if (pointTicket != null && pointTicket.IsPrint == 1 && !string.IsNullOrEmpty(pointTicket.TicketUrl))
             {

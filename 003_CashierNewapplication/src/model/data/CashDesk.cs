@@ -1,4 +1,3 @@
-using CashierNew.business;
 using CommonLib;
 
 namespace CashierNew.application.model.data

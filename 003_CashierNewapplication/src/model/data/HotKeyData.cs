@@ -1,6 +1,3 @@
-using CommonLib.Vo;
-using CashierNew.extend;
-using CashierNew.business;
 
 namespace CashierNew.application.model.data
 {

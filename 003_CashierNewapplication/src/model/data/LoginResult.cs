@@ -1,4 +1,3 @@
-using CashierNew.db.model;
 
 namespace CashierNew.application.model.data
 {

@@ -1,5 +1,3 @@
-using CashierNew.application.Step;
-using CashierNew.view.stepEdit;
 using System;
 
 namespace CashierNew.application.model.data

@@ -2,7 +2,6 @@ using CashierNew.application.app.network;
 using CashierNew.application.app.utils;
 using CashierNew.application.model;
 using CashierNew.application.model.data;
-using CashierNew.application.view.activity;
 using CashierNew.application.view.dialog;
 using CashierNew.application.view.widget;
 using CashierNew.Properties;

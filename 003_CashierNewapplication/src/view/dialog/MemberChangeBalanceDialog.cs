@@ -1,7 +1,6 @@
 using CashierNew.application.app.attribute;
 using CashierNew.application.app.manage;
 using CashierNew.application.app.network;
-using CashierNew.application.app.printer;
 using CashierNew.application.model;
 using CashierNew.application.model.data;
 using CashierNew.application.view.widget;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CashierNew.application.app.manage;
 using CashierNew.application.app.network;
-using CashierNew.application.model.bridge;
 using CashierNew.application.model.data;
 using CashierNew.application.model.result;
 using CashierNew.application.view.widget;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using CashierNew.application.model.data;
 using CashierNew.Properties;
 using CashierNew.application.app.manage;
-using CashierNew.application.view.frame;
 using CashierNew.application.app.network;
 
 namespace CashierNew.application.view.dialog {

@@ -2,7 +2,6 @@ using CashierNew.application.app.controller;
 using CashierNew.application.app.manage;
 using CashierNew.application.model;
 using CashierNew.application.model.data;
-using CashierNew.application.model.request;
 using CashierNew.application.view.dialog;
 using CCWin.SkinClass;
 using CommonLib;
