@@ -1,4 +1,4 @@
-// Stand-in for CSkin (CCWin.SkinClass, CCWin.MobileStyle): the enums the skinned controls use.
+// Stand-in for CSkin (CCWin.SkinClass, CCWin.MobileStyle): the enums the skinned controls use and Conversion.
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -17,6 +17,17 @@ namespace CCWin
 
 namespace CCWin.SkinClass
 {
+    /// <summary>
+    /// Value conversion helper (ScanerController reads the scanner's code type through it).
+    /// </summary>
+    public static class Conversion
+    {
+        public static int ToInt32(object value)
+        {
+            return System.Convert.ToInt32(value);
+        }
+    }
+
     public enum ControlState
     {
         Normal,

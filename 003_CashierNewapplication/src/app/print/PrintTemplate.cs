@@ -767,14 +767,14 @@ namespace CashierNew.application.app.print
                 // The widths come in pairs that add up to 24 (14 + 10 and 12 + 12), matching the
                 // 24-wide full-row entries in this branch.
                 printOrder["order"] = new PrintData("", Align.LEFT, 14, false);
-                printOrder["index"] = new PrintData("", Align.RIGHT, 10, true);
+                printOrder["index"] = new PrintData("", Align.right, 10, true);
                 printOrder["productName"] = new PrintData("", Align.LEFT, 14, false);
-                printOrder["price"] = new PrintData("", Align.RIGHT, 10, true);
+                printOrder["price"] = new PrintData("", Align.right, 10, true);
                 printOrder["property"] = new PrintData("", Align.LEFT, 24, true);
                 printOrder["subbranchName"] = new PrintData("", Align.LEFT, 24, true);
                 printOrder["phone"] = new PrintData("", Align.LEFT, 24, true);
                 printOrder["lbDate"] = new PrintData("打印时间", Align.LEFT, 12, false);
-                printOrder["printTime"] = new PrintData("", Align.RIGHT, 12, true);
+                printOrder["printTime"] = new PrintData("", Align.right, 12, true);
                 printOrder["remark"] = new PrintData("", Align.LEFT, 24, true);
                 printOrder["extendFormList"] = new PrintData(PrintDataType.LIST, 0);
             }
@@ -820,7 +820,7 @@ namespace CashierNew.application.app.print
             data1.Width = 8;
             printOrder["detailList"].ListData.Add(data1);
             data1 = new PrintData("3.00", Font.ZHONG_SIZE, Align.LEFT, "");
-            data1.Align = Align.RIGHT;
+            data1.Align = Align.right;
             data1.Width = 8;
             printOrder["detailList"].ListData.Add(data1);
             printOrder["detailList"].ListData.Add(new PrintData("规格/属性"));    //规格/属性
