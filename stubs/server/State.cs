@@ -45,10 +45,11 @@ namespace CashierServer
 
         public State(string file)
         {
+            I = this;
             Data = JObject.Parse(File.ReadAllText(file));
             DateTime now = DateTime.Now;
             // Seeded orders, deposits and trades carry offsets from now rather than fixed dates.
-            foreach (JObject o in arr("orders")) PayApi.seedOrder(o, now);
+            foreach (JObject o in arr("orders")) OrderApi.seedOrder(o, now);
             foreach (JObject d in arr("deposits"))
             {
                 d["depositTime"] = fmt(now.AddDays(-(int)d.Value<long>("daysAgo")));
