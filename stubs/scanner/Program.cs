@@ -4,7 +4,7 @@
 // codes file, as "scanCode {"type":N,"code":"..."}". The type comes from the rules the client
 // sent (Device.scanner.ScanerHook.getCodeType): a product code is PRODUCT, any other code is a
 // payment code (NO_DELAY).
-//   mono ScanService.exe [codes-file]     (default codes file: scan_codes.txt beside the exe)
+//   mono ScanService.exe [codes-file]     (default: $SCAN_CODES_FILE, else scan_codes.txt beside the exe)
 using Device.scanner;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -28,7 +28,7 @@ namespace ScanService
 
         static void Main(string[] args)
         {
-            string file = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "scan_codes.txt");
+            string file = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("SCAN_CODES_FILE") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "scan_codes.txt");
             TcpListener listener = new TcpListener(IPAddress.Loopback, PORT);
             listener.Start();
             Console.WriteLine($"ScanService stand-in on 127.0.0.1:{PORT}; codes from stdin and {file}");
