@@ -142,6 +142,7 @@ namespace CashierNew.application.app.controller
             IdentifyUtil.start();
             // 连接HID扫码枪
             ScanerController.getInstance().InitSocket();
+            FaceController.getInstance().init((CashierConfig.getUserConfig().getValue("face_setting") ?? "{}").parseObject<SettingFace>().PortName);
             OpenOrStopMoseHook();
             // 连接打印机
             PrintHelper.getInstance().initTraspondPrinter();

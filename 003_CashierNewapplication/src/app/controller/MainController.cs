@@ -702,6 +702,7 @@ namespace CashierNew.application.app.controller
 
         public void refreshPayResult(PayData payData, PayResult payResult, string payStatus)
         {
+            if (payData.IsFromFacePay == 1 && !payStatus.Equals(PayStatusCode.USERPAYING) && !payStatus.Equals(PayStatusCode.NOTPAY)) FaceController.getInstance().sendData(FunctionId.PAY_RESULT, payStatus);
             switch (payStatus)
             {
                 case PayStatusCode.SUCCESS:
@@ -1001,8 +1002,8 @@ namespace CashierNew.application.app.controller
                     break;
             }
             String amount = tradeData.IncomeAmount.ToString();
-            amount = amount.Replace(@"0+?$", "");//去掉后面无用的零
-            amount = amount.Replace(@"[.]$", "");//如小数点后面全是零则去掉小数点
+            amount = System.Text.RegularExpressions.Regex.Replace(amount, @"0+?$", "");//去掉后面无用的零
+            amount = System.Text.RegularExpressions.Regex.Replace(amount, @"[.]$", "");//如小数点后面全是零则去掉小数点
             String date = tradeData.CreateTime;
             try
             {
@@ -1212,8 +1213,8 @@ namespace CashierNew.application.app.controller
                         }
                     }
                     String orderNum = tradeData.getGasOrderAmount().ToString();
-                    orderNum = orderNum.Replace(@"0+?$", "");//去掉后面无用的零
-                    orderNum = orderNum.Replace(@"[.]$", "");//如小数点后面全是零则去掉小数点
+                    orderNum = System.Text.RegularExpressions.Regex.Replace(orderNum, @"0+?$", "");//去掉后面无用的零
+                    orderNum = System.Text.RegularExpressions.Regex.Replace(orderNum, @"[.]$", "");//如小数点后面全是零则去掉小数点
                     voice.Add(orderNum);
                     voice.Add("元");
                     if (CashierPool.checkoutSetting.GasVoice == SettingCheckout.GasVoiceType.ACCOUNT_AMOUNT_COUPON || CashierPool.checkoutSetting.GasVoice == SettingCheckout.GasVoiceType.GUN_PAY_TYPE_COUPON)
@@ -1224,8 +1225,8 @@ namespace CashierNew.application.app.controller
                         {
                             voice.Add("优惠");
                             String couponAmountStr = couponAmount.ToString();
-                            couponAmountStr = couponAmountStr.Replace(@"0+?$", "");//去掉后面无用的零
-                            couponAmountStr = couponAmountStr.Replace(@"[.]$", "");//如小数点后面全是零则去掉小数点
+                            couponAmountStr = System.Text.RegularExpressions.Regex.Replace(couponAmountStr, @"0+?$", "");//去掉后面无用的零
+                            couponAmountStr = System.Text.RegularExpressions.Regex.Replace(couponAmountStr, @"[.]$", "");//如小数点后面全是零则去掉小数点
                             voice.Add(couponAmountStr);
                             voice.Add("元");
                         }
@@ -1279,8 +1280,8 @@ namespace CashierNew.application.app.controller
                 case SettingCheckout.VoidType.TIPS_AMOUNT:
                 case SettingCheckout.VoidType.ACCOUNT_AMOUNT:
                     String orderNum = tradeData.IncomeAmount.ToString();
-                    orderNum = orderNum.Replace(@"0+?$", "");//去掉后面无用的零
-                    orderNum = orderNum.Replace(@"[.]$", "");//如小数点后面全是零则去掉小数点
+                    orderNum = System.Text.RegularExpressions.Regex.Replace(orderNum, @"0+?$", "");//去掉后面无用的零
+                    orderNum = System.Text.RegularExpressions.Regex.Replace(orderNum, @"[.]$", "");//如小数点后面全是零则去掉小数点
                     voice.Add(orderNum);
                     voice.Add("元");
                     break;
@@ -1292,8 +1293,8 @@ namespace CashierNew.application.app.controller
                 case SettingCheckout.VoidType.ACCOUNT_AMOUNT_COUPON:
                     //订单金额
                     String orderMoney = tradeData.OrderAmount.ToString();
-                    orderMoney = orderMoney.Replace(@"0+?$", "");//去掉后面无用的零
-                    orderMoney = orderMoney.Replace(@"[.]$", "");//如小数点后面全是零则去掉小数点
+                    orderMoney = System.Text.RegularExpressions.Regex.Replace(orderMoney, @"0+?$", "");//去掉后面无用的零
+                    orderMoney = System.Text.RegularExpressions.Regex.Replace(orderMoney, @"[.]$", "");//如小数点后面全是零则去掉小数点
                     voice.Add(orderMoney);
                     voice.Add("元");
                     //优惠金额
@@ -1302,8 +1303,8 @@ namespace CashierNew.application.app.controller
                     {
                         voice.Add("优惠");
                         String couponAmountStr = couponAmount.ToString();
-                        couponAmountStr = couponAmountStr.Replace(@"0+?$", "");//去掉后面无用的零
-                        couponAmountStr = couponAmountStr.Replace(@"[.]$", "");//如小数点后面全是零则去掉小数点
+                        couponAmountStr = System.Text.RegularExpressions.Regex.Replace(couponAmountStr, @"0+?$", "");//去掉后面无用的零
+                        couponAmountStr = System.Text.RegularExpressions.Regex.Replace(couponAmountStr, @"[.]$", "");//如小数点后面全是零则去掉小数点
                         voice.Add(couponAmountStr);
                         voice.Add("元");
                     }
@@ -1311,8 +1312,8 @@ namespace CashierNew.application.app.controller
                 case SettingCheckout.VoidType.ORDER_AMOUNT:
                     //订单金额
                     String orderMoney1 = tradeData.OrderAmount.ToString();
-                    orderMoney1 = orderMoney1.Replace(@"0+?$", "");//去掉后面无用的零
-                    orderMoney1 = orderMoney1.Replace(@"[.]$", "");//如小数点后面全是零则去掉小数点
+                    orderMoney1 = System.Text.RegularExpressions.Regex.Replace(orderMoney1, @"0+?$", "");//去掉后面无用的零
+                    orderMoney1 = System.Text.RegularExpressions.Regex.Replace(orderMoney1, @"[.]$", "");//如小数点后面全是零则去掉小数点
                     voice.Add(orderMoney1);
                     voice.Add("元");
                     break;

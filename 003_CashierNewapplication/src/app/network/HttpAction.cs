@@ -843,6 +843,7 @@ namespace CashierNew.application.app.network
             // codeId falls back to 0 when no cash desk or current code is bound.
             data.Add("codeId", codeId);
             data.Add("hbFqNum", payData.HbFqNum);
+            data.Add("payAccount", payData.PayAccount);
             data.Add("isAuthCodeMemberPay", payData.IsAuthCodeMemberPay);
             data.Add("notMember", payData.NotMember);
             post("/api/Pay/v3Micropay", data, new HttpListener(delegate (HttpResult httpResult)

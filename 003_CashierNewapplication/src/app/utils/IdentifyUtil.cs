@@ -612,7 +612,7 @@ namespace CashierNew.application.app.utils
         {
             LogHelper.Info("stop-monitor");
             findHWND = IntPtr.Zero;
-            MainController.requestAmount();
+            MainController.requestAmount("");
             if (timer != null)
             {
                 timer.Enabled = false;
