@@ -15,7 +15,7 @@ namespace CashierNew.application.view.form.setting
     using Device.print;
     using System;
     using System.Collections.Generic;
-    using System.Drawing;
+    using System.Drawing; using Font = System.Drawing.Font;
     using System.Windows.Forms;
     using System.ComponentModel;
     /// <summary>
@@ -313,7 +313,7 @@ namespace CashierNew.application.view.form.setting
                 DialogManage.getInstance().showToast("请输入打印机名称");
                 return;
             }
-            HttpAction.updateCatePrinter(printer);
+            HttpAction.updateCatePrinter(printer, 0);
         }
 
         public override void saveData()
