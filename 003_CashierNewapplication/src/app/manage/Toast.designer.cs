@@ -24,7 +24,7 @@ namespace CashierNew.application.app.manage
             // 
             labelBody.AutoSize = true;
             labelBody.BackColor = System.Drawing.Color.Transparent;
-            labelBody.Dock = System.Windows.Forms.DockStyle.Fill;
+            labelBody.Dock = System.Windows.Forms.DockStyle.None;
             labelBody.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             labelBody.ForeColor = System.Drawing.Color.White;
             labelBody.Location = new System.Drawing.Point(0, 19);
