@@ -12,10 +12,13 @@ namespace CashierServer
 
         // apiOrderStatus: 1 new, 2 accepted, 3 delivering, 4 finished, 5 refused, 6 cancelled.
         static readonly string[] orderTexts = { "", "待接单", "已接单", "配送中", "已完成", "已拒单", "已取消" };
-        // reserve orderStatus: 0 waiting, 1 accepted, 2 finished, 3 refused, 4 expired, 5 cancelled.
-        static readonly string[] reserveTexts = { "待接单", "已接单", "已完成", "已拒绝", "已过期", "已取消" };
-        // deposit status: 0 waiting for the customer, 1 deposited, 2 all taken, 3 cancelled, 4 expired-taken.
-        static readonly string[] depositTexts = { "待确认", "寄存中", "已取完", "已取消", "逾期已取" };
+        // reserve orderStatus (PrintHelper.printBookOrder: 3 finished; cancelBookOrder: 4 expired):
+        // 0 waiting, 1 accepted, 2 refused, 3 finished, 4 expired, 5 cancelled.
+        // reserve payStatus: 0 unpaid, 2 paid (printBookOrder), 3 refunded; payFrom 1 online, 2 at the shop.
+        static readonly string[] reserveTexts = { "待接单", "已接单", "已拒绝", "已完成", "已过期", "已取消" };
+        // deposit status as SaveDetailDialog reads it: 1 deposited, 2 expired by the system, 3 taken, 4 expired
+        // (shown for a deposited item past expiredTime); the server adds 0 waiting for the customer and 5 cancelled.
+        static readonly string[] depositTexts = { "待确认", "寄存中", "自动过期", "已取完", "已过期", "已取消" };
 
         public static void register()
         {
@@ -86,7 +89,7 @@ namespace CashierServer
             r["/api/Reserve/orderList"] = reserveList;
             r["/api/Reserve/orderSearch"] = reserveList;
             r["/api/Reserve/orderAccept"] = q => { JObject o = reserve(q.Long("reserveOrderId")); needR(o, 0, "接单"); o["orderStatus"] = 1; return reserveView(o); };
-            r["/api/Reserve/OrderRefuse"] = q => { JObject o = reserve(q.Long("reserveOrderId")); needR(o, 0, "拒绝"); o["orderStatus"] = 3; o["refundReason"] = q.Str("refundReason"); reserveRefund(o, q); return reserveView(o); };
+            r["/api/Reserve/OrderRefuse"] = q => { JObject o = reserve(q.Long("reserveOrderId")); needR(o, 0, "拒绝"); o["orderStatus"] = 2; o["refundReason"] = q.Str("refundReason"); reserveRefund(o, q); return reserveView(o); };
             r["/api/Reserve/OrderCancel"] = q =>
             {
                 JObject o = reserve(q.Long("reserveOrderId"));
@@ -97,7 +100,7 @@ namespace CashierServer
                 reserveRefund(o, q);
                 return reserveView(o);
             };
-            r["/api/Reserve/orderFinish"] = q => { JObject o = reserve(q.Long("reserveOrderId")); needR(o, 1, "完成"); o["orderStatus"] = 2; o["finishTime"] = State.now(); return reserveView(o); };
+            r["/api/Reserve/orderFinish"] = q => { JObject o = reserve(q.Long("reserveOrderId")); needR(o, 1, "完成"); o["orderStatus"] = 3; o["finishTime"] = State.now(); return reserveView(o); };
             r["/api/Reserve/productDetail"] = q => productView(product(q.Long("id")));
             r["/api/Reserve/reserveCategoryList"] = q => new JObject { ["cateList"] = new JArray(S.arr("reserveCategories").Cast<JObject>().Select(c => { JObject v = (JObject)c.DeepClone(); v["merchantId"] = S.Data["merchant"]["merchantId"]; v["shopId"] = S.Data["shop"]["shopId"]; v["status"] = 1; return v; })) };
             r["/api/Reserve/productList"] = q =>
@@ -113,7 +116,7 @@ namespace CashierServer
             r["/api/Deposit/orderProductList"] = q =>
             {
                 IEnumerable<JObject> all = S.arr("deposits").Cast<JObject>().Select(expire);
-                if (q.Int("status") > 0) all = all.Where(d => d.Value<int>("status") == q.Int("status"));
+                if (q.Int("status") > 0) all = all.Where(d => depositView(d).Value<int>("status") == q.Int("status"));
                 string s = q.Str("search").Trim();
                 if (s.Length > 0) all = all.Where(d => ((string)d["cellphone"]).Contains(s) || ((string)d["code"]).Contains(s) || ((string)depositView(d)["productName"]).Contains(s));
                 return State.page(new JArray(all.Select(depositView)), q, "list");
@@ -162,7 +165,8 @@ namespace CashierServer
                 sensitive(q);
                 JObject d = deposit(q.Long("id"));
                 if (d.Value<int>("status") > 1) throw new ApiException(0, "寄存" + depositTexts[d.Value<int>("status")] + "，不可取消");
-                d["status"] = 3;
+                if (taken(d)) throw new ApiException(0, "寄存已部分取出，不可取消");
+                d["status"] = 5;
                 return depositView(d);
             };
             r["/api/Deposit/orderExpireTakeAll"] = q =>
@@ -172,7 +176,7 @@ namespace CashierServer
                 if (d.Value<int>("status") != 1) throw new ApiException(0, "寄存" + depositTexts[d.Value<int>("status")] + "，不可逾期取物");
                 if (State.parseTime((string)d["expiredTime"]) > DateTime.Now) throw new ApiException(0, "寄存未过期");
                 JObject rec = takeRecord(d, d.Value<int>("productNum"), 6, q.User);
-                d["status"] = 4;
+                d["status"] = 3;
                 return rec;
             };
             r["/api/Deposit/orderRecordList"] = q =>
@@ -197,7 +201,7 @@ namespace CashierServer
                 if (State.parseTime(q.Str("expiredTime")) != null) d["expiredTime"] = State.fmt(State.parseTime(q.Str("expiredTime")).Value);
                 d["remark"] = q.Str("remark");
                 d["boxName"] = q.Str("boxName");
-                d["imgList"] = q.Arr("productImg");
+                d["imgList"] = images(q);
                 return depositView(d);
             };
         }
@@ -289,7 +293,9 @@ namespace CashierServer
             JObject t = PayApi.trade(o.Value<long>("tradeId"));
             v["tradeInfo"] = PayApi.tradeView(t, false);
             v["memberInfo"] = o.Value<long>("memberId") > 0 ? S.memberView(S.memberById(o.Value<long>("memberId"))) : null;
-            v["refundDetailList"] = new JArray(((JArray)o["detailList"]).Where(d => d.Value<int>("refundCount") > 0).Select(d => d.DeepClone()));
+            // OrderDetailData: CancelCount is what was refunded; RefundCount is the client's own count to refund next.
+            foreach (JObject d in (JArray)v["detailList"]) { d["cancelCount"] = d["refundCount"]; d["refundCount"] = 0; }
+            v["refundDetailList"] = new JArray(((JArray)v["detailList"]).Where(d => d.Value<int>("cancelCount") > 0).Select(d => d.DeepClone()));
             v["tradeRefundDataList"] = new JArray(S.Refunds.Cast<JObject>().Where(f => f.Value<long>("tradeId") == t.Value<long>("tradeId")).Select(f => f.DeepClone()));
             v["extendForm"] = new JArray();
             return v;
@@ -312,6 +318,8 @@ namespace CashierServer
                 ["waitingTaskCount"] = all.Count(o => o.Value<int>("apiOrderStatus") == 1), ["smWaitingTaskCount"] = 0
             };
             if (remind) all = all.Where(unreadRemind);
+            // SearchOrder.IsSm asks for the other (sm) order kind, counted apart for the badge; seeded orders are not of it.
+            if (q.Bool("isSm")) all = all.Where(o => o.Value<int>("isSm") == 1);
             if (q.Long("orderId") > 0) all = all.Where(o => o.Value<long>("orderId") == q.Long("orderId"));
             string module = q.Str("module");
             if (module.Length > 0 && module != "all" && module != "0") all = all.Where(o => (string)o["module"] == module);
@@ -412,7 +420,7 @@ namespace CashierServer
 
         static void reserveRefund(JObject o, Req q)
         {
-            if (o.Value<int>("payStatus") == 1) { o["payStatus"] = 2; o["refundTime"] = State.now(); }
+            if (o.Value<int>("payStatus") == 2) { o["payStatus"] = 3; o["refundTime"] = State.now(); }
         }
 
         static JObject product(long id)
@@ -426,7 +434,24 @@ namespace CashierServer
         {
             JObject v = (JObject)p.DeepClone();
             v["allowOrder"] = 1;
+            v["reserveFormSetting"] = formArray(p["reserveFormSetting"]);
+            // ReserveProductTimeData: the next 7 days with the product's times (HHMM) for custom-time products.
+            string[] wk = { "周日", "周一", "周二", "周三", "周四", "周五", "周六" };
+            v["orderTimer"] = p.Value<int>("isCustom") != 1 ? new JArray() : new JArray(Enumerable.Range(0, 7).Select(i => DateTime.Today.AddDays(i)).Select(day => new JObject
+            {
+                ["date"] = day.ToString("yyyy-MM-dd"), ["wk"] = wk[(int)day.DayOfWeek],
+                ["time"] = new JArray(((JArray)p["times"] ?? new JArray()).Where(t => day > DateTime.Today || (int)t > DateTime.Now.Hour * 100 + DateTime.Now.Minute))
+            }));
+            v.Remove("times");
             return v;
+        }
+
+        /// <summary>Form fields (List&lt;FormData&gt;) as an array, whether kept as JSON text or as an array.</summary>
+        static JArray formArray(JToken t)
+        {
+            if (t is JArray) return (JArray)t.DeepClone();
+            if (t != null && t.Type == JTokenType.String && ((string)t).Trim().StartsWith("[")) return JArray.Parse((string)t);
+            return new JArray();
         }
 
         static JObject reserveView(JObject o)
@@ -437,8 +462,9 @@ namespace CashierServer
             v["reserveProductName"] = p["reserveName"];
             v["reservePrice"] = p["reservePrice"];
             v["totalPrice"] = State.money(p.Value<decimal>("reservePrice") * Math.Max(1, o.Value<int>("orderNum")));
-            v["payFrom"] = o.Value<decimal>("payPrice") > 0 ? "线上支付" : "到店支付";
-            v["payStyleTxt"] = o.Value<int>("payStatus") == 1 ? "已支付" : (o.Value<int>("payStatus") == 2 ? "已退款" : "未支付");
+            v["payFrom"] = o.Value<decimal>("payPrice") > 0 ? 1 : 2;
+            v["payStyleTxt"] = o.Value<int>("payStatus") == 2 ? PayApi.payTypeText((string)o["payType"] ?? "wx_pay") : (o.Value<int>("payStatus") == 3 ? "已退款" : "未支付");
+            v["reserveFormData"] = formArray(o["reserveFormData"]);
             v["reserveIndex"] = S.arr("reserveOrders").IndexOf(o) + 1;
             v["orderStatusText"] = reserveTexts[o.Value<int>("orderStatus")];
             v["finishTime"] = o["finishTime"] ?? "";
@@ -452,7 +478,7 @@ namespace CashierServer
             JObject count = new JObject
             {
                 ["allCount"] = all.Count(), ["waitCount"] = all.Count(o => o.Value<int>("orderStatus") == 0), ["acceptCount"] = all.Count(o => o.Value<int>("orderStatus") == 1),
-                ["finishCount"] = all.Count(o => o.Value<int>("orderStatus") == 2), ["refuseCount"] = all.Count(o => o.Value<int>("orderStatus") == 3),
+                ["finishCount"] = all.Count(o => o.Value<int>("orderStatus") == 3), ["refuseCount"] = all.Count(o => o.Value<int>("orderStatus") == 2),
                 ["expireCount"] = all.Count(o => o.Value<int>("orderStatus") == 4), ["cancelCount"] = all.Count(o => o.Value<int>("orderStatus") == 5)
             };
             if (q.Has("orderStatus") && q.Int("orderStatus", -1) >= 0 && q.Int("type") != 1) all = all.Where(o => o.Value<int>("orderStatus") == q.Int("orderStatus"));
@@ -471,7 +497,7 @@ namespace CashierServer
             if (q.Str("memberName").Trim().Length == 0) throw new ApiException(0, "请输入预约人");
             if (q.Str("tel").Trim().Length == 0) throw new ApiException(0, "请输入联系电话");
             DateTime? time = State.parseTime(q.Str("reserveTime"));
-            if (time == null) throw new ApiException(0, "请选择预约时间");
+            if (time == null && p.Value<int>("isCustom") == 1) throw new ApiException(0, "请选择预约时间");
             if (q.Int("consumePersonNum") <= 0) throw new ApiException(0, "请输入人数");
             if (o == null)
             {
@@ -507,21 +533,39 @@ namespace CashierServer
             if (!S.arr("staff").Cast<JObject>().Any(u => u.Value<int>("type") == 1 && (string)u["password"] == q.Str("sensitive"))) throw new ApiException(0, "管理员密码错误");
         }
 
+        /// <summary>True once some of the item has been taken out (a take record not cancelled).</summary>
+        static bool taken(JObject d)
+        {
+            return S.arr("depositRecords").Cast<JObject>().Any(x => x.Value<long>("orderProductId") == d.Value<long>("id") && x.Value<int>("canceled") == 0);
+        }
+
+        /// <summary>productImg (ImageData: id, imgTmp = URL or base64) as stored images {id, imagePath}.</summary>
+        static JArray images(Req q)
+        {
+            return new JArray(q.Arr("productImg").OfType<JObject>().Select(i =>
+            {
+                long id = i.Value<long?>("id") ?? 0;
+                string tmp = i.Value<string>("imgTmp") ?? i.Value<string>("imagePath") ?? "";
+                if (id == 0) id = S.newId();
+                return new JObject { ["id"] = id, ["imagePath"] = tmp.StartsWith("http") ? tmp : "http://127.0.0.1:18080/deposit/img?id=" + id };
+            }));
+        }
+
         static JObject depositView(JObject d)
         {
             JObject p = S.arr("depositProducts").Cast<JObject>().FirstOrDefault(x => x.Value<long>("id") == d.Value<long>("productId")) ?? new JObject();
             JObject c = S.arr("depositCategories").Cast<JObject>().FirstOrDefault(x => x.Value<long>("id") == p.Value<long>("categoryId")) ?? new JObject();
             JObject w = S.arr("warehouses").Cast<JObject>().FirstOrDefault(x => x.Value<long>("id") == d.Value<long>("warehouseId")) ?? new JObject();
             JObject m = S.arr("members").Cast<JObject>().FirstOrDefault(x => (string)x["cellphone"] == (string)d["cellphone"]);
-            int status = d.Value<int>("status");
             bool expired = State.parseTime((string)d["expiredTime"]) < DateTime.Now;
+            int status = d.Value<int>("status") == 1 && expired ? 4 : d.Value<int>("status");
             return new JObject
             {
                 ["id"] = d["id"], ["orderId"] = d["orderId"], ["code"] = d["code"], ["cellphone"] = d["cellphone"], ["memberNickname"] = m?["nickname"] ?? "",
                 ["warehouseId"] = d["warehouseId"], ["warehouse"] = w["warehouse"], ["productId"] = d["productId"], ["productName"] = d["productName"] ?? p["productName"],
                 ["productCategoryName"] = c["categoryName"], ["categoryName"] = c["categoryName"], ["specs"] = d["specs"] ?? p["specs"], ["unit"] = d["unit"] ?? p["unit"],
                 ["productNum"] = d["productNum"], ["boxName"] = d["boxName"], ["remark"] = d["remark"], ["depositTime"] = d["depositTime"], ["expiredTime"] = d["expiredTime"],
-                ["status"] = status, ["statusText"] = status == 1 && expired ? "已过期" : depositTexts[status], ["isTake"] = status == 1 && !expired ? 1 : 0, ["isGift"] = 0,
+                ["status"] = status, ["statusText"] = depositTexts[status], ["isTake"] = taken(d) ? 1 : 0, ["isGift"] = 0,
                 ["isExpire"] = expired ? 1 : 0, ["shopName"] = S.Data["shop"]["shopName"], ["merchantUserName"] = d["merchantUserName"] ?? "", ["imgList"] = d["imgList"] ?? new JArray()
             };
         }
@@ -547,7 +591,7 @@ namespace CashierServer
                     ["id"] = id, ["orderId"] = orderId, ["code"] = "DP" + id, ["cellphone"] = phone, ["warehouseId"] = q.Long("warehouseId"), ["productId"] = pid,
                     ["productName"] = p.GetValue("productName", StringComparison.OrdinalIgnoreCase), ["specs"] = p.GetValue("specs", StringComparison.OrdinalIgnoreCase),
                     ["unit"] = p.GetValue("unit", StringComparison.OrdinalIgnoreCase), ["productNum"] = num, ["boxName"] = q.Str("boxName"), ["remark"] = q.Str("remark"),
-                    ["depositTime"] = State.now(), ["expiredTime"] = State.fmt(expired), ["status"] = member ? 1 : 0, ["merchantUserName"] = q.User["realname"], ["imgList"] = q.Arr("productImg")
+                    ["depositTime"] = State.now(), ["expiredTime"] = State.fmt(expired), ["status"] = member ? 1 : 0, ["merchantUserName"] = q.User["realname"], ["imgList"] = images(q)
                 });
             }
             return new JObject { ["orderId"] = orderId, ["qrcodeUrl"] = "http://127.0.0.1:18080/deposit/accept?orderId=" + orderId };
@@ -580,7 +624,7 @@ namespace CashierServer
             if (num <= 0 || num > d.Value<int>("productNum")) throw new ApiException(0, "取物数量超过寄存数量（剩余" + d["productNum"] + "）");
             if (q.Has("boxName")) d["boxName"] = q.Str("boxName");
             JObject rec = takeRecord(d, num, 2, q.User);
-            if (d.Value<int>("productNum") == 0) d["status"] = 2;
+            if (d.Value<int>("productNum") == 0) d["status"] = 3;
             return rec.DeepClone();
         }
 

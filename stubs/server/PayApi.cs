@@ -75,7 +75,7 @@ namespace CashierServer
         static readonly Dictionary<string, string> statusTexts = new Dictionary<string, string>
         {
             { "SUCCESS", "支付成功" }, { "USERPAYING", "用户支付中" }, { "NOTPAY", "未支付" }, { "CLOSED", "已撤销" },
-            { "REFUND", "已退款" }, { "PAYERROR", "支付失败" }
+            { "REFUND", "已退款" }, { "PAYERROR", "支付失败" }, { "OPERATE_SUCCESS", "押金收款成功" }, { "REVOKED", "押金已撤销" }
         };
         static readonly Dictionary<string, string> moduleTexts = new Dictionary<string, string>
         {
@@ -130,10 +130,12 @@ namespace CashierServer
         /// <summary>Completes a paid trade: points earned and spending for a member.</summary>
         public static void finish(JObject t)
         {
-            setStatus(t, "SUCCESS");
+            // A deposit (pre-authorisation, posType 2) is held, not earned: OPERATE_SUCCESS, no points.
+            bool deposit = t.Value<int>("posType") == 2;
+            setStatus(t, deposit ? "OPERATE_SUCCESS" : "SUCCESS");
             t["payTime"] = State.now();
             JObject m = t.Value<long>("memberId") > 0 ? S.memberById(t.Value<long>("memberId")) : null;
-            if (m != null && (string)t["module"] != "recharge")
+            if (m != null && !deposit && (string)t["module"] != "recharge")
             {
                 decimal earned = Math.Floor(t.Value<decimal>("incomeAmount") * S.settingDec("pointPerYuan"));
                 m["spentAmount"] = State.round(m.Value<decimal>("spentAmount") + t.Value<decimal>("incomeAmount"));
@@ -306,7 +308,20 @@ namespace CashierServer
             string reqType = q.Str("payType").Trim();
             string kind = codeKind(authCode);
             string payType;
-            if (authCode.Length > 0)
+            // posType 4: consumes the deposit (posType 2) oldTradeId, paid with the deposit's own pay type.
+            JObject oldTrade = null;
+            if (q.Int("posType") == 4)
+            {
+                oldTrade = trade(q.Long("oldTradeId"));
+                if (oldTrade.Value<int>("posType") != 2 || (string)oldTrade["payStatus"] != "OPERATE_SUCCESS" || oldTrade.Value<int>("relevancePosType") == 4)
+                    throw new ApiException(0, "该押金流水不可消费", new JObject { ["tradeId"] = 0, ["payStatus"] = "PAYERROR" });
+                if (payAmount > oldTrade.Value<decimal>("incomeAmount"))
+                    throw new ApiException(0, "消费金额不能大于押金金额", new JObject { ["tradeId"] = 0, ["payStatus"] = "PAYERROR" });
+                payType = (string)oldTrade["payType"];
+                authCode = "";
+                kind = "";
+            }
+            else if (authCode.Length > 0)
             {
                 if (kind == "") throw new ApiException(0, "付款码无效，请扫正确的付款码", new JObject { ["tradeId"] = 0, ["payStatus"] = "PAYERROR" });
                 payType = reqType == "member_wallet" ? "member_wallet" : kind;
@@ -370,7 +385,12 @@ namespace CashierServer
             t["merchantUserId"] = q.User["userId"];
             t["remark"] = q.Str("remark");
             t["posType"] = q.Int("posType", 1) == 0 ? 1 : q.Int("posType", 1);
-            t["posTypeText"] = t.Value<int>("posType") == 2 ? "POS扫码" : "收银台";
+            t["posTypeText"] = t.Value<int>("posType") == 2 ? "押金收款" : (t.Value<int>("posType") == 4 ? "押金消费" : "收银台");
+            if (oldTrade != null)
+            {
+                t["oldTradeId"] = oldTrade["tradeId"];
+                oldTrade["relevancePosType"] = 4;
+            }
             t["isFromFacePay"] = q.Int("isFromFacePay");
             t["authCode"] = consumedCode;
             t["memberCoupon"] = d.MemberCoupon;
@@ -411,7 +431,7 @@ namespace CashierServer
                 t["principalGiftCash"] = fromGift;
                 t["giftCash"] = fromGift;
             }
-            if (payType != "cash" && payType != "member_wallet" && d.Income >= S.settingDec("userPayingAbove"))
+            if (oldTrade == null && payType != "cash" && payType != "member_wallet" && d.Income >= S.settingDec("userPayingAbove"))
             {
                 setStatus(t, "USERPAYING");
                 t["settleAt"] = State.fmt(DateTime.Now.AddSeconds((double)S.settingDec("userPayingSeconds")));
@@ -484,7 +504,7 @@ namespace CashierServer
         {
             settle(t);
             string st = (string)t["payStatus"];
-            if (st != "SUCCESS" && st != "REFUND") throw new ApiException(0, "该流水状态为【" + t["payStatusText"] + "】，不可退款");
+            if (st != "SUCCESS" && st != "REFUND" && st != "OPERATE_SUCCESS") throw new ApiException(0, "该流水状态为【" + t["payStatusText"] + "】，不可退款");
             if (fee <= 0) throw new ApiException(0, "退款金额必须大于0");
             decimal left = t.Value<decimal>("incomeAmount") - t.Value<decimal>("refundAmount");
             if (fee > left) throw new ApiException(0, "退款金额不能大于可退金额（可退" + State.money(left) + "元）");
@@ -509,7 +529,7 @@ namespace CashierServer
                 back = Math.Min(back, m.Value<decimal>("remainPoint"));
                 if (back > 0) S.addPoint(m, -back, user, "退款扣回积分", t.Value<long>("tradeId"), "退款");
             }
-            if (m != null && (string)t["module"] != "recharge") m["spentAmount"] = State.round(m.Value<decimal>("spentAmount") - fee);
+            if (m != null && (string)t["module"] != "recharge" && st != "OPERATE_SUCCESS") m["spentAmount"] = State.round(m.Value<decimal>("spentAmount") - fee);
             t["refundAmount"] = t.Value<decimal>("refundAmount") + fee;
             bool full = t.Value<decimal>("refundAmount") >= income;
             t["refundStatus"] = full ? 2 : 1;
@@ -524,7 +544,7 @@ namespace CashierServer
                 }
                 if (m != null && t.Value<decimal>("usedPoint") > 0) S.addPoint(m, t.Value<decimal>("usedPoint"), user, "退款退回抵扣积分", t.Value<long>("tradeId"), "退款");
             }
-            setStatus(t, "REFUND");
+            setStatus(t, st == "OPERATE_SUCCESS" ? "REVOKED" : "REFUND");
             JObject f = new JObject
             {
                 ["refundId"] = S.newId(), ["tradeId"] = t["tradeId"], ["merchantId"] = t["merchantId"], ["shopId"] = t["shopId"], ["userId"] = user?["userId"] ?? 0,
@@ -570,7 +590,9 @@ namespace CashierServer
             if (q.Str("refundStatus").Length > 0) all = all.Where(t => t["refundStatus"].ToString() == q.Str("refundStatus"));
             if (q.Str("beginAmount").Length > 0) all = all.Where(t => t.Value<decimal>("orderAmount") >= q.Dec("beginAmount"));
             if (q.Str("endAmount").Length > 0) all = all.Where(t => t.Value<decimal>("orderAmount") <= q.Dec("endAmount"));
-            if (q.Has("relevancePosType")) all = all.Where(t => t.Value<int>("relevancePosType") == q.Int("relevancePosType"));
+            // relevancePosType 2 (ChildAuthorization): deposits (posType 2) still held, i.e. neither consumed (relevancePosType 4) nor revoked.
+            if (q.Int("relevancePosType", -1) == 2) all = all.Where(t => t.Value<int>("posType") == 2 && (string)t["payStatus"] == "OPERATE_SUCCESS" && t.Value<int>("relevancePosType") != 4);
+            else if (q.Has("relevancePosType")) all = all.Where(t => t.Value<int>("relevancePosType") == q.Int("relevancePosType"));
             List<string> types = filterKeys(q, "payTypeList"), statuses = filterKeys(q, "payStatusList"), staff = filterKeys(q, "staffList"), spu = filterKeys(q, "spuList");
             if (types.Count > 0) all = all.Where(t => types.Contains((string)t["payType"]));
             if (statuses.Count > 0) all = all.Where(t => statuses.Contains((string)t["payStatus"]));

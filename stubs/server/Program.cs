@@ -122,11 +122,18 @@ namespace CashierServer
         {
             string answer;
             string path = ctx.Request.Url.AbsolutePath.TrimEnd('/');
+            string contentType = "application/json; charset=utf-8";
             try
             {
                 string raw;
                 using (StreamReader r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) raw = r.ReadToEnd();
-                if (path.StartsWith("/admin/", StringComparison.OrdinalIgnoreCase))
+                if (path == "/ip")
+                {
+                    // CommonLib's IPUtil.getExternalIp: the caller's own address as plain text.
+                    answer = ctx.Request.RemoteEndPoint.Address.ToString();
+                    contentType = "text/plain; charset=utf-8";
+                }
+                else if (path.StartsWith("/admin/", StringComparison.OrdinalIgnoreCase))
                 {
                     answer = dispatch(path, raw, ctx.Request.Headers, false);
                 }
@@ -142,7 +149,7 @@ namespace CashierServer
             }
             byte[] bytes = Encoding.UTF8.GetBytes(answer);
             ctx.Response.StatusCode = 200;
-            ctx.Response.ContentType = "application/json; charset=utf-8";
+            ctx.Response.ContentType = contentType;
             ctx.Response.ContentLength64 = bytes.Length;
             ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
             ctx.Response.OutputStream.Close();

@@ -263,8 +263,9 @@ namespace CashierServer
             WalletRecords.Insert(0, new JObject
             {
                 ["id"] = newId(), ["memberId"] = m["memberId"], ["tradeId"] = tradeId, ["amount"] = money(baseCash + giftCash),
+                ["walletRecord"] = (baseCash + giftCash >= 0 ? "+" : "-") + money(Math.Abs(baseCash + giftCash)), ["fromTypeText"] = text,
                 ["baseCash"] = money(baseCash), ["giftCash"] = money(giftCash), ["remainAmount"] = money(remain(m)),
-                ["recordType"] = baseCash + giftCash >= 0 ? 1 : 2, ["typeText"] = text, ["remark"] = text, ["createTime"] = now(),
+                ["recordType"] = baseCash + giftCash >= 0 ? 1 : 2, ["remark"] = text, ["createTime"] = now(),
                 ["shopName"] = Data["shop"]["shopName"], ["username"] = user?["username"] ?? ""
             });
         }

@@ -5,6 +5,17 @@ namespace CashierNew.application.model.data
     /// </summary>
     public class GetRecordData
     {
+        private long id;
+
+        /// <summary>
+        /// 记录id（取消提取时作 recordId 发送）
+        /// </summary>
+        public long Id
+        {
+            get { return id; }
+            set { id = value; }
+        }
+
         private string warehouse;
 
         public string Warehouse

@@ -118,7 +118,7 @@ namespace CashierNew.application.model.data
         private int orderStatus;
 
         /// <summary>
-        /// 4 已取消
+        /// 0 待接单, 1 已接单, 2 已拒绝, 3 已完成, 4 已过期, 5 已取消
         /// </summary>
         public int OrderStatus
         {
