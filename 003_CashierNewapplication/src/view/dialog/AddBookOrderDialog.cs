@@ -162,7 +162,7 @@ namespace CashierNew.application.view.dialog {
 					case 5:
 					EditText etInput = new EditText();
 					etInput.HintText = string.Format("请输入{0}", form.FormName);
-					etInput.InputType = form.FormType == 2 ? EditText.InputTypeEnum.Normal : EditText.InputTypeEnum.Underline;
+					etInput.InputType = form.FormType == 2 ? EditText.InputTypeEnum.Normal : EditText.InputTypeEnum.Normal;
 					etInput.Margin = new Padding(0, 3, 0, 3);
 					if (form.MaxLength != 0) {
 						etInput.MaxLength = form.MaxLength;
