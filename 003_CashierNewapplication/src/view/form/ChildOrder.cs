@@ -41,12 +41,12 @@ namespace CashierNew.application.view.form
         protected override void initUI()
         {
             base.initUI();
-            foreach (Control c in new Control[] { rbOrder, rbReserve, cbModule, cbStatus, tbSearch, lbCount, lbPage, lvOrder })
+            foreach (Control c in new Control[] { cbModule, cbStatus, tbSearch, lbCount, lbPage, lvOrder })
             {
                 c.Font = MxFont.Default.font_10px;
             }
             lbCount.ForeColor = MxColor.Default.them_main;
-            foreach (Button btn in new Button[] { btnSearch, btnPrev, btnNext, btnAdd, btnEdit, btnAccept, btnRefuse, btnCancel, btnFinish, btnPrint })
+            foreach (Button btn in new Button[] { tabOrder, tabReserve, btnSearch, btnPrev, btnNext, btnAdd, btnEdit, btnAccept, btnRefuse, btnCancel, btnFinish, btnPrint })
             {
                 btn.Font = MxFont.Default.font_10px;
                 btn.ForeColor = MxColor.Default.them_main;
@@ -73,20 +73,12 @@ namespace CashierNew.application.view.form
                     cbModule.SelectedIndex = i;
                 }
             }
-            rbOrder.Visible = cbModule.Items.Count > 1 || !CashierPool.isOpenReserveOrder;
-            rbReserve.Visible = CashierPool.isOpenReserveOrder;
-            isReserve = !rbOrder.Visible || (defaultModule == 3 && rbReserve.Visible);
-            rbOrder.Checked = !isReserve;
-            rbReserve.Checked = isReserve;
-            EventHandler modeChanged = delegate (object sender, EventArgs e)
-            {
-                if (((RadioButton)sender).Checked)
-                {
-                    switchMode(sender == rbReserve);
-                }
-            };
-            rbOrder.CheckedChanged += modeChanged;
-            rbReserve.CheckedChanged += modeChanged;
+            bool hasOrder = cbModule.Items.Count > 1 || !CashierPool.isOpenReserveOrder;
+            tabOrder.Visible = hasOrder;
+            tabReserve.Visible = CashierPool.isOpenReserveOrder;
+            isReserve = !hasOrder || (defaultModule == 3 && CashierPool.isOpenReserveOrder);
+            tabOrder.Click += delegate { switchMode(false); };
+            tabReserve.Click += delegate { switchMode(true); };
             initMode();
 
             EventHandler filterChanged = delegate
@@ -160,6 +152,11 @@ namespace CashierNew.application.view.form
                 addColumns(new string[] { "订单号", "类型", "状态", "顾客", "电话", "金额", "下单时间" }, new int[] { 150, 60, 90, 90, 110, 80, 150 });
             }
             cbStatus.SelectedIndex = 0;
+            // The tab of the current list is filled with the theme colour.
+            tabOrder.BackColor = isReserve ? MxColor.Default.color_white : MxColor.Default.them_main;
+            tabOrder.ForeColor = isReserve ? MxColor.Default.them_main : MxColor.Default.color_white;
+            tabReserve.BackColor = isReserve ? MxColor.Default.them_main : MxColor.Default.color_white;
+            tabReserve.ForeColor = isReserve ? MxColor.Default.color_white : MxColor.Default.them_main;
             cbModule.Visible = !isReserve;
             flAction.Visible = isReserve;
             refreshReserveButtons();
