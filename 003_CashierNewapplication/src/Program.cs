@@ -50,6 +50,8 @@ namespace CashierNew
             {
                 File = AppDomain.CurrentDomain.BaseDirectory + "data/log/",
                 AppendToFile = true,
+                // 每次写入时打开文件：日志上传删掉 data/log/ 后照样重新建出来
+                LockingModel = new FileAppender.MinimalLock(),
                 RollingStyle = RollingFileAppender.RollingMode.Date,
                 DatePattern = "yyyyMMdd'.log'",
                 StaticLogFileName = false,

@@ -30,7 +30,16 @@ namespace ScanService
         {
             string file = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("SCAN_CODES_FILE") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "scan_codes.txt");
             TcpListener listener = new TcpListener(IPAddress.Loopback, PORT);
-            listener.Start();
+            try
+            {
+                listener.Start();
+            }
+            catch (SocketException)
+            {
+                // Another instance already serves the port (the client starts the service at each start).
+                Console.WriteLine($"ScanService stand-in: 127.0.0.1:{PORT} is already served");
+                return;
+            }
             Console.WriteLine($"ScanService stand-in on 127.0.0.1:{PORT}; codes from stdin and {file}");
             new Thread(() => readStdin()) { IsBackground = true }.Start();
             new Thread(() => followFile(file)) { IsBackground = true }.Start();

@@ -10,8 +10,11 @@ namespace CashierServer
     {
         static State S { get { return State.I; } }
 
-        // apiOrderStatus: 1 new, 2 accepted, 3 delivering, 4 finished, 5 refused, 6 cancelled.
-        static readonly string[] orderTexts = { "", "待接单", "已接单", "配送中", "已完成", "已拒单", "已取消" };
+        // apiOrderStatus as OrderDetailDialog reads it: 1 new, 2 accepted (eatIn), 3 finished (print only),
+        // 4 accepted takeOut waiting for delivery / selfTake waiting for pickup, 7 delivering (express or the shop),
+        // 8 delivering by a third party (DeliverType 2), 9 refused, 10 cancelled (no buttons). 5 and 6 are not used.
+        static readonly string[] orderTexts = { "", "待接单", "已接单", "已完成", "待配送", "", "", "配送中", "配送中", "已拒单", "已取消" };
+        static bool active(JObject o) { int s = o.Value<int>("apiOrderStatus"); return s != 3 && s < 9; }
         // reserve orderStatus (PrintHelper.printBookOrder: 3 finished; cancelBookOrder: 4 expired):
         // 0 waiting, 1 accepted, 2 refused, 3 finished, 4 expired, 5 cancelled.
         // reserve payStatus: 0 unpaid, 2 paid (printBookOrder), 3 refunded; payFrom 1 online, 2 at the shop.
@@ -25,37 +28,39 @@ namespace CashierServer
             var r = Program.Routes;
             r["/api/Order/orderList"] = q => orderList(q, false);
             r["/api/Order/remindOrderList"] = q => orderList(q, true);
-            r["/api/Order/acceptOrder"] = q => { JObject o = order(q.Long("orderId")); need(o, 1, "接单"); setOrder(o, 2); o["acceptStatus"] = 1; return orderView(o); };
-            r["/api/Order/refuseOrder"] = q => { JObject o = order(q.Long("orderId")); need(o, 1, "拒单"); o["refundReason"] = q.Str("refundReason"); refundAll(o, q, "拒单"); setOrder(o, 5); return orderView(o); };
+            r["/api/Order/acceptOrder"] = q => { JObject o = order(q.Long("orderId")); need(o, 1, "接单"); setOrder(o, (string)o["module"] == "eatIn" ? 2 : 4); o["acceptStatus"] = 1; return orderView(o); };
+            r["/api/Order/refuseOrder"] = q => { JObject o = order(q.Long("orderId")); need(o, 1, "拒单"); o["refundReason"] = q.Str("refundReason"); refundAll(o, q, "拒单"); o["acceptStatus"] = 2; setOrder(o, 9); return orderView(o); };
             r["/api/Order/cancelOrder"] = q =>
             {
                 JObject o = order(q.Long("orderId"));
-                if (o.Value<int>("apiOrderStatus") >= 4) throw new ApiException(0, "订单" + orderTexts[o.Value<int>("apiOrderStatus")] + "，不可取消");
+                if (!active(o)) throw new ApiException(0, "订单" + orderTexts[o.Value<int>("apiOrderStatus")] + "，不可取消");
                 refundAll(o, q, "取消订单");
-                setOrder(o, 6);
+                setOrder(o, 10);
                 return orderView(o);
             };
             r["/api/Order/deliverOrder"] = q =>
             {
                 JObject o = order(q.Long("orderId"));
-                need(o, 2, "配送");
+                if ((string)o["module"] != "takeOut") throw new ApiException(0, "非外送订单，不可配送");
+                need(o, 4, "配送");
                 o["deliverType"] = q.Int("deliverType");
                 o["expressNo"] = q.Str("expressNo");
                 o["expressName"] = q.Str("expressName");
                 o["deliverStatus"] = 3;
                 ((JArray)o["deliverInfo"]).Add(new JObject { ["createTime"] = State.now(), ["deliverySysName"] = q.Str("expressName", "商家自配送"), ["driverStatus"] = 1, ["driverStatusText"] = "配送中", ["orderStatus"] = 3, ["riderName"] = "", ["riderPhone"] = "" });
-                setOrder(o, 3);
+                setOrder(o, q.Int("deliverType") == 2 ? 8 : 7);
                 return orderView(o);
             };
-            r["/api/Order/cancelDeliverOrder"] = q => { JObject o = order(q.Long("orderId")); need(o, 3, "取消配送"); o["deliverStatus"] = 0; setOrder(o, 2); return orderView(o); };
+            r["/api/Order/cancelDeliverOrder"] = q => { JObject o = order(q.Long("orderId")); need(o, 8, "取消配送"); o["deliverStatus"] = 0; setOrder(o, 4); return orderView(o); };
             r["/api/Order/changeDeliverStatus"] = q =>
             {
                 JObject o = order(q.Long("orderId"));
                 if (q.Int("deliverStatus") != 5) throw new ApiException(0, "不支持的配送状态");
-                if (o.Value<int>("apiOrderStatus") != 2 && o.Value<int>("apiOrderStatus") != 3) throw new ApiException(0, "订单" + orderTexts[o.Value<int>("apiOrderStatus")] + "，不可完成");
+                int st = o.Value<int>("apiOrderStatus");
+                if (st != 2 && st != 4 && st != 7 && st != 8) throw new ApiException(0, "订单" + orderTexts[st] + "，不可完成");
                 o["deliverStatus"] = 5;
                 o["finishTime"] = State.now();
-                setOrder(o, 4);
+                setOrder(o, 3);
                 return orderView(o);
             };
             r["/api/Order/readRemind"] = q =>
@@ -70,7 +75,7 @@ namespace CashierServer
             r["/api/Order/refund"] = orderRefund;
             r["/api/Order/acceptPrint"] = q => { JObject o = order(q.Long("orderId")); o["printCount"] = q.Int("count"); return new JObject { ["orderId"] = o["orderId"], ["printCount"] = o["printCount"] }; };
             r["/api/Order/getRefuseOrderReason"] = q => S.arr("refuseReasons").DeepClone();
-            r["/api/Order/getExpressCompany"] = q => new JObject { ["companyList"] = S.arr("expressCompanies").DeepClone(), ["thirdPartyDeliver"] = new JObject { ["status"] = 0, ["text"] = "未开通第三方配送" } };
+            r["/api/Order/getExpressCompany"] = q => new JObject { ["companyList"] = S.arr("expressCompanies").DeepClone(), ["thirdPartyDeliver"] = new JObject { ["status"] = 1, ["text"] = "已开通第三方配送" } };
             r["/api/Trade/getOrderApplyForRefundLog"] = q => new JObject
             {
                 ["list"] = new JArray(S.arr("afterSales").Cast<JObject>().Where(a => a.Value<long>("orderId") == q.Long("id")).Select(afterSaleView)), ["index"] = 1, ["pageCount"] = 20, ["totalCount"] = 0
@@ -81,7 +86,9 @@ namespace CashierServer
                 JObject a = afterSale(q.Long("id"));
                 a["status"] = 2;
                 JObject o = order(a.Value<long>("orderId"));
-                o["afterSaleStatus"] = 2;
+                // afterSaleStatus 2 means refused or cancelled to OrderData.getStatusText: a rejected request is 3.
+                o["afterSaleStatus"] = 3;
+                o["afterSaleForStatusText"] = "已驳回";
                 o["isAfterSale"] = 0;
                 return afterSaleView(a);
             };
@@ -243,7 +250,7 @@ namespace CashierServer
             o["deliverInfo"] = new JArray();
             o["printCount"] = 0;
             o["afterSaleStatus"] = 0;
-            o["isAfterSale"] = 0;
+            o["isAfterSale"] = S.arr("afterSales").Cast<JObject>().Any(x => x.Value<long>("orderId") == o.Value<long>("orderId") && x.Value<int>("status") == 0) ? 1 : 0;
             o["refundReason"] = "";
             if (o.Value<long>("minutesAgo") >= 10) o["remindInfo"] = new JObject { ["remindId"] = S.newId(), ["orderId"] = o["orderId"], ["module"] = o["module"], ["isRead"] = 0, ["remindTime"] = State.fmt(created.AddMinutes(8)), ["replyTime"] = "" };
             JObject t = PayApi.newTrade(null, (string)o["module"], (string)o["payType"] ?? "wx_pay", total, 0, member, 0, "mall");
@@ -254,17 +261,19 @@ namespace CashierServer
             if ((string)t["payType"] == "member_wallet" && member != null) { t["principalBaseCash"] = total; }
             PayApi.setStatus(t, "SUCCESS");
             o["tradeId"] = t["tradeId"];
-            setOrder(o, o.Value<int>("acceptStatus") == 1 ? 2 : 1);
+            setOrder(o, o.Value<int>("acceptStatus") != 1 ? 1 : ((string)o["module"] == "eatIn" ? 2 : 4));
         }
 
         static void setOrder(JObject o, int status)
         {
             o["apiOrderStatus"] = status;
-            o["orderStatus"] = status;
-            o["apiOrderStatusText"] = orderTexts[status];
-            o["acceptStatus"] = status >= 2 && status <= 4 ? 1 : o.Value<int>("acceptStatus");
+            // OrderData.getStatusText: refused = afterSaleStatus 2 + acceptStatus 2; cancelled by the shop = afterSaleStatus 2 + orderStatus 2.
+            o["orderStatus"] = status == 10 ? 2 : status;
+            if (status >= 9) o["afterSaleStatus"] = 2;
+            o["apiOrderStatusText"] = status == 4 && (string)o["module"] == "selfTake" ? "待自取" : orderTexts[status];
+            o["acceptStatus"] = status >= 2 && status <= 8 ? 1 : o.Value<int>("acceptStatus");
             o["deliverStatusText"] = o.Value<int>("deliverStatus") == 3 ? "配送中" : (o.Value<int>("deliverStatus") == 5 ? "已送达" : "未配送");
-            if (status >= 5) o["refuseTime"] = State.now();
+            if (status >= 9) o["refuseTime"] = State.now();
         }
 
         static JObject order(long id)
@@ -295,9 +304,20 @@ namespace CashierServer
             v["memberInfo"] = o.Value<long>("memberId") > 0 ? S.memberView(S.memberById(o.Value<long>("memberId"))) : null;
             // OrderDetailData: CancelCount is what was refunded; RefundCount is the client's own count to refund next.
             foreach (JObject d in (JArray)v["detailList"]) { d["cancelCount"] = d["refundCount"]; d["refundCount"] = 0; }
-            v["refundDetailList"] = new JArray(((JArray)v["detailList"]).Where(d => d.Value<int>("cancelCount") > 0).Select(d => d.DeepClone()));
-            v["tradeRefundDataList"] = new JArray(S.Refunds.Cast<JObject>().Where(f => f.Value<long>("tradeId") == t.Value<long>("tradeId")).Select(f => f.DeepClone()));
+            // A refunded line (flAfterSale): its refunded count and amount.
+            v["refundDetailList"] = new JArray(((JArray)v["detailList"]).Where(d => d.Value<int>("cancelCount") > 0).Select(d =>
+            {
+                JToken c = d.DeepClone();
+                c["count"] = d["cancelCount"];
+                c["cancelAmount"] = State.money(d.Value<decimal>("price") * d.Value<int>("cancelCount"));
+                c["remark"] = d["refundReason"] ?? "";
+                c["createTime"] = d["refundTime"] ?? d["createTime"];
+                return c;
+            }));
+            v["tradeRefundDataList"] = new JArray(S.Refunds.Cast<JObject>().Where(f => f.Value<long>("tradeId") == t.Value<long>("tradeId")).Select(f => { JToken c = f.DeepClone(); c["id"] = f["refundId"]; return c; }));
             v["extendForm"] = new JArray();
+            // A takeOut order with remindInfo shows the reply buttons whatever its status: only an unread reminder is sent.
+            if (!unreadRemind(o)) v["remindInfo"] = null;
             return v;
         }
 
@@ -311,9 +331,9 @@ namespace CashierServer
                 ["selfTakeNewCount"] = all.Count(o => (string)o["module"] == "selfTake" && o.Value<int>("apiOrderStatus") == 1),
                 ["eatInRemindCount"] = all.Count(o => (string)o["module"] == "eatIn" && unreadRemind(o)),
                 ["takeOutRemindCount"] = all.Count(o => (string)o["module"] == "takeOut" && unreadRemind(o)),
-                ["takeOutDeliveringCount"] = all.Count(o => (string)o["module"] == "takeOut" && o.Value<int>("apiOrderStatus") == 3),
-                ["takeOutDeliveredCount"] = all.Count(o => (string)o["module"] == "takeOut" && o.Value<int>("apiOrderStatus") == 4),
-                ["selfTakeDeliveredCount"] = all.Count(o => (string)o["module"] == "selfTake" && o.Value<int>("apiOrderStatus") == 4),
+                ["takeOutDeliveringCount"] = all.Count(o => (string)o["module"] == "takeOut" && (o.Value<int>("apiOrderStatus") == 7 || o.Value<int>("apiOrderStatus") == 8)),
+                ["takeOutDeliveredCount"] = all.Count(o => (string)o["module"] == "takeOut" && o.Value<int>("apiOrderStatus") == 3),
+                ["selfTakeDeliveredCount"] = all.Count(o => (string)o["module"] == "selfTake" && o.Value<int>("apiOrderStatus") == 3),
                 ["takeOutAppointCount"] = 0, ["selfTakeAppointCount"] = 0,
                 ["waitingTaskCount"] = all.Count(o => o.Value<int>("apiOrderStatus") == 1), ["smWaitingTaskCount"] = 0
             };
@@ -336,7 +356,7 @@ namespace CashierServer
             return res;
         }
 
-        static bool unreadRemind(JObject o) { return o["remindInfo"] is JObject && o["remindInfo"].Value<int>("isRead") == 0 && o.Value<int>("apiOrderStatus") <= 3; }
+        static bool unreadRemind(JObject o) { return o["remindInfo"] is JObject && o["remindInfo"].Value<int>("isRead") == 0 && active(o); }
 
         /// <summary>Refunds order lines (refundData) or an amount (refundFee), bounded by the trade.</summary>
         static JToken orderRefund(Req q)
@@ -367,8 +387,9 @@ namespace CashierServer
                 JObject d = ((JArray)o["detailList"]).Cast<JObject>().First(x => x.Value<long>("detailId") == (long)line.GetValue("detailId", StringComparison.OrdinalIgnoreCase));
                 d["refundCount"] = d.Value<int>("refundCount") + (int)line.GetValue("count", StringComparison.OrdinalIgnoreCase);
                 d["refundTime"] = State.now();
+                d["refundReason"] = q.Str("remark");
             }
-            if (t.Value<decimal>("refundAmount") >= t.Value<decimal>("incomeAmount")) setOrder(o, 6);
+            if (t.Value<decimal>("refundAmount") >= t.Value<decimal>("incomeAmount")) setOrder(o, 10);
             JObject m = t.Value<long>("memberId") > 0 ? S.memberById(t.Value<long>("memberId")) : null;
             return new JObject { ["tradeRefundId"] = f["refundId"], ["refundInfo"] = f.DeepClone(), ["userInfo"] = S.userInfo(q.User), ["memberInfo"] = S.memberView(m) };
         }
@@ -400,6 +421,7 @@ namespace CashierServer
             PayApi.refundTrade(PayApi.trade(o.Value<long>("tradeId")), fee, q.User, q.Str("remark"), "pc_v2");
             a["status"] = 1;
             o["afterSaleStatus"] = 1;
+            o["afterSaleForStatusText"] = "已退款";
             o["isAfterSale"] = 0;
             return afterSaleView(a);
         }

@@ -79,7 +79,7 @@ namespace CashierServer
         };
         static readonly Dictionary<string, string> moduleTexts = new Dictionary<string, string>
         {
-            { "checkout", "收银台收款" }, { "recharge", "会员充值" }, { "gas", "加油" }, { "wallet", "会员扣款" }, { "eatIn", "堂食" },
+            { "pay", "收银台收款" }, { "recharge", "会员充值" }, { "gas", "加油" }, { "wallet", "会员扣款" }, { "eatIn", "堂食" },
             { "takeOut", "外卖" }, { "selfTake", "自取" }, { "self_pay", "自助买单" }, { "reserve", "预约" }, { "deposit", "寄存" }
         };
 
@@ -271,7 +271,7 @@ namespace CashierServer
         /// <summary>Discount figures for a pending payment (HTTP, and socket action 1006).</summary>
         public static JToken couponStatic(Req q)
         {
-            JObject member = q.Long("memberId") > 0 && q.Int("notMember") != 1 ? S.member(q.Long("memberId")) : null;
+            JObject member = q.Long("memberId") > 0 && (q.Int("notMember") != 1 || q.Str("module") != "gas") ? S.member(q.Long("memberId")) : null;
             Discount d = discount(member, q.Dec("payAmount"), q.Dec("unDiscountAmount"), selectedCards(q), q.Bool("usePoint"), q.Dec("point"));
             return payCardResult(member, d, q.Str("payType"));
         }
@@ -341,7 +341,7 @@ namespace CashierServer
                 member = kind == "member_wallet" ? S.memberByCode(authCode) : S.memberById(q.Long("memberId"));
                 if (member == null) throw new ApiException(0, "会员不存在或会员码无效", new JObject { ["tradeId"] = 0, ["payStatus"] = "PAYERROR" });
             }
-            else if (q.Int("notMember") != 1 && q.Long("memberId") > 0)
+            else if ((q.Int("notMember") != 1 || q.Str("module") != "gas") && q.Long("memberId") > 0)
             {
                 member = S.member(q.Long("memberId"));
             }
@@ -360,7 +360,7 @@ namespace CashierServer
                     throw new ApiException(0, category["productName"] + "仅支持" + String.Join("、", limits.Select(l => (string)l["payTypeText"])), new JObject { ["tradeId"] = 0, ["payStatus"] = "PAYERROR" });
                 module = "gas";
             }
-            if (String.IsNullOrEmpty(module)) module = "checkout";
+            if (String.IsNullOrEmpty(module)) module = "pay";
 
             List<long> cards = selectedCards(q);
             if (q.Int("checkMember") == 1 && member != null && cards.Count == 0)

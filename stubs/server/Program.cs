@@ -133,6 +133,13 @@ namespace CashierServer
                     answer = ctx.Request.RemoteEndPoint.Address.ToString();
                     contentType = "text/plain; charset=utf-8";
                 }
+                else if (ctx.Request.HttpMethod == "GET" && path.Equals("/api/Sound/baiduToken", StringComparison.OrdinalIgnoreCase))
+                {
+                    // DeviceLib's SoundHelper.RequestToken: an unsigned GET with the speech service's client credentials.
+                    bool ok = ctx.Request.QueryString["grant_type"] == "client_credentials" && !String.IsNullOrEmpty(ctx.Request.QueryString["client_id"]);
+                    answer = ok ? envelope(1, "success", new JObject { ["access_token"] = State.I.token(), ["expires_in"] = 2592000 }) : envelope(0, "client_id为空", null);
+                    log((ok ? "ok " : "status 0 ") + path);
+                }
                 else if (path.StartsWith("/admin/", StringComparison.OrdinalIgnoreCase))
                 {
                     answer = dispatch(path, raw, ctx.Request.Headers, false);

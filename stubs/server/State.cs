@@ -195,7 +195,7 @@ namespace CashierServer
                 ["memberEntityStatusText"] = String.IsNullOrEmpty((string)m["entityCardNumber"]) ? "未绑定" : (entity == 2 ? "已挂失" : "正常"),
                 ["cardCount"] = couponsOf(m.Value<long>("memberId"), true).Count(),
                 ["timesCardCount"] = arr("memberTimesCards").Cast<JObject>().Count(t => t.Value<long>("memberId") == m.Value<long>("memberId") && t.Value<int>("remainTimes") > 0),
-                ["consumeTimes"] = Trades.Cast<JObject>().Count(t => t.Value<long>("memberId") == m.Value<long>("memberId") && (string)t["module"] == "checkout"),
+                ["consumeTimes"] = Trades.Cast<JObject>().Count(t => t.Value<long>("memberId") == m.Value<long>("memberId") && (string)t["module"] == "pay"),
                 ["electronicCard"] = m["cardNumber"], ["aliCardNumber"] = "", ["isRechargeJump"] = 0,
                 ["walletCardList"] = new JArray(walletCard(m))
             };

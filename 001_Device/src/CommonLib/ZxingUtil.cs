@@ -37,7 +37,8 @@ namespace CommonLib
                 DisableECI = true
             };
             writer.Options = options;
-            return writer.Write(content ?? "");
+            // ZXing 的位图在 Mono 下画不出来，复制一份普通位图
+            return new Bitmap(writer.Write(content ?? ""));
         }
     }
 }

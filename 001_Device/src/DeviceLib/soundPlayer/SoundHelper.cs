@@ -81,7 +81,7 @@ namespace DeviceLib.soundPlayer
                     {
                         client.Encoding = Encoding.UTF8;
                         JObject result = JObject.Parse(client.DownloadString(url));
-                        JToken value = result["access_token"] ?? result["data"]?["access_token"];
+                        JToken value = result["access_token"] ?? (result["data"] as JObject)?["access_token"];
                         token = value?.ToString();
                     }
                 }

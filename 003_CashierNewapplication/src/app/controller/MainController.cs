@@ -1376,7 +1376,6 @@ namespace CashierNew.application.app.controller
 
         public void findCardByCheckout(PayCardResult payCardResult, PayData payData)
         {
-            closePayDialog();
             // In hidden mode, no result dialog is on screen, so the card dialog opens at once.
             // Otherwise it opens after the result dialog's FormClosed.
             if (CashierPool.checkoutSetting.IsHideModel)
@@ -1392,6 +1391,7 @@ namespace CashierNew.application.app.controller
                     payCardDialog.show(payCardResult, payData);
                 };
             }
+            closePayDialog();
         }
 
         public void couponStatic(PayCardResult payCardResult)

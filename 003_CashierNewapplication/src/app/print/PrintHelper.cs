@@ -1628,7 +1628,7 @@ namespace CashierNew.application.app.print
                 if (isSucess)
                 {
                     data.PrintCount++;
-                    HttpAction.updateTradePrintCount(data.OrderId, data.PrintCount);
+                    HttpAction.updateOrderPrintCount(data.OrderId, data.PrintCount);
                 }
             }, printerDevice);
         }

@@ -507,12 +507,12 @@ namespace CashierNew.application.view.dialog
 
             payData.CardList = CashierPool.cardList;
 
-            this.Close();
-
             FormClosed += (sender2, e2) =>
             {
                 MainController.getInstance().goPay(payData, true);
             };
+
+            this.Close();
         }
 
         protected override void PressEvent(Keys keycode)

@@ -79,7 +79,7 @@ namespace CashierNew.application.view.form
             this.dtStart.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             this.dtStart.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtStart.Name = "dtStart";
-            this.dtStart.Size = new System.Drawing.Size(160, 24);
+            this.dtStart.Size = new System.Drawing.Size(140, 24);
             this.dtStart.TabIndex = 1;
             // 
             // label2
@@ -95,14 +95,14 @@ namespace CashierNew.application.view.form
             this.dtEnd.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             this.dtEnd.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtEnd.Name = "dtEnd";
-            this.dtEnd.Size = new System.Drawing.Size(160, 24);
+            this.dtEnd.Size = new System.Drawing.Size(140, 24);
             this.dtEnd.TabIndex = 2;
             // 
             // tbSearch
             // 
             this.tbSearch.Margin = new System.Windows.Forms.Padding(10, 3, 0, 0);
             this.tbSearch.Name = "tbSearch";
-            this.tbSearch.Size = new System.Drawing.Size(160, 24);
+            this.tbSearch.Size = new System.Drawing.Size(120, 24);
             this.tbSearch.TabIndex = 3;
             // 
             // btnSearch

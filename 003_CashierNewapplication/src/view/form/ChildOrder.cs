@@ -22,8 +22,8 @@ namespace CashierNew.application.view.form
     public partial class ChildOrder : BaseForm
     {
         private const int PAGE_COUNT = 20;
-        // reserve orderStatus: 0 待接单, 1 已接单, 2 已完成, 3 已拒绝, 4 已过期, 5 已取消
-        private static readonly string[] reserveStatusTexts = { "待接单", "已接单", "已完成", "已拒绝", "已过期", "已取消" };
+        // reserve orderStatus (ReserveOrderData): 0 待接单, 1 已接单, 2 已拒绝, 3 已完成, 4 已过期, 5 已取消
+        private static readonly string[] reserveStatusTexts = { "待接单", "已接单", "已拒绝", "已完成", "已过期", "已取消" };
         private bool isReserve = false;
         private bool isQueried = false;
         // True while initMode refills the filters, so their change events send no query.

@@ -75,7 +75,7 @@ namespace CashierNew.application.view.form
             // 
             // btnSave
             // 
-            this.btnSave.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.btnSave.Dock = System.Windows.Forms.DockStyle.Right;
             this.btnSave.Location = new System.Drawing.Point(520, 11);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(120, 34);

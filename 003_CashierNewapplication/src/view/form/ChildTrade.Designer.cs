@@ -85,7 +85,7 @@ namespace CashierNew.application.view.form
             // 
             this.label1.Margin = new System.Windows.Forms.Padding(0, 3, 0, 0);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(66, 24);
+            this.label1.Size = new System.Drawing.Size(58, 24);
             this.label1.Text = "开始时间";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -94,14 +94,14 @@ namespace CashierNew.application.view.form
             this.dtStart.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             this.dtStart.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtStart.Name = "dtStart";
-            this.dtStart.Size = new System.Drawing.Size(160, 24);
+            this.dtStart.Size = new System.Drawing.Size(140, 24);
             this.dtStart.TabIndex = 1;
             // 
             // label2
             // 
             this.label2.Margin = new System.Windows.Forms.Padding(10, 3, 0, 0);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(66, 24);
+            this.label2.Size = new System.Drawing.Size(58, 24);
             this.label2.Text = "结束时间";
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -110,7 +110,7 @@ namespace CashierNew.application.view.form
             this.dtEnd.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             this.dtEnd.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtEnd.Name = "dtEnd";
-            this.dtEnd.Size = new System.Drawing.Size(160, 24);
+            this.dtEnd.Size = new System.Drawing.Size(140, 24);
             this.dtEnd.TabIndex = 2;
             // 
             // label3
@@ -125,7 +125,7 @@ namespace CashierNew.application.view.form
             // 
             this.cbStaff.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbStaff.Name = "cbStaff";
-            this.cbStaff.Size = new System.Drawing.Size(140, 24);
+            this.cbStaff.Size = new System.Drawing.Size(120, 24);
             this.cbStaff.TabIndex = 3;
             // 
             // flFilter2
@@ -149,7 +149,7 @@ namespace CashierNew.application.view.form
             // 
             this.label4.Margin = new System.Windows.Forms.Padding(0, 3, 0, 0);
             this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(66, 24);
+            this.label4.Size = new System.Drawing.Size(58, 24);
             this.label4.Text = "支付方式";
             this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -157,14 +157,14 @@ namespace CashierNew.application.view.form
             // 
             this.cbPayType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbPayType.Name = "cbPayType";
-            this.cbPayType.Size = new System.Drawing.Size(100, 24);
+            this.cbPayType.Size = new System.Drawing.Size(80, 24);
             this.cbPayType.TabIndex = 4;
             // 
             // label5
             // 
             this.label5.Margin = new System.Windows.Forms.Padding(6, 3, 0, 0);
             this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(66, 24);
+            this.label5.Size = new System.Drawing.Size(58, 24);
             this.label5.Text = "支付状态";
             this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -172,7 +172,7 @@ namespace CashierNew.application.view.form
             // 
             this.cbPayStatus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbPayStatus.Name = "cbPayStatus";
-            this.cbPayStatus.Size = new System.Drawing.Size(100, 24);
+            this.cbPayStatus.Size = new System.Drawing.Size(80, 24);
             this.cbPayStatus.TabIndex = 5;
             // 
             // label6
@@ -187,14 +187,14 @@ namespace CashierNew.application.view.form
             // 
             this.cbSpu.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbSpu.Name = "cbSpu";
-            this.cbSpu.Size = new System.Drawing.Size(100, 24);
+            this.cbSpu.Size = new System.Drawing.Size(80, 24);
             this.cbSpu.TabIndex = 6;
             // 
             // tbSearch
             // 
             this.tbSearch.Margin = new System.Windows.Forms.Padding(6, 3, 0, 0);
             this.tbSearch.Name = "tbSearch";
-            this.tbSearch.Size = new System.Drawing.Size(150, 24);
+            this.tbSearch.Size = new System.Drawing.Size(100, 24);
             this.tbSearch.TabIndex = 7;
             // 
             // btnSearch
@@ -202,7 +202,7 @@ namespace CashierNew.application.view.form
             this.btnSearch.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnSearch.Margin = new System.Windows.Forms.Padding(6, 1, 0, 0);
             this.btnSearch.Name = "btnSearch";
-            this.btnSearch.Size = new System.Drawing.Size(60, 28);
+            this.btnSearch.Size = new System.Drawing.Size(48, 28);
             this.btnSearch.TabIndex = 8;
             this.btnSearch.Text = "查询";
             this.btnSearch.Click += new System.EventHandler(this.btnSearch_Click);
@@ -212,7 +212,7 @@ namespace CashierNew.application.view.form
             this.btnReset.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnReset.Margin = new System.Windows.Forms.Padding(6, 1, 0, 0);
             this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new System.Drawing.Size(60, 28);
+            this.btnReset.Size = new System.Drawing.Size(48, 28);
             this.btnReset.TabIndex = 9;
             this.btnReset.Text = "重置";
             this.btnReset.Click += new System.EventHandler(this.btnReset_Click);

@@ -69,6 +69,9 @@ namespace CashierNew.application.view.form
             listView.NoneImg = Resources.pic_list_no_date;
             tableLayoutPanel1.Controls.Add(listView, 0, 3);
             listView.noneData();
+            // Moved between the main window and the child window, the page keeps its own visible
+            // flag, so Show() would not run initData: it is hidden on the move.
+            ParentChanged += delegate { Hide(); };
 
             tbSearch.KeyDown += delegate (object sender, KeyEventArgs e)
             {

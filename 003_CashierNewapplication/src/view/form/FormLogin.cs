@@ -118,7 +118,8 @@ namespace CashierNew.application.view.form
             pnQr.Visible = btnTabQr.Checked;
             pnSms.Visible = btnTabSms.Checked;
             qrTimer.Stop();
-            if (btnTabQr.Checked)
+            // 切换时两个按钮各触发一次，只在扫码按钮选中时取码
+            if (btnTabQr.Checked && sender == btnTabQr)
             {
                 refreshQrCode();
             }
@@ -173,6 +174,12 @@ namespace CashierNew.application.view.form
                 btnLogin.Enabled = true;
                 if (!b)
                 {
+                    // 验证码只能用一次，失败后换一张
+                    if (pbCaptcha.Visible)
+                    {
+                        tbCaptcha.Text = "";
+                        pbCaptcha_Click(pbCaptcha, EventArgs.Empty);
+                    }
                     return;
                 }
                 setting.Account = account;

@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using CashierNew.application.app.controller.scaner;
+using CashierNew.application.app.manage;
+using CashierNew.application.model;
+using CashierNew.application.model.data;
+using CashierNew.application.app.print;
+using CashierNew.application.view.form;
+using CashierNew.application.view.widget;
+using Device.print;
+using Xunit;
+
+namespace CashierNew.Tests
+{
+    /// <summary>
+    /// The device jobs as the program runs them: the receipt of a paid trade on a network
+    /// printer, an offline printer, a code from the scanner service.
+    /// </summary>
+    [Collection("client")]
+    public class DeviceTests
+    {
+        private readonly ClientFixture client;
+
+        public DeviceTests(ClientFixture client)
+        {
+            this.client = client;
+        }
+
+        [Fact]
+        public void ReceiptOfAPaidTradeReachesTheNetworkPrinterAsEscPosGbkText()
+        {
+            client.Login();
+            TcpListener printer = new TcpListener(IPAddress.Loopback, 0);
+            printer.Start();
+            MemoryStream received = new MemoryStream();
+            Task.Run(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient connection = printer.AcceptTcpClient())
+                        {
+                            MemoryStream one = new MemoryStream();
+                            connection.GetStream().CopyTo(one);
+                            lock (received)
+                            {
+                                one.WriteTo(received);
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    // the listener was stopped
+                }
+            });
+            PrinterDevice old = CashierPool.printSetting.Printer;
+            PrinterDevice device = new PrinterDevice();
+            device.Type = PrinterType.NET;
+            device.Name = "127.0.0.1:" + ((IPEndPoint)printer.LocalEndpoint).Port;
+            CashierPool.printSetting.Printer = device;
+            try
+            {
+                TradeData trade = Till.payByCode(client, Till.wxCode(), "12.34");
+                Func<byte[]> bytes = () => { lock (received) { return received.ToArray(); } };
+                // GS V: the cut that ends a receipt.
+                ClientFixture.waitFor(() => indexOf(bytes(), 0x1D, 0x56) >= 0, 20000, "no receipt reached the printer");
+
+                byte[] data = bytes();
+                string text = Encoding.GetEncoding("GBK").GetString(data);
+                Assert.Equal(new byte[] { 0x1B, 0x40 }, new[] { data[0], data[1] });
+                Assert.Contains(CashierPool.loginResult.ShopInfo.ShopName, text);
+                Assert.Contains("12.34", text);
+                Assert.Contains("微信支付", text);
+                Assert.Contains(trade.TradeId.ToString(), text);
+            }
+            finally
+            {
+                CashierPool.printSetting.Printer = old;
+                printer.Stop();
+            }
+        }
+
+        [Fact]
+        public void OfflinePrinterFailsTheJobAsPrinterOffline()
+        {
+            client.Login();
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            PrinterDevice device = new PrinterDevice();
+            device.Type = PrinterType.NET;
+            device.Name = "127.0.0.1:" + port;
+
+            // The settings page's test print: after its tries the job tells the cashier why it failed.
+            client.OnUi(() => PrintHelper.getInstance().printTest(device));
+
+            Till.waitToast(client, "错误码：" + PrinterStatus.printer_offline);
+        }
+
+        [Theory]
+        [InlineData("127.0.0.1:abc")]
+        [InlineData("127.0.0.1:70000")]
+        [InlineData("printer-1")]
+        public void NetworkPrinterNameThatIsNoIpAndPortIsAPortSettingError(string name)
+        {
+            PrinterDevice device = new PrinterDevice();
+            device.Type = PrinterType.NET;
+            device.Name = name;
+
+            Assert.Equal(PrinterStatus.port_set_error, PrinterUtil.ConfigToPrinter(device).getStatus());
+        }
+
+        [Fact]
+        public void PayCodeFromTheScannerServiceReachesTheCashierPage()
+        {
+            client.Login();
+            string code = Till.wxCode();
+            TcpListener service = new TcpListener(IPAddress.Loopback, 6999);
+            service.Start();
+            BaseForm current = MxUiManage.getInstance().currForm;
+            try
+            {
+                // The program connects at login and every 2 s after a loss; connect now.
+                client.OnUi(() => ScanerController.getInstance().InitSocket());
+                Task<TcpClient> accept = service.AcceptTcpClientAsync();
+                Assert.True(accept.Wait(10000), "the client did not connect to the scanner service");
+                using (TcpClient connection = accept.Result)
+                {
+                    byte[] line = Encoding.UTF8.GetBytes("scanCode {\"type\":" + (int)Device.scanner.Code_Type.NO_DELAY + ",\"code\":\"" + code + "\"}\r\n");
+                    connection.GetStream().Write(line, 0, line.Length);
+
+                    // MainController.requestCode opens the cashier page and puts the code in its pay code field.
+                    ClientFixture.waitFor(() => client.OnUi(() => codeField()) == code, 10000, "the code did not reach the cashier page");
+                }
+            }
+            finally
+            {
+                service.Stop();
+                client.OnUi(() =>
+                {
+                    MxUiManage.getInstance().hideForm<FormMain>();
+                    MxUiManage.getInstance().currForm = current;
+                });
+            }
+        }
+
+        private static string codeField()
+        {
+            if (!(MxUiManage.getInstance().currChildForm is ChildCheckout))
+            {
+                return null;
+            }
+            Control[] found = MxUiManage.getInstance().currChildForm.Controls.Find("etCode", true);
+            return found.Length == 0 ? null : ((EditText)found[0]).Text;
+        }
+
+        private static int indexOf(byte[] data, byte a, byte b)
+        {
+            for (int i = 0; i + 1 < data.Length; i++)
+            {
+                if (data[i] == a && data[i + 1] == b)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+    }
+}
