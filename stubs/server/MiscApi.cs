@@ -186,7 +186,7 @@ namespace CashierServer
                     ["detailList"] = new JArray(items.OfType<JObject>().Select((x, i) => new JObject
                     {
                         ["detailId"] = id * 10 + i, ["spuId"] = i + 1, ["spuName"] = x.Value<string>("spuName"), ["price"] = State.money(x.Value<decimal>("price")),
-                        ["count"] = Math.Max(1, x.Value<int>("count")), ["unit"] = "份"
+                        ["count"] = Math.Max(1, x.Value<int>("count")), ["unit"] = "份", ["makingId"] = x.Value<long?>("makingId") ?? 0
                     }))
                 };
                 S.arr("orders").Insert(0, o);

@@ -561,6 +561,17 @@ namespace CashierServer
             return S.arr("depositRecords").Cast<JObject>().Any(x => x.Value<long>("orderProductId") == d.Value<long>("id") && x.Value<int>("canceled") == 0);
         }
 
+        static readonly Dictionary<long, byte[]> imageData = new Dictionary<long, byte[]>();
+
+        /// <summary>The bytes of an uploaded deposit image, or null.</summary>
+        public static byte[] image(string id)
+        {
+            long n;
+            byte[] b = null;
+            if (long.TryParse(id, out n)) lock (imageData) imageData.TryGetValue(n, out b);
+            return b;
+        }
+
         /// <summary>productImg (ImageData: id, imgTmp = URL or base64) as stored images {id, imagePath}.</summary>
         static JArray images(Req q)
         {
@@ -569,6 +580,7 @@ namespace CashierServer
                 long id = i.Value<long?>("id") ?? 0;
                 string tmp = i.Value<string>("imgTmp") ?? i.Value<string>("imagePath") ?? "";
                 if (id == 0) id = S.newId();
+                if (tmp.StartsWith("data:")) lock (imageData) imageData[id] = Convert.FromBase64String(tmp.Substring(tmp.IndexOf(',') + 1));
                 return new JObject { ["id"] = id, ["imagePath"] = tmp.StartsWith("http") ? tmp : "http://127.0.0.1:18080/deposit/img?id=" + id };
             }));
         }

@@ -324,7 +324,7 @@ namespace CashierServer
             else if (authCode.Length > 0)
             {
                 if (kind == "") throw new ApiException(0, "付款码无效，请扫正确的付款码", new JObject { ["tradeId"] = 0, ["payStatus"] = "PAYERROR" });
-                payType = reqType == "member_wallet" ? "member_wallet" : kind;
+                payType = kind == "member_wallet" && q.Int("isAuthCodeMemberPay", -1) == 0 ? "wx_pay" : (reqType == "member_wallet" ? "member_wallet" : kind);
             }
             else
             {

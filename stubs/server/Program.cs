@@ -123,6 +123,16 @@ namespace CashierServer
             string answer;
             string path = ctx.Request.Url.AbsolutePath.TrimEnd('/');
             string contentType = "application/json; charset=utf-8";
+            if (ctx.Request.HttpMethod == "GET" && path == "/deposit/img")
+            {
+                // A goods-deposit image (OrderApi.images), as ImageDialog downloads it.
+                byte[] img = OrderApi.image(ctx.Request.QueryString["id"]);
+                ctx.Response.StatusCode = img == null ? 404 : 200;
+                ctx.Response.ContentType = "image/png";
+                if (img != null) ctx.Response.OutputStream.Write(img, 0, img.Length);
+                ctx.Response.OutputStream.Close();
+                return;
+            }
             try
             {
                 string raw;

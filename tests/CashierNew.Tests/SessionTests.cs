@@ -1,6 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CashierNew.application.app.manage;
 using CashierNew.application.app.network;
+using CashierNew.application.app.utils;
 using CashierNew.application.model;
+using CashierNew.application.model.data;
+using CashierNew.application.model.result;
+using CashierNew.application.view.dialog;
+using CashierNew.application.view.form;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace CashierNew.Tests
@@ -23,6 +34,141 @@ namespace CashierNew.Tests
             Assert.Contains("pay_refund", CashierPool.permissionList);
             Assert.NotNull(CashierPool.printSetting);
             Assert.StartsWith(System.IO.Path.GetDirectoryName(typeof(ClientFixture).Assembly.Location), AppDomain.CurrentDomain.BaseDirectory);
+        }
+
+        [Fact]
+        public void WrongPasswordShowsTheServersMessage()
+        {
+            bool? result = null;
+            client.OnUi(() => HttpAction.Login("admin", "wrong-password", "", false, b => result = b));
+            ClientFixture.waitFor(() => result.HasValue, 10000, "no login answer");
+            Assert.False(result.Value);
+            ClientFixture.waitFor(() => toastText().Contains("登录失败:账号或密码错误"), 5000, "no toast with the server's message");
+        }
+
+        [Fact]
+        public void QrCodeLoginAfterScanAndConfirm()
+        {
+            LoginCodeResult code = null;
+            client.OnUi(() => HttpAction.getLoginCode(r => code = r));
+            ClientFixture.waitFor(() => code != null, 10000, "no login code");
+            Assert.Contains(code.CodeNum, code.Url);
+
+            // Scanned but not confirmed: the poll answers false (the window shows "已扫码").
+            client.Admin("scanLogin", new { codeNum = code.CodeNum, username = "cashier", confirm = false });
+            bool? scanned = null;
+            client.OnUi(() => HttpAction.queryLoginCode(code.CodeNum, b => scanned = b));
+            ClientFixture.waitFor(() => scanned.HasValue, 10000, "no answer to the scanned code");
+            Assert.False(scanned.Value);
+
+            client.Admin("scanLogin", new { codeNum = code.CodeNum, username = "cashier" });
+            bool? login = null;
+            client.OnUi(() => HttpAction.queryLoginCode(code.CodeNum, b => login = b));
+            ClientFixture.waitFor(() => login.HasValue, 10000, "no answer to the confirmed code");
+            Assert.True(login.Value);
+            Assert.Equal("cashier", CashierPool.loginResult.UserInfo.Username);
+            Assert.DoesNotContain("pay_refund", CashierPool.permissionList);
+        }
+
+        [Theory]
+        [InlineData("123456", true)]
+        [InlineData("000000", false)]
+        public void SmsLoginWithTheSentCode(string code, bool loggedIn)
+        {
+            client.Login("cashier");
+            bool? result = null;
+            client.OnUi(() => HttpAction.userSendSms("13800000002"));
+            // userSendSms has no answer to wait for; the two posts run on pool threads.
+            System.Threading.Thread.Sleep(500);
+            client.OnUi(() => HttpAction.userSendLogin("13800000002", code, b => result = b));
+            if (loggedIn)
+            {
+                ClientFixture.waitFor(() => result.HasValue, 10000, "no SMS login answer");
+                Assert.Equal("admin", CashierPool.loginResult.UserInfo.Username);
+            }
+            else
+            {
+                ClientFixture.waitFor(() => toastText().Contains("验证码错误"), 10000, "no toast for the wrong code");
+                Assert.False(result.HasValue);
+                Assert.Equal("cashier", CashierPool.loginResult.UserInfo.Username);
+            }
+        }
+
+        [Fact]
+        public void SocketPush2002LogsOutToTheLoginWindow()
+        {
+            client.Login("admin");
+            ClientFixture.waitFor(() => client.Admin("state")["data"].Value<int>("sockets") > 0 && SocketAction.getInstance().SocketLoginStatus, 15000, "socket not logged in");
+            Assert.Equal(1, client.Admin("push", new { action = 2002 })["data"].Value<int>("pushed"));
+            ClientFixture.waitFor(() => CashierPool.loginResult == null, 10000, "no logout after 2002");
+            ClientFixture.waitFor(() => openForms().OfType<MessageDialog>().Any(), 5000, "no notice");
+            Assert.IsType<FormLogin>(MxUiManage.getInstance().currForm);
+            client.OnUi(() => openForms().OfType<MessageDialog>().ToList().ForEach(f => f.Close()));
+        }
+
+        [Fact]
+        public void AnswerMinus2LogsOutToTheLoginWindow()
+        {
+            client.Login("admin");
+            CashierPool.loginResult.AccessToken = "no-such-session";
+            client.OnUi(() => HttpAction.queryOrder(new SearchOrder(), 3, r => { }));
+            ClientFixture.waitFor(() => CashierPool.loginResult == null, 10000, "no logout after -2");
+            ClientFixture.waitFor(() => MxUiManage.getInstance().currForm is FormLogin, 5000, "login window not shown");
+        }
+
+        [Fact]
+        public void ExpiredTokenIsRefreshedAndTheRequestReplayed()
+        {
+            client.Login("admin");
+            string before = CashierPool.loginResult.AccessToken;
+            Assert.True(client.Admin("expireToken", new { username = "admin" })["data"].Value<int>("expired") > 0);
+            QueryOrderListResult answer = null;
+            client.OnUi(() => HttpAction.queryOrder(new SearchOrder(), 3, r => answer = r));
+            ClientFixture.waitFor(() => answer != null, 10000, "the request was not replayed");
+            Assert.NotEqual(before, CashierPool.loginResult.AccessToken);
+        }
+
+        [Fact]
+        public void BurstGuardSparesTheOrderList()
+        {
+            client.Login("admin");
+            int answers = 0;
+            client.OnUi(() =>
+            {
+                for (int i = 0; i < 17; i++)
+                {
+                    HttpAction.queryOrder(new SearchOrder(), 3, r => answers++);
+                }
+            });
+            // The burst counter went past 15 without the exit.
+            Dictionary<string, PostLimitData> limits = (Dictionary<string, PostLimitData>)typeof(HttpAction).GetField("limitData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.True(limits["/api/Order/orderList"].Count > 15);
+            ClientFixture.waitFor(() => answers == 17, 15000, "not every order list was answered");
+        }
+
+        [Fact]
+        public void CheckForUpdateWithoutAnUpdateOpensNoDialog()
+        {
+            client.Login("admin");
+            client.OnUi(() => UpdateHelper.CheckUpdate());
+            ClientFixture.waitFor(() => toastText().Contains("已是最新版本"), 10000, "no answer to the update check");
+            Assert.Empty(UpdateHelper.updateDatas);
+            Assert.Empty(openForms().OfType<CheckUpdateDialog>());
+        }
+
+        private List<Form> openForms()
+        {
+            return client.OnUi(() => Application.OpenForms.Cast<Form>().ToList());
+        }
+
+        private string toastText()
+        {
+            return client.OnUi(() => string.Join("|", Application.OpenForms.OfType<Toast>().Where(t => t.Visible).SelectMany(t => allText(t))));
+        }
+
+        private static IEnumerable<string> allText(Control c)
+        {
+            return new[] { c.Text }.Concat(c.Controls.Cast<Control>().SelectMany(allText));
         }
     }
 }

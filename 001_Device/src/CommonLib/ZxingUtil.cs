@@ -21,7 +21,8 @@ namespace CommonLib
                 Margin = 0,
                 PureBarcode = pureBarcode
             };
-            return writer.Write(string.IsNullOrEmpty(content) ? "0" : content);
+            // ZXing 的位图在 Mono 下画不出来，复制一份普通位图
+            return new Bitmap(writer.Write(string.IsNullOrEmpty(content) ? "0" : content));
         }
 
         public static Bitmap CreateQrCode(string content, int width, int height, int margin)

@@ -53,7 +53,7 @@ namespace CashierNew.application.app.controller
             {
                 if (shortcutRefundDialog.Visible == true)
                 {
-                    shortcutRefundDialog?.Dispose();
+                    closeShortcutRefund();
                     shortcutRefundDialog = null;
                 }
             }
@@ -61,6 +61,8 @@ namespace CashierNew.application.app.controller
 
         public void closeShortcutRefund()
         {
+            // Closed first: a modal dialog only disposed leaves its owner disabled under Mono.
+            shortcutRefundDialog?.Close();
             shortcutRefundDialog?.Dispose();
             shortcutRefundDialog = null;
         }

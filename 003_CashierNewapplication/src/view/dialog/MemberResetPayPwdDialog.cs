@@ -138,9 +138,8 @@ namespace CashierNew.application.view.dialog
             }
             // Trimmed values are sent, so leading or trailing spaces never reach the server.
             HttpAction.getInstance().resetWalletPwd(memberData.MemberId, etPwd.Text.Trim(), etNewPwd.Text.Trim(), etLoginPwd.Text.Trim());
-            // The form is disposed rather than closed, so this instance cannot be shown again; a
-            // new dialog is needed for the next member.
-            this.Dispose();
+            // Closing (not disposing) ends the modal loop, so the page under it is enabled again.
+            this.Close();
         }
 
         protected override void Dispose(bool disposing)

@@ -181,10 +181,10 @@ namespace CashierNew.application.view.dialog
             // btnSure
             // 
             this.btnSure.BackColor = Color.Transparent;
-            this.btnSure.Dock = DockStyle.Fill;
+            this.btnSure.Dock = DockStyle.Top;
             this.btnSure.Font = new Font("微软雅黑", 9.75F);
             this.btnSure.Name = "btnSure";
-            this.btnSure.Size = new Size(416, 60);
+            this.btnSure.Size = new Size(416, 44);
             this.btnSure.TabIndex = 3;
             this.btnSure.Text = "确定退卡(Enter)";
             this.btnSure.UseVisualStyleBackColor = false;

@@ -43,6 +43,8 @@ namespace CashierNew.application.view.dialog
                 btn.Cursor = Cursors.Hand;
             }
             btnApply.BackColor = MxColor.Default.them_main;
+            // The invoice address holds "&", which a label would take as a mnemonic.
+            lbResult.UseMnemonic = false;
             btnApply.ForeColor = MxColor.Default.color_white;
         }
 

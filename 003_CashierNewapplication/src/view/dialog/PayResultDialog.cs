@@ -274,7 +274,6 @@ namespace CashierNew.application.view.dialog
 				}
 				else
 				{
-					this.Close();
 					base.FormClosed += delegate(object sender2, FormClosedEventArgs e2)
 					{
 						this.payData.IsAuthCodeMemberPay = 0;
@@ -285,6 +284,7 @@ namespace CashierNew.application.view.dialog
 							MainController.getInstance().goPay(this.payData, false);
 						}
 					};
+					this.Close();
 				}
 			}
 			else

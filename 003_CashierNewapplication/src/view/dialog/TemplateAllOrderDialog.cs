@@ -99,7 +99,7 @@ namespace CashierNew.application.view.dialog
                         {
                             str = currPrintData.Text + text + currPrintData.TemText;
                             Size size = TextRenderer.MeasureText(str, currLabel.Font);
-                            if (size.Width >= currLabel.Width - 5)
+                            if (size.Width >= currLabel.Width - 5 || text.Length > currLabel.Width)
                             {
                                 istrue = false;
                             }
@@ -231,7 +231,7 @@ namespace CashierNew.application.view.dialog
                                 // in the preview.
                                 str = data.Text + text + data.TemText;
                                 Size size = TextRenderer.MeasureText(str, label.Font);
-                                if (size.Width >= label.Width - 5)
+                                if (size.Width >= label.Width - 5 || text.Length > label.Width)
                                 {
                                     istrue = false;
                                 }

@@ -130,7 +130,7 @@ namespace CashierNew.application.view.dialog
                         {
                             texContext = currPrintData.Text + tem + currPrintData.TemText;
 
-                            if(TextRenderer.MeasureText(texContext, currLabel.Font).Width >= currLabel.Width - 5)
+                            if(TextRenderer.MeasureText(texContext, currLabel.Font).Width >= currLabel.Width - 5 || tem.Length > currLabel.Width)
                             {
                                 Flag = false;
                             }
@@ -262,7 +262,7 @@ namespace CashierNew.application.view.dialog
                             {
                                 texContext2 = data.Text + tem2 + data.TemText;
 
-                                if(TextRenderer.MeasureText(texContext2, lb.Font).Width >= lb.Width - 5)
+                                if(TextRenderer.MeasureText(texContext2, lb.Font).Width >= lb.Width - 5 || tem2.Length > lb.Width)
                                 {
                                     Flag2 = false;
                                 }

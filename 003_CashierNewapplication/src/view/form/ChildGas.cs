@@ -183,7 +183,7 @@ namespace CashierNew.application.view.form
             foreach (GasGunData gun in guns)
             {
                 GasGunData each = gun;
-                RadioButton rb = newChoice(string.Format("{0}\n￥{1}/{2}", gun.GunName, DecimalUtil.decimal2String(gun.Price), gun.Unit), 130);
+                RadioButton rb = newChoice(string.Format("{0}\n￥{1}/{2}", gun.GunName + "号枪", DecimalUtil.decimal2String(gun.Price), gun.Unit), 130);
                 rb.Height = 60;
                 rb.Tag = gun;
                 rb.Click += delegate
@@ -206,7 +206,7 @@ namespace CashierNew.application.view.form
             {
                 ((RadioButton)c).Checked = c.Tag == gun && gun != null;
             }
-            lbGun.Text = gun == null ? "请选择油枪" : string.Format("{0}  {1}  ￥{2}/{3}", gun.GunName, currCategory.ProductName, DecimalUtil.decimal2String(gun.Price), gun.Unit);
+            lbGun.Text = gun == null ? "请选择油枪" : string.Format("{0}  {1}  ￥{2}/{3}", gun.GunName + "号枪", currCategory.ProductName, DecimalUtil.decimal2String(gun.Price), gun.Unit);
             recalc();
             etAmount.Focus();
         }

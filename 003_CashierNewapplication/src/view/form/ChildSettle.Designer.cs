@@ -72,7 +72,7 @@ namespace CashierNew.application.view.form
             // 
             this.label1.Margin = new System.Windows.Forms.Padding(0, 3, 0, 0);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(66, 24);
+            this.label1.Size = new System.Drawing.Size(56, 24);
             this.label1.Text = "开始时间";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -81,14 +81,14 @@ namespace CashierNew.application.view.form
             this.dtStart.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             this.dtStart.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtStart.Name = "dtStart";
-            this.dtStart.Size = new System.Drawing.Size(160, 24);
+            this.dtStart.Size = new System.Drawing.Size(133, 24);
             this.dtStart.TabIndex = 1;
             // 
             // label2
             // 
             this.label2.Margin = new System.Windows.Forms.Padding(10, 3, 0, 0);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(66, 24);
+            this.label2.Size = new System.Drawing.Size(56, 24);
             this.label2.Text = "结束时间";
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -97,14 +97,14 @@ namespace CashierNew.application.view.form
             this.dtEnd.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             this.dtEnd.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtEnd.Name = "dtEnd";
-            this.dtEnd.Size = new System.Drawing.Size(160, 24);
+            this.dtEnd.Size = new System.Drawing.Size(133, 24);
             this.dtEnd.TabIndex = 2;
             // 
             // label3
             // 
             this.label3.Margin = new System.Windows.Forms.Padding(10, 3, 0, 0);
             this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(54, 24);
+            this.label3.Size = new System.Drawing.Size(50, 24);
             this.label3.Text = "收银员";
             this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -112,7 +112,7 @@ namespace CashierNew.application.view.form
             // 
             this.cbStaff.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbStaff.Name = "cbStaff";
-            this.cbStaff.Size = new System.Drawing.Size(110, 24);
+            this.cbStaff.Size = new System.Drawing.Size(100, 24);
             this.cbStaff.TabIndex = 3;
             // 
             // btnSearch
@@ -120,7 +120,7 @@ namespace CashierNew.application.view.form
             this.btnSearch.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnSearch.Margin = new System.Windows.Forms.Padding(8, 1, 0, 0);
             this.btnSearch.Name = "btnSearch";
-            this.btnSearch.Size = new System.Drawing.Size(60, 28);
+            this.btnSearch.Size = new System.Drawing.Size(48, 28);
             this.btnSearch.TabIndex = 4;
             this.btnSearch.Text = "查询";
             this.btnSearch.Click += new System.EventHandler(this.btnSearch_Click);
@@ -130,7 +130,7 @@ namespace CashierNew.application.view.form
             this.btnPrint.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnPrint.Margin = new System.Windows.Forms.Padding(6, 1, 0, 0);
             this.btnPrint.Name = "btnPrint";
-            this.btnPrint.Size = new System.Drawing.Size(60, 28);
+            this.btnPrint.Size = new System.Drawing.Size(48, 28);
             this.btnPrint.TabIndex = 5;
             this.btnPrint.Text = "打印";
             this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);

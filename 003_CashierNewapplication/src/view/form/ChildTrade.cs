@@ -71,7 +71,8 @@ namespace CashierNew.application.view.form
             listView.noneData();
             // Moved between the main window and the child window, the page keeps its own visible
             // flag, so Show() would not run initData: it is hidden on the move.
-            ParentChanged += delegate { Hide(); };
+            ParentChanged += delegate { Console.WriteLine("DBG parentChanged " + Parent + " vis=" + Visible); Hide(); };
+            VisibleChanged += delegate { Console.WriteLine("DBG visChanged " + Visible + " parent=" + Parent + " " + Environment.StackTrace.Length); };
 
             tbSearch.KeyDown += delegate (object sender, KeyEventArgs e)
             {
@@ -111,6 +112,7 @@ namespace CashierNew.application.view.form
         /// </summary>
         protected override void initData()
         {
+            Console.WriteLine("DBG initData");
             MxUiManage.getInstance().sendMessage<FormMain>(2, 2);
             // Details opened from here come back here, not to the deposit list.
             CashierPool.isAuthorizationTrade = false;

@@ -339,6 +339,13 @@ namespace CashierNew.application.view.form
             new AgreementDialog().show(true);
         }
 
+        /// <summary>
+        /// 登录前没有别的窗口可回：Esc 不隐藏登录窗口
+        /// </summary>
+        public override void PressEvent(Keys keycode)
+        {
+        }
+
         private void btnClose_Click(object sender, EventArgs e)
         {
             Program.Exit(false);
