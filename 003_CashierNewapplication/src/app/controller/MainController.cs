@@ -1085,11 +1085,11 @@ namespace CashierNew.application.app.controller
                 //预约订单特殊处理
                 if (result.Module == "reserve")
                 {
-                    HttpAction.getInstance().reserveOrderAccept(result.OrderId, true);
+                    HttpAction.getInstance().reserveOrderAccept(result.OrderId, true, false);
                 }
                 else
                 {
-                    HttpAction.getInstance().acceptOrder(result.OrderId, true);
+                    HttpAction.getInstance().acceptOrder(result.OrderId, true, false);
                 }
             }
 

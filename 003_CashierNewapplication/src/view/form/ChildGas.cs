@@ -225,6 +225,7 @@ namespace CashierNew.application.view.form
             if (member != null)
             {
                 payData.MemberId = member.MemberId;
+                payData.NotMember = 0;
             }
             if (cardList.Count > 0)
             {

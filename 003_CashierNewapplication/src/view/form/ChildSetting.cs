@@ -74,6 +74,9 @@ namespace CashierNew.application.view.form
             pages.Add(new InvoiceSettingPanel());
             printCatePanel.AutoSize = false;
             printCatePanel.Dock = DockStyle.Fill;
+            // The kitchen page needs about 860 px, more than the normal page leaves it.
+            printCatePanel.AutoScroll = true;
+            printCatePanel.AutoScrollMinSize = new System.Drawing.Size(860, 0);
             foreach (BaseChildPanel page in pages)
             {
                 page.Visible = false;

@@ -69,10 +69,6 @@ namespace CashierNew.application.view.form
             listView.NoneImg = Resources.pic_list_no_date;
             tableLayoutPanel1.Controls.Add(listView, 0, 3);
             listView.noneData();
-            // Moved between the main window and the child window, the page keeps its own visible
-            // flag, so Show() would not run initData: it is hidden on the move.
-            ParentChanged += delegate { Console.WriteLine("DBG parentChanged " + Parent + " vis=" + Visible); Hide(); };
-            VisibleChanged += delegate { Console.WriteLine("DBG visChanged " + Visible + " parent=" + Parent + " " + Environment.StackTrace.Length); };
 
             tbSearch.KeyDown += delegate (object sender, KeyEventArgs e)
             {
@@ -112,7 +108,6 @@ namespace CashierNew.application.view.form
         /// </summary>
         protected override void initData()
         {
-            Console.WriteLine("DBG initData");
             MxUiManage.getInstance().sendMessage<FormMain>(2, 2);
             // Details opened from here come back here, not to the deposit list.
             CashierPool.isAuthorizationTrade = false;
