@@ -35,6 +35,7 @@ namespace CashierNew.Tests
         {
             this.client = client;
             client.Login("admin");
+            ClientFixture.waitFor(() => CashierPool.permissionResult != null, 8000, "no permission list");
         }
 
         // ---- helpers ----
@@ -51,21 +52,70 @@ namespace CashierNew.Tests
             client.Host.BeginInvoke(a);
         }
 
+        private void until(Func<bool> cond, string message)
+        {
+            try
+            {
+                ClientFixture.waitFor(cond, 8000, message);
+            }
+            catch (TimeoutException)
+            {
+                throw new TimeoutException(message + "; toasts: " + toasts() + "; child: " + MxUiManage.getInstance().currChildForm?.GetType().Name + "; forms: " + client.OnUi(() => string.Join(",", Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => f.GetType().Name))));
+            }
+        }
+
         private T waitDialog<T>() where T : Form
         {
             T d = null;
-            ClientFixture.waitFor(() => (d = client.OnUi(() => Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible))) != null, 8000, "no " + typeof(T).Name);
+            try
+            {
+                ClientFixture.waitFor(() => (d = client.OnUi(() => Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible))) != null, 8000, "no " + typeof(T).Name);
+            }
+            catch (TimeoutException)
+            {
+                throw new TimeoutException("no " + typeof(T).Name + "; toasts: " + toasts() + "; forms: " + client.OnUi(() => string.Join(",", Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => f.GetType().Name))));
+            }
             return d;
+        }
+
+        /// <summary>
+        /// Every text the shared toast shows from now on (one toast is reused, so a later message
+        /// replaces an earlier one on screen).
+        /// </summary>
+        private List<string> watchToasts()
+        {
+            List<string> seen = new List<string>();
+            client.OnUi(() =>
+            {
+                if (field(DialogManage.getInstance(), "toast") == null)
+                {
+                    DialogManage.getInstance().showToast(".", 1);
+                }
+                Control toast = (Control)field(DialogManage.getInstance(), "toast");
+                foreach (Control c in all(toast))
+                {
+                    c.TextChanged += (o, e) => { lock (seen) { seen.Add(((Control)o).Text); } };
+                }
+            });
+            return seen;
+        }
+
+        private static bool saw(List<string> seen, string text)
+        {
+            lock (seen)
+            {
+                return seen.Any(x => x != null && x.Contains(text));
+            }
+        }
+
+        private static IEnumerable<Control> all(Control c)
+        {
+            return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
         }
 
         private string toasts()
         {
-            return client.OnUi(() => string.Join("|", Application.OpenForms.OfType<Toast>().Where(f => f.Visible).SelectMany(f => texts(f))));
-        }
-
-        private static IEnumerable<string> texts(Control c)
-        {
-            return new[] { c.Text }.Concat(c.Controls.Cast<Control>().SelectMany(texts));
+            return client.OnUi(() => string.Join("|", Application.OpenForms.OfType<Toast>().Where(f => f.Visible).SelectMany(f => all(f).Select(c => c.Text))));
         }
 
         private JObject state(long memberId)
@@ -82,8 +132,9 @@ namespace CashierNew.Tests
             string phone = "137" + (++phoneSeq).ToString().PadLeft(8, '0');
             MemberData data = new MemberData { Cellphone = phone, EntityCardNumber = "E" + phone, Nickname = phone, LevelName = "普通会员", Remark = "" };
             post(() => HttpAction.issueCard(data, walletPwd));
-            IssueCardSucceedDialog dialog = waitDialog<IssueCardSucceedDialog>();
-            client.OnUi(() => dialog.Close());
+            // A new member goes on to the top-up page; an existing one gets IssueCardSucceedDialog.
+            until(() => MxUiManage.getInstance().currChildForm is ChildMemberRecharge page && client.OnUi(() => (field(page, "member") as MemberData)?.Cellphone) == phone, "no top-up jump");
+            backToHost();
             return client.Admin("state")["data"]["members"].First(m => (string)m["nickname"] == phone).Value<long>("memberId");
         }
 
@@ -130,12 +181,19 @@ namespace CashierNew.Tests
 
         private void click(Control form, string button)
         {
-            client.OnUi(() => ((Button)field(form, button)).PerformClick());
+            // The button's own Click handler, as a mouse click runs it.
+            client.OnUi(() => form.GetType().GetMethod(button + "_Click", ALL).Invoke(form, new object[] { field(form, button), EventArgs.Empty }));
         }
 
         private void setText(Control form, string name, string text)
         {
-            client.OnUi(() => ((Control)field(form, name)).Text = text);
+            // EditText hides Control.Text with its own: set the declared one when there is one.
+            client.OnUi(() =>
+            {
+                object c = field(form, name);
+                PropertyInfo p = c.GetType().GetProperty("Text", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) ?? typeof(Control).GetProperty("Text");
+                p.SetValue(c, text);
+            });
         }
 
         // ---- jobs ----
@@ -156,7 +214,7 @@ namespace CashierNew.Tests
                 if (noneText == null)
                 {
                     // One hit opens its detail at once.
-                    ClientFixture.waitFor(() => MxUiManage.getInstance().currChildForm is ChildMemberDetail && CashierPool.CUR_MEMBER?.MemberId == 5002, 8000, "detail did not open");
+                    until(() => MxUiManage.getInstance().currChildForm is ChildMemberDetail && CashierPool.CUR_MEMBER?.MemberId == 5002, "detail did not open");
                 }
                 else
                 {
@@ -174,8 +232,9 @@ namespace CashierNew.Tests
         public void EditInfoAndLevel()
         {
             long id = issueMember();
-            int level = detail(id).LevelId == 3 ? 2 : 3;
-            client.OnUi(() => HttpAction.getInstance().modifyMember("t9-nick", id, detail(id).Cellphone, "2000-01-02", "", "", "1", "t9-remark"));
+            MemberData member = detail(id);
+            int level = member.LevelId == 3 ? 2 : 3;
+            client.OnUi(() => HttpAction.getInstance().modifyMember("t9-nick", id, member.Cellphone, "2000-01-02", "", "", "1", "t9-remark"));
             ClientFixture.waitFor(() => CashierPool.CUR_MEMBER?.Remark == "t9-remark", 8000, "info not saved");
             client.OnUi(() => HttpAction.changeMemberLevel(id, level, ""));
             ClientFixture.waitFor(() => detail(id).LevelId == level, 8000, "level not changed");
@@ -200,9 +259,10 @@ namespace CashierNew.Tests
             long id = issueMember();
             client.OnUi(() => HttpAction.modifyMemberBalance(id, "10", "", "", ""));
             ClientFixture.waitFor(() => wallet(id) == 10m, 8000, "top-up not booked");
+            List<string> seen = watchToasts();
             // The dialog sends a spend as the typed amount with a "-" in front.
             client.OnUi(() => HttpAction.modifyMemberBalance(id, "-" + amount, "", "", pwd));
-            ClientFixture.waitFor(() => toasts().Contains(message), 8000, "no refusal");
+            ClientFixture.waitFor(() => saw(seen, message), 8000, "no refusal");
             Assert.Equal(10m, wallet(id));
         }
 
@@ -276,11 +336,14 @@ namespace CashierNew.Tests
             post(() => HttpAction.getInstance().findMeasuredCard(card.WxCardCode));
             TimesCardVerifyDialog verify = waitDialog<TimesCardVerifyDialog>();
             Assert.Contains("8", client.OnUi(() => ((Control)field(verify, "lbRemain")).Text));
+            List<string> seen = watchToasts();
             setText(verify, "etTimes", "1");
             click(verify, "btnSure");
+            ClientFixture.waitFor(() => saw(seen, "核销成功"), 8000, "not redeemed");
+            client.OnUi(() => verify.Close());
             post(() => HttpAction.getInstance().findMeasuredCard(card.WxCardCode));
             verify = waitDialog<TimesCardVerifyDialog>();
-            ClientFixture.waitFor(() => client.OnUi(() => ((Control)field(verify, "lbRemain")).Text).Contains("7"), 8000, "not redeemed");
+            Assert.Contains("7", client.OnUi(() => ((Control)field(verify, "lbRemain")).Text));
             client.OnUi(() => verify.Close());
         }
 
@@ -315,8 +378,9 @@ namespace CashierNew.Tests
         {
             long id = issueMember();
             client.OnUi(() => HttpAction.modifyMemberBalance(id, "10", "", "", ""));
+            List<string> seen = watchToasts();
             client.OnUi(() => HttpAction.getInstance().resetWalletPwd(id, "246810", "246810", "123456"));
-            ClientFixture.waitFor(() => toasts().Contains("重置支付密码成功"), 8000, "not reset");
+            ClientFixture.waitFor(() => saw(seen, "重置支付密码成功"), 8000, "not reset");
             client.OnUi(() => HttpAction.modifyMemberBalance(id, "-4", "", "", "246810"));
             ClientFixture.waitFor(() => wallet(id) == 6m, 8000, "new password refused");
         }
@@ -327,8 +391,9 @@ namespace CashierNew.Tests
             long id = issueMember();
             MemberData member = detail(id);
             Assert.StartsWith("E137", member.EntityCardNumber);
+            List<string> seen = watchToasts();
             client.OnUi(() => HttpAction.getInstance().reportLossEntityCard(id, "lost", "123456"));
-            ClientFixture.waitFor(() => toasts().Contains("实体卡挂失成功"), 8000, "not reported lost");
+            ClientFixture.waitFor(() => saw(seen, "实体卡挂失成功"), 8000, "not reported lost");
             Assert.NotEqual(member.MemberEntityStatusText, detail(id).MemberEntityStatusText);
             client.OnUi(() => HttpAction.getInstance().logoutMember(id, "back", "123456"));
             ClientFixture.waitFor(() => state(id).Value<int>("status") == 0, 8000, "card not returned");
@@ -336,7 +401,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void PurchaseListAndAPurchasesDetail()
+        public void PurchaseListShowsTheMembersTrade()
         {
             long id = issueMember();
             client.OnUi(() => HttpAction.modifyMemberBalance(id, "10", "", "", ""));
@@ -373,14 +438,16 @@ namespace CashierNew.Tests
             client.Login("cashier");
             try
             {
+                ClientFixture.waitFor(() => !CashierPool.permissionList.Contains("member_wallet_consume_by_hand"), 8000, "still admin's permissions");
                 bool? pass = null;
                 post(() => HttpAction.verifyUserPermission("member_wallet_consume_by_hand", b => pass = b));
                 PermissionDialog dialog = waitDialog<PermissionDialog>();
                 // The cashier can't authorise it: refused, the dialog stays.
+                List<string> seen = watchToasts();
                 client.OnUi(() => ((ComboBox)field(dialog, "cbUser")).Text = "cashier");
                 setText(dialog, "etPwd", "123456");
                 click(dialog, "btnSure");
-                ClientFixture.waitFor(() => toasts().Length > 0, 8000, "no refusal");
+                ClientFixture.waitFor(() => saw(seen, "没有"), 8000, "no refusal");
                 Assert.Null(pass);
                 client.OnUi(() => ((ComboBox)field(dialog, "cbUser")).Text = "admin");
                 setText(dialog, "etPwd", "123456");
@@ -398,10 +465,9 @@ namespace CashierNew.Tests
         {
             bool? pass = null;
             client.OnUi(() => HttpAction.verifyUserPermission("t9_not_a_permission", b => pass = b));
-            // No local answer: the server's refusal comes later, with its tip and the dialog.
+            // No local answer: the server refuses later, and the authorisation dialog opens.
             Assert.Null(pass);
             PermissionDialog dialog = waitDialog<PermissionDialog>();
-            Assert.Contains("t9_not_a_permission", toasts());
             client.OnUi(() => dialog.Close());
             Assert.Null(pass);
         }

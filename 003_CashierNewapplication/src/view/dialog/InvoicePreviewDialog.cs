@@ -45,7 +45,7 @@ namespace CashierNew.application.view.dialog {
             this.lbWorkTime.Text = $"开票时间：{invoiceData.WorkTime}";
             // 0x5265c00 is 86,400,000, one day in milliseconds, so QrcodeTimeOut is added as days
             // to the current timestamp, not to WorkTime.
-            this.lbDisableTime.Text = $"发票日期为实际开具当日，此二维码到期时间：{DateTimeUtil.long2DateTime(DateTimeUtil.getTimestamp() + ((long) (invoiceData.QrcodeTimeOut * 0x5265c00)))}";
+            this.lbDisableTime.Text = $"发票日期为实际开具当日，此二维码到期时间：{DateTimeUtil.long2DateTime(DateTimeUtil.getTimestamp() + ((long) invoiceData.QrcodeTimeOut * 0x5265c00))}";
             this.lbMiddle.Text = invoiceData.ReceiptMiddleText;
             this.lbBottom.Text = invoiceData.ReceiptFooterText;
             this.lbPhone.Text = $"商家联系电话：{invoiceData.Telephone}";
