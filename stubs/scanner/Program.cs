@@ -148,6 +148,8 @@ namespace ScanService
                 lock (client)
                 {
                     client.Send(bytes);
+                    // The client reads one message per socket read: keep messages apart.
+                    Thread.Sleep(100);
                 }
             }
             catch (Exception)

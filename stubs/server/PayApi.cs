@@ -102,7 +102,8 @@ namespace CashierServer
         /// <summary>A new trade (TradeData fields) in state NOTPAY, added to the trade list.</summary>
         public static JObject newTrade(JObject user, string module, string payType, decimal orderAmount, decimal unDiscount, JObject member, long codeId, string fromType)
         {
-            long id = S.newId();
+            // Trade ids have 18 digits, as the receipt's "00"+id bar code expects.
+            long id = 100000000000000000L + S.newId();
             string mod;
             JObject shop = (JObject)S.Data["shop"];
             JObject t = new JObject
