@@ -32,6 +32,8 @@ namespace CashierNew.Tests
             client.Login("admin");
             CashierPool.checkoutSetting.IsChooseOperator = false;
             CashierPool.checkoutSetting.IsHideModel = false;
+            // The 2 s guard between scans (dealCode) is not what these tests look at.
+            setField(typeof(MainController), "lastScanTime", 0L);
         }
 
         // ---- helpers ----
@@ -138,7 +140,7 @@ namespace CashierNew.Tests
         public void Job2_QuickCheckoutPaysCashWithEnter()
         {
             int before = trades();
-            CashierPool.amount = "3.00";
+            client.OnUi(() => MainController.requestAmount("3.00"));
             post(() => MainController.getInstance().quickCheckout());
             ClientFixture.waitFor(() => dialog<ScanCodeDialog>() != null, 5000, "no scan dialog");
             ScanCodeDialog scan = dialog<ScanCodeDialog>();
@@ -223,6 +225,87 @@ namespace CashierNew.Tests
             post(() => MainController.getInstance().checkout(payData));
             waitResult("支付成功");
             Assert.Equal(2, payData.PosType);
+            Assert.Equal(before + 1, trades());
+            closeResult();
+        }
+
+        [Fact]
+        public void Job7_PointTicketIsPrinted()
+        {
+            System.Net.Sockets.TcpListener printer = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            printer.Start();
+            Device.print.PrinterDevice old = CashierPool.printSetting.Printer;
+            CashierPool.printSetting.Printer = new Device.print.PrinterDevice { Type = Device.print.PrinterType.NET, Name = "127.0.0.1:" + ((System.Net.IPEndPoint)printer.LocalEndpoint).Port };
+            try
+            {
+                client.OnUi(() => CashierNew.application.app.network.HttpAction.getInstance().pointTicket(88));
+                // The printer code may open more than one connection (a status probe, then the job).
+                System.IO.MemoryStream bytes = new System.IO.MemoryStream();
+                System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
+                while (sw.ElapsedMilliseconds < 8000 && !System.Text.Encoding.ASCII.GetString(bytes.ToArray()).Contains("point=88"))
+                {
+                    if (!printer.Pending())
+                    {
+                        System.Threading.Thread.Sleep(50);
+                        continue;
+                    }
+                    using (System.Net.Sockets.TcpClient c = printer.AcceptTcpClient())
+                    {
+                        c.ReceiveTimeout = 1000;
+                        byte[] buf = new byte[4096];
+                        int n;
+                        try
+                        {
+                            while ((n = c.GetStream().Read(buf, 0, buf.Length)) > 0)
+                            {
+                                bytes.Write(buf, 0, n);
+                            }
+                        }
+                        catch (System.IO.IOException)
+                        {
+                        }
+                    }
+                }
+                string text = System.Text.Encoding.ASCII.GetString(bytes.ToArray());
+                Assert.Contains("point=88", text);
+            }
+            finally
+            {
+                CashierPool.printSetting.Printer = old;
+                printer.Stop();
+            }
+        }
+
+        [Fact]
+        public void Job8_WeChatSingleItemCouponBarcodesAreCollected()
+        {
+            CashierPool.selectWxCouponSkuDatas.Clear();
+            try
+            {
+                Assert.True(client.OnUi(() => MainController.findSkuProductData("6901234567892")));
+                Assert.True(client.OnUi(() => MainController.findSkuProductData("6901234567892")));
+                Assert.False(client.OnUi(() => MainController.findSkuProductData("6900000000000")));
+                Assert.Equal(2, CashierPool.selectWxCouponSkuDatas.Single().Count);
+            }
+            finally
+            {
+                CashierPool.selectWxCouponSkuDatas.Clear();
+            }
+        }
+
+        [Fact]
+        public void Job9_FaceTerminalCodePaysTheOpenScanDialog()
+        {
+            Assert.True(FaceController.getInstance().init("/dev/ttyFACE"));
+            Assert.True(FaceController.getInstance().sendData(FunctionId.PAY, "2.00"));
+            int before = trades();
+            client.OnUi(() => MainController.requestAmount("2.00"));
+            post(() => MainController.getInstance().checkout(pay("2.00")));
+            ClientFixture.waitFor(() => dialog<ScanCodeDialog>() != null, 5000, "no scan dialog");
+            // What the terminal's receive callback gets after the customer's face is recognised.
+            Delegate terminal = (Delegate)field(typeof(FaceController), "callback");
+            terminal.DynamicInvoke(1001, "{\"code\":\"" + wxCode() + "\\r\\n\"}", IntPtr.Zero);
+            waitResult("支付成功");
             Assert.Equal(before + 1, trades());
             closeResult();
         }
