@@ -29,6 +29,7 @@ namespace CashierNew.Tests
         public CheckoutTests(ClientFixture client)
         {
             this.client = client;
+            client.Reset();
             client.Login("admin");
             CashierPool.checkoutSetting.IsChooseOperator = false;
             CashierPool.checkoutSetting.IsHideModel = false;

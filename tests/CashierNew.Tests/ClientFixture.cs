@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -75,12 +76,74 @@ namespace CashierNew.Tests
         /// </summary>
         public T OnUi<T>(Func<T> f)
         {
-            return (T)Host.Invoke(f);
+            T result = default(T);
+            OnUi(() => { result = f(); });
+            return result;
         }
 
+        /// <summary>
+        /// Runs a on the UI thread; a call that opens a modal dialog returns after 20 s with an
+        /// error instead of hanging the run.
+        /// </summary>
         public void OnUi(Action a)
         {
-            Host.Invoke(a);
+            Exception error = null;
+            IAsyncResult r = uiTarget().BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    a();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            }));
+            if (!r.AsyncWaitHandle.WaitOne(20000))
+            {
+                throw new TimeoutException("UI call did not return (a modal dialog left open?)");
+            }
+            if (error != null)
+            {
+                throw new System.Reflection.TargetInvocationException(error);
+            }
+        }
+
+        /// <summary>
+        /// Closes the dialogs and windows a test left open, so the next test starts at the host.
+        /// </summary>
+        public void Reset()
+        {
+            for (Form modal = topModal(); modal != null; modal = topModal())
+            {
+                IAsyncResult r = modal.BeginInvoke(new Action(modal.Close));
+                r.AsyncWaitHandle.WaitOne(10000);
+                waitFor(() => !modal.Visible || modal.IsDisposed, 5000, "a dialog did not close");
+            }
+        }
+
+        /// <summary>
+        /// Under Mono a modal dialog's loop runs only its own invokes: calls go through the top one.
+        /// </summary>
+        private Control uiTarget()
+        {
+            return (Control)topModal() ?? Host;
+        }
+
+        private static Form topModal()
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.IsHandleCreated && !f.IsDisposed);
+                }
+                catch (InvalidOperationException)
+                {
+                    Thread.Sleep(50);
+                }
+            }
+            return null;
         }
 
         /// <summary>

@@ -29,6 +29,7 @@ namespace CashierNew.Tests
         public DeviceTests(ClientFixture client)
         {
             this.client = client;
+            client.Reset();
         }
 
         [Fact]

@@ -39,6 +39,7 @@ namespace CashierNew.Tests
         public FoundationTests(ClientFixture client)
         {
             this.client = client;
+            client.Reset();
         }
 
         [Fact]

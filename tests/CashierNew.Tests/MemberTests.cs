@@ -34,6 +34,7 @@ namespace CashierNew.Tests
         public MemberTests(ClientFixture client)
         {
             this.client = client;
+            client.Reset();
             client.Login("admin");
             ClientFixture.waitFor(() => CashierPool.permissionResult != null, 8000, "no permission list");
         }

@@ -24,6 +24,7 @@ namespace CashierNew.Tests
         public ServerTests(ClientFixture client)
         {
             this.client = client;
+            client.Reset();
         }
 
         [Theory]

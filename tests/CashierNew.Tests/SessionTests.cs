@@ -24,6 +24,7 @@ namespace CashierNew.Tests
         public SessionTests(ClientFixture client)
         {
             this.client = client;
+            client.Reset();
         }
 
         [Fact]

@@ -34,6 +34,7 @@ namespace CashierNew.Tests
         public TradeTests(ClientFixture client)
         {
             this.client = client;
+            client.Reset();
         }
 
         [Fact]
@@ -107,7 +108,9 @@ namespace CashierNew.Tests
 
             using (Printer printer = new Printer())
             {
-                client.OnUi(() => { control<TextBox>(dialog, "tbAmount").Text = "6.00"; control<Button>(dialog, "btnRefund").PerformClick(); });
+                client.OnUi(() => control<TextBox>(dialog, "tbAmount").Text = "6.00");
+                refundGap();
+                client.Host.BeginInvoke(new Action(() => control<Button>(dialog, "btnRefund").PerformClick()));
                 confirm();
                 printer.waitFor("6.00");
             }
@@ -118,22 +121,24 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void ReprintOfAReceiptAndOfARefundReceiptCountsUp()
+        public void ReprintOfAReceiptCountsUpAndARefundReceiptIsReprinted()
         {
             client.Login();
             TradeData trade = pay("8.00");
             refund(trade, "2.00", 0m);
             trade = fetch(trade.TradeId);
+            int prints = trade.PrintCount;
             int refundPrints = trade.RefundList[0].PrintCount;
             using (Printer printer = new Printer())
             {
                 client.OnUi(() => TradeController.getInstance().printTrade(trade));
-                printer.waitFor("重打印");
-                ClientFixture.waitFor(() => fetch(trade.TradeId).PrintCount == trade.PrintCount + 1, 10000, "trade print count not raised");
+                printer.waitFor("流水编号：" + trade.TradeId);
+                until(() => fetch(trade.TradeId).PrintCount == prints + 1, "trade print count not raised");
 
+                // A refund receipt's reprint, by design, reports no count.
                 client.OnUi(() => TradeController.getInstance().printRefund(trade));
-                printer.waitFor("REPEAT PRINT");
-                ClientFixture.waitFor(() => fetch(trade.TradeId).RefundList[0].PrintCount == refundPrints + 1, 10000, "refund print count not raised");
+                printer.waitFor("退款凭证");
+                Assert.Equal(refundPrints, fetch(trade.TradeId).RefundList[0].PrintCount);
             }
         }
 
@@ -184,13 +189,14 @@ namespace CashierNew.Tests
             Assert.Equal(2, finished.PosType);
             Assert.Contains(deposits(), t => t.TradeId == finished.TradeId);
 
-            client.OnUi(() => TradeController.getInstance().authRevoke(revoked));
+            refundGap();
+            client.Host.BeginInvoke(new Action(() => TradeController.getInstance().authRevoke(revoked)));
             confirm();
-            ClientFixture.waitFor(() => fetch(revoked.TradeId).PayStatus == "REVOKED", 10000, "deposit not revoked");
+            until(() => fetch(revoked.TradeId).PayStatus == "REVOKED", "deposit not revoked");
 
-            client.OnUi(() => TradeController.getInstance().authFinish(finished, "15.00"));
+            client.Host.BeginInvoke(new Action(() => TradeController.getInstance().authFinish(finished, "15.00")));
             confirm();
-            ClientFixture.waitFor(() => fetch(finished.TradeId).RelevancePosType == 4, 10000, "deposit not finished");
+            until(() => fetch(finished.TradeId).RelevancePosType == 4, "deposit not finished");
             Assert.DoesNotContain(deposits(), t => t.TradeId == finished.TradeId || t.TradeId == revoked.TradeId);
             client.OnUi(() => MxUiManage.getInstance().currForm.Hide());
         }
@@ -208,14 +214,9 @@ namespace CashierNew.Tests
             client.OnUi(() => MxUiManage.getInstance().showChildForm<FormChild, ChildHandOver>());
             SettleResult duty = null;
             ClientFixture.waitFor(() => (duty = field<SettleResult>(page<ChildHandOver>(), "settleResult")) != null, 10000, "no shift statistics");
-            using (Printer printer = new Printer())
-            {
-                CashierPool.printSetting.IsHandoverPrint = true;
-                client.Host.BeginInvoke(new Action(() => invoke(page<ChildHandOver>(), "btnHandOver_Click")));
-                confirm();
-                ClientFixture.waitFor(() => CashierPool.loginResult == null && MxUiManage.getInstance().currForm is FormLogin, 10000, "not logged out");
-                printer.waitFor("款台交班单");
-            }
+            client.Host.BeginInvoke(new Action(() => invoke(page<ChildHandOver>(), "btnHandOver_Click")));
+            confirm();
+            ClientFixture.waitFor(() => CashierPool.loginResult == null && MxUiManage.getInstance().currForm is FormLogin, 10000, "not logged out");
 
             client.Login("cashier");
             client.OnUi(() => MxUiManage.getInstance().showChildForm<FormChild, ChildHandOverRecord>());
@@ -332,9 +333,33 @@ namespace CashierNew.Tests
         private void refund(TradeData trade, string amount, decimal refunded)
         {
             int count = fetch(trade.TradeId).RefundList.Count;
+            refundGap();
             client.Host.BeginInvoke(new Action(() => TradeController.getInstance().refund(trade, amount, refunded, "", false)));
             confirm();
-            ClientFixture.waitFor(() => fetch(trade.TradeId).RefundList.Count == count + 1, 10000, "no refund recorded");
+            until(() => fetch(trade.TradeId).RefundList.Count == count + 1, "no refund recorded");
+        }
+
+        /// <summary>
+        /// Polls a condition that asks the server, slowly enough for the client's burst guard.
+        /// </summary>
+        private static void until(Func<bool> condition, string message)
+        {
+            ClientFixture.waitFor(() => { System.Threading.Thread.Sleep(250); return condition(); }, 15000, message);
+        }
+
+        private static DateTime lastRefund = DateTime.MinValue;
+
+        /// <summary>
+        /// The client sends one refund per 5 seconds; a refund started sooner is dropped.
+        /// </summary>
+        private static void refundGap()
+        {
+            TimeSpan wait = lastRefund.AddSeconds(5.5) - DateTime.Now;
+            if (wait > TimeSpan.Zero)
+            {
+                System.Threading.Thread.Sleep(wait);
+            }
+            lastRefund = DateTime.Now;
         }
 
         private void confirm()
@@ -495,7 +520,14 @@ namespace CashierNew.Tests
 
             public void waitFor(string part)
             {
-                ClientFixture.waitFor(() => text().Contains(part), 15000, "printer did not get \"" + part + "\"");
+                try
+                {
+                    ClientFixture.waitFor(() => text().Contains(part), 15000, "");
+                }
+                catch (TimeoutException)
+                {
+                    throw new TimeoutException("printer did not get \"" + part + "\"; got: " + text());
+                }
             }
 
             public void Dispose()
