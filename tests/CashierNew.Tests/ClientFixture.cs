@@ -120,6 +120,12 @@ namespace CashierNew.Tests
                 r.AsyncWaitHandle.WaitOne(10000);
                 waitFor(() => !modal.Visible || modal.IsDisposed, 5000, "a dialog did not close");
             }
+            // Answers reach the client through the current form: never leave it a closed one.
+            BaseForm curr = MxUiManage.getInstance().currForm;
+            if (curr == null || curr.IsDisposed || !curr.IsHandleCreated)
+            {
+                MxUiManage.getInstance().currForm = Host;
+            }
         }
 
         /// <summary>
@@ -159,7 +165,7 @@ namespace CashierNew.Tests
             OnUi(() => HttpAction.Login(user, psw, "", false, b => result = b));
             waitFor(() => result.HasValue, 15000, "no login answer");
             Assert.True(result.Value);
-            waitFor(() => CashierPool.checkoutSetting != null, 15000, "initLogin did not run");
+            waitFor(() => CashierPool.checkoutSetting != null && CashierPool.permissionResult != null, 15000, "initLogin did not run");
         }
 
         /// <summary>
