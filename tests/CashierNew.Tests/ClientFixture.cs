@@ -117,7 +117,11 @@ namespace CashierNew.Tests
             for (Form modal = topModal(); modal != null; modal = topModal())
             {
                 IAsyncResult r = modal.BeginInvoke(new Action(modal.Close));
-                r.AsyncWaitHandle.WaitOne(10000);
+                if (!r.AsyncWaitHandle.WaitOne(3000))
+                {
+                    // A dialog opened inside an invoked call blocks further invokes under Mono.
+                    modal.Close();
+                }
                 waitFor(() => !modal.Visible || modal.IsDisposed, 5000, "a dialog did not close");
             }
             // Answers reach the client through the current form: never leave it a closed one.

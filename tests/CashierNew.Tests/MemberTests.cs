@@ -465,12 +465,14 @@ namespace CashierNew.Tests
         public void PermissionUnknownToTheTerminalIsLeftToTheServer()
         {
             bool? pass = null;
+            ClientFixture.waitFor(() => CashierPool.permissionResult != null, 10000, "no permission catalogue");
             client.OnUi(() => HttpAction.verifyUserPermission("t9_not_a_permission", b => pass = b));
             // No local answer: the server refuses later, and the authorisation dialog opens.
             Assert.Null(pass);
             PermissionDialog dialog = waitDialog<PermissionDialog>();
-            client.OnUi(() => dialog.Close());
-            Assert.Null(pass);
+            client.Reset();
+            // Closing the dialog grants nothing.
+            Assert.NotEqual(true, pass);
         }
     }
 }

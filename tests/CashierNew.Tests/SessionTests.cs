@@ -104,7 +104,7 @@ namespace CashierNew.Tests
             ClientFixture.waitFor(() => CashierPool.loginResult == null, 10000, "no logout after 2002");
             ClientFixture.waitFor(() => openForms().OfType<MessageDialog>().Any(), 5000, "no notice");
             Assert.IsType<FormLogin>(MxUiManage.getInstance().currForm);
-            client.OnUi(() => openForms().OfType<MessageDialog>().ToList().ForEach(f => f.Close()));
+            client.Reset();
         }
 
         [Fact]
