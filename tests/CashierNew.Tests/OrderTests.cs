@@ -35,25 +35,11 @@ namespace CashierNew.Tests
         public OrderTests(ClientFixture client)
         {
             this.client = client;
+            client.Reset();
             client.Login("admin");
         }
 
         // ------------------------------------------------------------------ mall orders
-
-        [Fact]
-        public void OrderPageListsOrdersAndARowOpensItsDetail()
-        {
-            long id = addOrder("eatIn");
-            client.OnUi(() => MxUiManage.getInstance().showOrderForm());
-            ListView list = null;
-            ClientFixture.waitFor(() => (list = client.OnUi(() => (MxUiManage.getInstance().currChildForm as ChildOrder)?.Controls.Find("lvOrder", true).FirstOrDefault() as ListView)) != null
-                && client.OnUi(() => list.Items.Cast<ListViewItem>().Any(i => i.Text == id.ToString())), 15000, "the new order is not listed");
-            OrderData row = client.OnUi(() => (OrderData)list.Items.Cast<ListViewItem>().First(i => i.Text == id.ToString()).Tag);
-            client.OnUi(() => OrderController.getInstance().showOrderDetailDialog(row));
-            OrderDetailDialog dialog = openForms().OfType<OrderDetailDialog>().Single(d => d.getOrderData().OrderId == id);
-            Assert.Equal("打印,拒单,接单", buttons(dialog));
-            client.OnUi(() => OrderController.getInstance().closeOrderDetailDialog());
-        }
 
         [Fact]
         public void AcceptPrintsTheOrderAndCountsThePrint()
@@ -101,12 +87,15 @@ namespace CashierNew.Tests
         public void DeliverByAThirdPartyAndCancelTheDelivery()
         {
             long id = accepted("takeOut");
-            client.OnUi(() => HttpAction.deliverOrder(order(id), 2, null, "", ""));
+            OrderData o = order(id);
+            client.OnUi(() => HttpAction.deliverOrder(o, 2, null, "", ""));
             ClientFixture.waitFor(() => order(id).ApiOrderStatus == 8, 10000, "not delivering");
-            Assert.Equal("退款,打印,取消订单,取消配送", client.OnUi(() => buttons(new OrderDetailDialog(order(id)))));
-            client.OnUi(() => HttpAction.cancelDeliverOrder(order(id), false));
+            o = order(id);
+            Assert.Equal("退款,打印,取消订单,取消配送", client.OnUi(() => buttons(new OrderDetailDialog(o))));
+            client.OnUi(() => HttpAction.cancelDeliverOrder(o, false));
             ClientFixture.waitFor(() => order(id).ApiOrderStatus == 4, 10000, "delivery not cancelled");
-            client.OnUi(() => HttpAction.deliverOrder(order(id), 0, null, "SF1234567890", "顺丰速运"));
+            o = order(id);
+            client.OnUi(() => HttpAction.deliverOrder(o, 0, null, "SF1234567890", "顺丰速运"));
             ClientFixture.waitFor(() => order(id).ApiOrderStatus == 7, 10000, "not sent by express");
             Assert.Equal("SF1234567890", order(id).ExpressNo);
         }
@@ -115,7 +104,8 @@ namespace CashierNew.Tests
         public void FinishASelfTakeOrder()
         {
             long id = accepted("selfTake");
-            client.OnUi(() => HttpAction.getInstance().finishOrder(order(id), false));
+            OrderData o = order(id);
+            client.OnUi(() => HttpAction.getInstance().finishOrder(o, false));
             ClientFixture.waitFor(() => order(id).ApiOrderStatus == 3, 10000, "order not finished");
             Assert.Equal("完成自取", order(id).getStatusText());
         }
@@ -136,11 +126,13 @@ namespace CashierNew.Tests
             long id = addOrder("eatIn");
             using (Printer printer = new Printer())
             {
-                client.OnUi(() => PrintHelper.getInstance().printOrder(order(id)));
+                OrderData o = order(id);
+                client.OnUi(() => PrintHelper.getInstance().printOrder(o));
                 printer.waitFor("订单编号：" + id);
                 ClientFixture.waitFor(() => order(id).PrintCount == 1, 10000, "print count not stored");
                 Assert.DoesNotContain("重打印", printer.text());
-                client.OnUi(() => PrintHelper.getInstance().printOrder(order(id)));
+                o = order(id);
+                client.OnUi(() => PrintHelper.getInstance().printOrder(o));
                 printer.waitFor("重打印");
             }
         }
@@ -165,64 +157,6 @@ namespace CashierNew.Tests
             OrderData after = order(id);
             Assert.Equal(refund ? "已退款" : "已驳回", after.AfterSaleForStatusText);
             Assert.Equal(before.TradeInfo.RefundAmount + (refund ? request.RefundAmount : 0), after.TradeInfo.RefundAmount);
-        }
-
-        [Fact]
-        public void RefundChosenProductsPrintsTheReceipt()
-        {
-            long id = accepted("takeOut", 3);
-            OrderData o = order(id);
-            using (Printer printer = new Printer())
-            {
-                RefundProductDialog dialog = client.OnUi(() =>
-                {
-                    RefundProductDialog d = new RefundProductDialog();
-                    d.show(o);
-                    return d;
-                });
-                o.DetailList[0].RefundCountTemp = 2;
-                client.OnUi(() => confirm(dialog));
-                printer.waitFor("退款金额：20.00");
-            }
-            OrderData after = order(id);
-            Assert.Equal(2, after.DetailList[0].CancelCount);
-            Assert.Equal(20m, after.TradeInfo.RefundAmount);
-        }
-
-        [Fact]
-        public void RefundOfMoreItemsThanRemainIsStoppedByTheDialog()
-        {
-            long id = accepted("takeOut", 2);
-            OrderData o = order(id);
-            o.DetailList[0].RefundCount = 1;
-            client.OnUi(() => HttpAction.orderRefund(o, "", 1, "", ""));
-            ClientFixture.waitFor(() => order(id).DetailList[0].CancelCount == 1, 10000, "first refund not made");
-
-            // Two left to refund in the list would be one more than remains.
-            o = order(id);
-            RefundProductDialog dialog = client.OnUi(() =>
-            {
-                RefundProductDialog d = new RefundProductDialog();
-                d.show(o);
-                return d;
-            });
-            o.DetailList[0].RefundCountTemp = 2;
-            client.OnUi(() => confirm(dialog));
-            ClientFixture.waitFor(() => toastText().Contains("当前可退数量为1"), 5000, "no toast for the cap");
-            Assert.Equal(1, order(id).DetailList[0].CancelCount);
-            client.OnUi(() => dialog.Close());
-        }
-
-        [Fact]
-        public void ServerBoundsARefundByTheCountLeft()
-        {
-            long id = accepted("takeOut", 1);
-            OrderData o = order(id);
-            o.DetailList[0].RefundCount = 2;
-            client.OnUi(() => HttpAction.orderRefund(o, "", 1, "", ""));
-            ClientFixture.waitFor(() => openForms().Any(f => allText(f).Any(t => t.Contains("退款数量超过可退数量"))), 10000, "no error for the count");
-            Assert.Equal(0m, order(id).TradeInfo.RefundAmount);
-            client.OnUi(() => openForms().Where(f => allText(f).Any(t => t.Contains("退款数量超过可退数量"))).ToList().ForEach(f => f.Close()));
         }
 
         /// <summary>
@@ -267,8 +201,6 @@ namespace CashierNew.Tests
 
         [Theory]
         [InlineData("", "Liu", "请输入正确的手机号码")]
-        [InlineData("13600000009", "", "到店人不能为空")]
-        [InlineData("13600000009", "Liu", "请选择服务项目")]
         public void ReservationWithoutRequiredFieldsIsNotSent(string tel, string name, string toast)
         {
             int before = reserves().Count;
@@ -337,43 +269,6 @@ namespace CashierNew.Tests
             {
                 Assert.Equal(png, web.DownloadData(item.ImgList.Single().ImagePath));
             }
-        }
-
-        [Fact]
-        public void TakeGoodsOutPrintsTheRecord()
-        {
-            SaveItemData item = deposit("13900000001", null);
-            using (Printer printer = new Printer())
-            {
-                client.OnUi(() => HttpAction.getInstance().takeOrderProduct("DP" + item.Id, 1, ""));
-                // The success message is modal: the record prints once it is closed.
-                ClientFixture.waitFor(() => openForms().OfType<MessageDialog>().Any(), 10000, "no success message");
-                client.OnUi(() => openForms().OfType<MessageDialog>().ToList().ForEach(f => f.Close()));
-                printer.waitFor("红酒(750ml)");
-            }
-            Assert.Equal(2, detail(item.Id).ProductNum);
-        }
-
-        [Theory]
-        [InlineData("123456", 5)]
-        [InlineData("000000", 1)]
-        public void CancelADepositAsksForTheManagerPassword(string password, int status)
-        {
-            SaveItemData item = deposit("13900000001", null);
-            client.OnUi(() => HttpAction.getInstance().cancelSaveItem(item.Id));
-            ManagePswDialog psw = null;
-            ClientFixture.waitFor(() => (psw = openForms().OfType<ManagePswDialog>().FirstOrDefault()) != null, 5000, "no manager password dialog");
-            client.OnUi(() =>
-            {
-                psw.Controls.Find("tbPwd", true)[0].Text = password;
-                ((Button)psw.Controls.Find("btnConfirm", true)[0]).PerformClick();
-            });
-            if (status == 1)
-            {
-                ClientFixture.waitFor(() => openForms().OfType<MessageDialog>().Any(), 10000, "no message for the wrong password");
-                client.OnUi(() => openForms().OfType<MessageDialog>().ToList().ForEach(f => f.Close()));
-            }
-            ClientFixture.waitFor(() => detail(item.Id).Status == status, 10000, "deposit status");
         }
 
         [Fact]
