@@ -124,12 +124,8 @@ namespace CashierNew.Tests
                 }
                 waitFor(() => !modal.Visible || modal.IsDisposed, 5000, "a dialog did not close");
             }
-            // Answers reach the client through the current form: never leave it a closed one.
-            BaseForm curr = MxUiManage.getInstance().currForm;
-            if (curr == null || curr.IsDisposed || !curr.IsHandleCreated)
-            {
-                MxUiManage.getInstance().currForm = Host;
-            }
+            // Answers reach the client through the current form: each test starts at the host.
+            MxUiManage.getInstance().currForm = Host;
         }
 
         /// <summary>
