@@ -212,15 +212,28 @@ namespace CashierNew.Tests
 
         public void Dispose()
         {
-            // Log out and end the UI thread, so that the test domain can unload.
-            OnUi(() =>
+            // Close dialogs, log out and end the UI thread, so that the test domain can unload.
+            try
             {
-                if (CashierPool.loginResult != null)
+                Reset();
+            }
+            catch (TimeoutException)
+            {
+            }
+            try
+            {
+                OnUi(() =>
                 {
-                    CashierNew.application.app.controller.InitController.getInstance().logout();
-                }
-                Application.ExitThread();
-            });
+                    if (CashierPool.loginResult != null)
+                    {
+                        CashierNew.application.app.controller.InitController.getInstance().logout();
+                    }
+                    Application.ExitThread();
+                });
+            }
+            catch (TimeoutException)
+            {
+            }
             ui.Join(10000);
             try
             {
