@@ -55,6 +55,27 @@ namespace CashierNew.Tests
         }
 
         [Fact]
+        public void ScannedReceiptCodeOpensItsTrade()
+        {
+            client.Login();
+            TradeData trade = pay("2.20");
+            client.OnUi(() => MxUiManage.getInstance().showCheckoutForm());
+            CashierPool.CUR_TRADE = null;
+            bool open = CashierPool.scanSetting.OpenScanTrade;
+            CashierPool.scanSetting.OpenScanTrade = true;
+            try
+            {
+                // The receipt's bar code is "00" + the trade id.
+                client.OnUi(() => MainController.requestCode(Device.scanner.Code_Type.NO_DELAY, "00" + trade.TradeId));
+                ClientFixture.waitFor(() => CashierPool.CUR_TRADE != null && CashierPool.CUR_TRADE.TradeId == trade.TradeId, 10000, "the scanned trade was not opened");
+            }
+            finally
+            {
+                CashierPool.scanSetting.OpenScanTrade = open;
+            }
+        }
+
+        [Fact]
         public void SearchThatHitsOneTradeOpensItsDetail()
         {
             client.Login();
