@@ -31,6 +31,10 @@ namespace CashierNew.Tests
 
         public ClientFixture()
         {
+            // Many tests' requests overlap in one process: more connections and pool threads than
+            // a single cashier needs.
+            ServicePointManager.DefaultConnectionLimit = 64;
+            ThreadPool.SetMinThreads(64, 64);
             string exe = Path.Combine(Repo, "stubs/server/bin/" + (Environment.GetEnvironmentVariable("BUILD_SLOT") ?? "Debug") + "/net48/CashierServer.exe");
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\"")
             {
