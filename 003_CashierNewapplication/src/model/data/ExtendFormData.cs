@@ -18,7 +18,7 @@ namespace CashierNew.application.model.data
         public string Value
         {
             get { return value; }
-            set { value = value; }
+            set { this.value = value; }
         }
     }
 }
