@@ -143,6 +143,7 @@ namespace CashierNew.application.app.controller
             // 连接HID扫码枪
             ScanerController.getInstance().InitSocket();
             FaceController.getInstance().init((CashierConfig.getUserConfig().getValue("face_setting") ?? "{}").parseObject<SettingFace>().PortName);
+            HttpAction.getShopPaySetting();
             OpenOrStopMoseHook();
             // 连接打印机
             PrintHelper.getInstance().initTraspondPrinter();
