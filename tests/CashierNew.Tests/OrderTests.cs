@@ -17,6 +17,7 @@ using CashierNew.application.model.data;
 using CashierNew.application.model.result;
 using CashierNew.application.view.dialog;
 using CashierNew.application.view.form;
+using CashierNew.application.view.widget;
 using Device.print;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -135,6 +136,61 @@ namespace CashierNew.Tests
                 client.OnUi(() => PrintHelper.getInstance().printOrder(o));
                 printer.waitFor("重打印");
             }
+        }
+
+        [Fact]
+        public void ListOrdersOnThePageAndOpenOne()
+        {
+            addOrder("eatIn");
+            client.OnUi(() => MxUiManage.getInstance().showOrderForm());
+            try
+            {
+                ListView list = null;
+                ClientFixture.waitFor(() => (list = client.OnUi(() => (MxUiManage.getInstance().currChildForm as ChildOrder)?.Controls.Find("lvOrder", true).OfType<ListView>().FirstOrDefault())) != null
+                    && client.OnUi(() => list.Items.Count) > 0, 10000, "no order listed");
+                OrderData row = client.OnUi(() => list.Items.Cast<ListViewItem>().Select(i => i.Tag).OfType<OrderData>().First());
+                OrderDetailDialog dialog = showing<OrderDetailDialog>(() => OrderController.getInstance().showOrderDetailDialog(row));
+                Assert.Equal(row.OrderId, client.OnUi(() => dialog.getOrderData().OrderId));
+                Assert.Equal(order(row.OrderId).ApiOrderStatus, row.ApiOrderStatus);
+                client.Reset();
+            }
+            finally
+            {
+                client.OnUi(() => MxUiManage.getInstance().hideForm<FormMain>());
+            }
+        }
+
+        [Fact]
+        public void RefundChosenProductsPrintsTheRefundReceipt()
+        {
+            long id = accepted("takeOut");
+            OrderData o = order(id);
+            using (Printer printer = new Printer())
+            {
+                RefundProductDialog dialog = showing<RefundProductDialog>(() => new RefundProductDialog().show(o));
+                client.OnUi(() =>
+                {
+                    o.DetailList[0].RefundCountTemp = 1;
+                    confirm(dialog);
+                });
+                printer.waitFor("退款金额：10.00");
+            }
+            // The refunded count comes back as the line's CancelCount.
+            ClientFixture.waitFor(() => order(id).DetailList[0].CancelCount == 1, 10000, "refund not stored");
+        }
+
+        [Fact]
+        public void RefundCountIsCappedAtWhatRemains()
+        {
+            OrderData o = order(addOrder("takeOut", 2));
+            RefundProductDialog dialog = showing<RefundProductDialog>(() => new RefundProductDialog().show(o));
+            EditText box = null;
+            ClientFixture.waitFor(() => (box = client.OnUi(() => dialog.Controls.Find("etInputCount", true).OfType<EditText>().FirstOrDefault())) != null, 5000, "no count box");
+            client.OnUi(() => box.TextBox.Text = "5");
+            ClientFixture.waitFor(() => toastText().Contains("当前可退数量为2,不能超过2"), 5000, "no cap toast");
+            Assert.Equal("2", client.OnUi(() => box.TextBox.Text));
+            Assert.Equal(2, o.DetailList[0].RefundCountTemp);
+            client.Reset();
         }
 
         [Theory]
@@ -269,6 +325,32 @@ namespace CashierNew.Tests
             {
                 Assert.Equal(png, web.DownloadData(item.ImgList.Single().ImagePath));
             }
+        }
+
+        [Fact]
+        public void TakeGoodsOut()
+        {
+            // The seeded deposit 3001 (code DP3001) holds 2 bottles.
+            int before = detail(3001).ProductNum;
+            client.OnUi(() => HttpAction.getInstance().takeOrderProduct("DP3001", 1, "A1"));
+            ClientFixture.waitFor(() => detail(3001).ProductNum == before - 1, 10000, "goods not taken");
+            ClientFixture.waitFor(() => openForms().OfType<MessageDialog>().Any(f => f.Visible && allText(f).Any(t => t.Contains("提取成功"))), 10000, "no success message");
+            client.Reset();
+        }
+
+        [Fact]
+        public void CancelADepositWithTheManagerPassword()
+        {
+            SaveItemData item = deposit("13900000003", null);
+            bool done = false;
+            ManagePswDialog dialog = showing<ManagePswDialog>(() => HttpAction.getInstance().cancelSaveItem(item.Id, () => done = true));
+            client.OnUi(() =>
+            {
+                dialog.Controls.Find("tbPwd", true)[0].Text = "123456";
+                typeof(ManagePswDialog).GetMethod("btnConfirm_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            });
+            ClientFixture.waitFor(() => done, 10000, "deposit not cancelled");
+            Assert.Equal(5, detail(item.Id).Status);
         }
 
         [Fact]
@@ -421,6 +503,15 @@ namespace CashierNew.Tests
         private void waitForSocket()
         {
             ClientFixture.waitFor(() => client.Admin("state")["data"].Value<int>("sockets") > 0 && SocketAction.getInstance().SocketLoginStatus, 15000, "socket not logged in");
+        }
+
+        /// <summary>Runs a call that opens a modal dialog (BaseDialog.Show) and returns the dialog.</summary>
+        private T showing<T>(Action open) where T : Form
+        {
+            client.Host.BeginInvoke(open);
+            T dialog = null;
+            ClientFixture.waitFor(() => (dialog = openForms().OfType<T>().LastOrDefault(f => f.Visible)) != null, 10000, "no " + typeof(T).Name);
+            return dialog;
         }
 
         private static void confirm(RefundProductDialog dialog)
