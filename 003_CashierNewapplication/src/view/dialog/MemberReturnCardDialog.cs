@@ -21,12 +21,12 @@ namespace CashierNew.application.view.dialog
         private MemberData memberData;
         private IContainer components;
         private TableLayoutPanel tableLayoutPanel1;
-        private Label lbMember;
-        private Label label2;
-        private EditText etRemark;
+        protected Label lbMember;
+        protected Label label2;
+        protected EditText etRemark;
         private Label label3;
         private EditText etPwd;
-        private MxButton btnSure;
+        protected MxButton btnSure;
 
         public MemberReturnCardDialog()
         {
@@ -55,7 +55,7 @@ namespace CashierNew.application.view.dialog
         public void show(MemberData memberData)
         {
             this.memberData = memberData;
-            this.lbMember.Text = string.Format("会员：{0}（{1}），余额：￥{2}。退卡后该会员卡将不能再使用。", memberData.Nickname, memberData.CardNumber, memberData.RemainAmount);
+            this.lbMember.Text = memberText(memberData);
             this.etRemark.Text = "";
             this.etPwd.Text = "";
             this.Show();
@@ -74,10 +74,20 @@ namespace CashierNew.application.view.dialog
                 return;
             }
             // The remark goes without slashes, as the other member changes send it.
-            HttpAction.getInstance().logoutMember(this.memberData.MemberId,
+            submit(this.memberData.MemberId,
                 string.IsNullOrEmpty(this.etRemark.Text) ? "" : this.etRemark.Text.Replace("/", ""),
                 this.etPwd.Text.Trim());
             this.Close();
+        }
+
+        protected virtual string memberText(MemberData memberData)
+        {
+            return string.Format("会员：{0}（{1}），余额：￥{2}。退卡后该会员卡将不能再使用。", memberData.Nickname, memberData.CardNumber, memberData.RemainAmount);
+        }
+
+        protected virtual void submit(long memberId, string remark, string pwd)
+        {
+            HttpAction.getInstance().logoutMember(memberId, remark, pwd);
         }
 
         protected override void PressEvent(Keys keycode)
