@@ -437,6 +437,46 @@ namespace CashierNew.Tests
         }
 
         [Fact]
+        public void Job5_CashDeskIsBoundAndUnboundFromThePage()
+        {
+            if (string.IsNullOrEmpty(CashierPool.deviceCode))
+            {
+                client.OnUi(() => InitController.getInstance().getDeviceCode());
+            }
+            ChildSetting page = settingPage(ChildSetting.CASH_DESK);
+            try
+            {
+                CashDeskSettingPanel p = panel<CashDeskSettingPanel>(page);
+                ComboBox desks = client.OnUi(() => get<ComboBox>(p, "cbDesk"));
+                ClientFixture.waitFor(() => client.OnUi(() => desks.Items.Count) > 0, 10000, "no cash desks");
+                // Chosen and bound in one call: the page's own reload replaces the listed desks.
+                CashDesk desk = client.OnUi(() =>
+                {
+                    desks.SelectedIndex = desks.Items.Count - 1;
+                    call(p, "btnBind_Click", p, EventArgs.Empty);
+                    return (CashDesk)desks.SelectedItem;
+                });
+                Label current = client.OnUi(() => get<Label>(p, "lbCurrent"));
+                // The page asks again a second after the click; under load the bind may answer later,
+                // so the page's own 刷新 is pressed once the desk is bound.
+                ClientFixture.waitFor(() => CashierPool.cashDeskResult?.CurrentCodeInfo?.CodeId == desk.CodeId, 10000, "desk not bound");
+                client.OnUi(() => HttpAction.getCashDesk(false));
+                ClientFixture.waitFor(() => client.OnUi(() => current.Text) == desk.CodeName, 10000, "page does not show the bound desk");
+                Assert.Equal(desk.CodeId, CashierPool.cashDeskResult.CurrentCodeInfo.CodeId);
+
+                client.OnUi(() => call(p, "btnUnbind_Click", p, EventArgs.Empty));
+                ClientFixture.waitFor(() => CashierPool.cashDeskResult?.CurrentCodeInfo == null || CashierPool.cashDeskResult.CurrentCodeInfo.CodeId == 0, 10000, "desk not unbound");
+                client.OnUi(() => HttpAction.getCashDesk(false));
+                ClientFixture.waitFor(() => client.OnUi(() => current.Text).Contains("未绑定"), 10000, "page does not show the unbound state");
+                Assert.True(CashierPool.cashDeskResult.CurrentCodeInfo == null || CashierPool.cashDeskResult.CurrentCodeInfo.CodeId == 0);
+            }
+            finally
+            {
+                back();
+            }
+        }
+
+        [Fact]
         public void Job6_HotKeysAreSavedAndAKeyAlreadyTakenIsRefused()
         {
             Dictionary<string, HotkeyData> saved = CashierConfig.getHotkeySetting();
