@@ -206,9 +206,17 @@ namespace CashierNew.Tests
         {
             try
             {
-                client.OnUi(() => MxUiManage.getInstance().showChildForm<FormChild, ChildMember>());
-                ChildMember page = null;
-                ClientFixture.waitFor(() => (page = MxUiManage.getInstance().currChildForm as ChildMember) != null, 8000, "no member tab");
+                // The tab lists all members when shown; the search starts once that list has come,
+                // so that it cannot overwrite the search's answer.
+                ChildMember page = client.OnUi(() =>
+                {
+                    CashierPool.MEMBER_SEARCH_VALUE = "";
+                    MxUiManage.getInstance().showChildForm<FormChild, ChildMember>();
+                    ChildMember shown = (ChildMember)MxUiManage.getInstance().currChildForm;
+                    ((Control)field(shown, "lbNone")).Text = "";
+                    return shown;
+                });
+                ClientFixture.waitFor(() => client.OnUi(() => ((Control)field(page, "lbNone")).Text) != "", 8000, "member list not loaded");
                 CashierPool.CUR_MEMBER = null;
                 setText(page, "etSearch", search);
                 click(page, "btnSearch");
