@@ -10,16 +10,18 @@ using CashierNew.application.app.manage;
 using CashierNew.application.model;
 using CashierNew.application.model.data;
 using CashierNew.application.app.print;
+using CashierNew.application.app.utils;
 using CashierNew.application.view.form;
 using CashierNew.application.view.widget;
 using Device.print;
+using DeviceLib.soundPlayer;
 using Xunit;
 
 namespace CashierNew.Tests
 {
     /// <summary>
     /// The device jobs as the program runs them: the receipt of a paid trade on a network
-    /// printer, an offline printer, a code from the scanner service.
+    /// printer, an offline printer, a voice prompt, a code from the scanner service.
     /// </summary>
     [Collection("client")]
     public class DeviceTests
@@ -117,6 +119,14 @@ namespace CashierNew.Tests
             device.Name = name;
 
             Assert.Equal(PrinterStatus.port_set_error, PrinterUtil.ConfigToPrinter(device).getStatus());
+        }
+
+        [Fact]
+        public void AVoicePromptEndsAlsoWithoutASoundDevice()
+        {
+            // A keypad digit is spoken on the calling thread, so the call has to come back.
+            Task play = Task.Run(() => SoundUtil.playWav(SoundHelper.WavType.ONE));
+            Assert.True(play.Wait(5000), "the prompt did not end");
         }
 
         [Fact]

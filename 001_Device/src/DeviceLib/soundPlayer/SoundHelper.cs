@@ -135,9 +135,13 @@ namespace DeviceLib.soundPlayer
                     {
                         for (int i = 0; i < Math.Max(1, count); i++)
                         {
+                            // Without a sound device Mono's PlaySync never returns: the clip
+                            // plays for its own length and is then stopped.
                             using (SoundPlayer player = new SoundPlayer(new MemoryStream(wav)))
                             {
-                                player.PlaySync();
+                                player.Play();
+                                System.Threading.Thread.Sleep(lengthMillis(wav));
+                                player.Stop();
                             }
                         }
                     }
@@ -157,6 +161,17 @@ namespace DeviceLib.soundPlayer
             {
                 play();
             }
+        }
+
+        /// <summary>
+        /// The length of a clip that merge wrote: its data bytes over the format's bytes per second.
+        /// </summary>
+        private static int lengthMillis(byte[] wav)
+        {
+            int formatLength = BitConverter.ToInt32(wav, 16);
+            int bytesPerSecond = BitConverter.ToInt32(wav, 28);
+            int dataLength = BitConverter.ToInt32(wav, 24 + formatLength);
+            return bytesPerSecond <= 0 ? 0 : (int)(dataLength * 1000L / bytesPerSecond);
         }
 
         /// <summary>
