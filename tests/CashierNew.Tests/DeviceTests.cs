@@ -38,55 +38,19 @@ namespace CashierNew.Tests
         public void ReceiptOfAPaidTradeReachesTheNetworkPrinterAsEscPosGbkText()
         {
             client.Login();
-            TcpListener printer = new TcpListener(IPAddress.Loopback, 0);
-            printer.Start();
-            MemoryStream received = new MemoryStream();
-            Task.Run(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        using (TcpClient connection = printer.AcceptTcpClient())
-                        {
-                            MemoryStream one = new MemoryStream();
-                            connection.GetStream().CopyTo(one);
-                            lock (received)
-                            {
-                                one.WriteTo(received);
-                            }
-                        }
-                    }
-                }
-                catch (Exception)
-                {
-                    // the listener was stopped
-                }
-            });
-            PrinterDevice old = CashierPool.printSetting.Printer;
-            PrinterDevice device = new PrinterDevice();
-            device.Type = PrinterType.NET;
-            device.Name = "127.0.0.1:" + ((IPEndPoint)printer.LocalEndpoint).Port;
-            CashierPool.printSetting.Printer = device;
-            try
+            using (ReceiptPrinter printer = new ReceiptPrinter())
             {
                 TradeData trade = Till.payByCode(client, Till.wxCode(), "12.34");
-                Func<byte[]> bytes = () => { lock (received) { return received.ToArray(); } };
                 // GS V: the cut that ends a receipt.
-                ClientFixture.waitFor(() => indexOf(bytes(), 0x1D, 0x56) >= 0, 20000, "no receipt reached the printer");
+                ClientFixture.waitFor(() => indexOf(printer.bytes(), 0x1D, 0x56) >= 0, 20000, "no receipt reached the printer");
 
-                byte[] data = bytes();
+                byte[] data = printer.bytes();
                 string text = Encoding.GetEncoding("GBK").GetString(data);
                 Assert.Equal(new byte[] { 0x1B, 0x40 }, new[] { data[0], data[1] });
                 Assert.Contains(CashierPool.loginResult.ShopInfo.ShopName, text);
                 Assert.Contains("12.34", text);
                 Assert.Contains("微信支付", text);
                 Assert.Contains(trade.TradeId.ToString(), text);
-            }
-            finally
-            {
-                CashierPool.printSetting.Printer = old;
-                printer.Stop();
             }
         }
 

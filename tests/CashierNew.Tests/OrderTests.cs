@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using CashierNew.application.app.controller;
 using CashierNew.application.app.manage;
@@ -47,7 +44,7 @@ namespace CashierNew.Tests
         {
             Assert.True(CashierPool.orderSetting.AcceptAutoPrint);
             long id = addOrder("takeOut");
-            using (Printer printer = new Printer())
+            using (ReceiptPrinter printer = new ReceiptPrinter())
             {
                 client.OnUi(() => HttpAction.getInstance().acceptOrder(id, true, false));
                 printer.waitFor("订单编号：" + id);
@@ -125,7 +122,7 @@ namespace CashierNew.Tests
         public void PrintingAgainMarksTheReprint()
         {
             long id = addOrder("eatIn");
-            using (Printer printer = new Printer())
+            using (ReceiptPrinter printer = new ReceiptPrinter())
             {
                 OrderData o = order(id);
                 client.OnUi(() => PrintHelper.getInstance().printOrder(o));
@@ -165,7 +162,7 @@ namespace CashierNew.Tests
         {
             long id = accepted("takeOut");
             OrderData o = order(id);
-            using (Printer printer = new Printer())
+            using (ReceiptPrinter printer = new ReceiptPrinter())
             {
                 RefundProductDialog dialog = showing<RefundProductDialog>(() => new RefundProductDialog().show(o));
                 client.OnUi(() =>
@@ -275,7 +272,7 @@ namespace CashierNew.Tests
         [Fact]
         public void AcceptAReservationPrintsIt()
         {
-            using (Printer printer = new Printer())
+            using (ReceiptPrinter printer = new ReceiptPrinter())
             {
                 client.OnUi(() => HttpAction.getInstance().reserveOrderAccept(7001, true, false));
                 printer.waitFor("订单编号：7001");
@@ -378,7 +375,7 @@ namespace CashierNew.Tests
             CashierPool.orderSetting.TakeoutAutoAccept = autoAccept;
             try
             {
-                using (Printer printer = new Printer())
+                using (ReceiptPrinter printer = new ReceiptPrinter())
                 {
                     long id = addOrder("takeOut");
                     if (autoAccept)
@@ -403,7 +400,7 @@ namespace CashierNew.Tests
         public void BroadcastPushIsPrinted()
         {
             waitForSocket();
-            using (Printer printer = new Printer())
+            using (ReceiptPrinter printer = new ReceiptPrinter())
             {
                 JObject r = client.Admin("selfPay", new { amount = 12.5 });
                 Assert.Equal(1, r["data"].Value<int>("pushed"));
@@ -418,7 +415,7 @@ namespace CashierNew.Tests
         public void VerifyPushIsPrinted(int action, string title)
         {
             waitForSocket();
-            using (Printer printer = new Printer())
+            using (ReceiptPrinter printer = new ReceiptPrinter())
             {
                 client.Admin("push", new
                 {
@@ -540,53 +537,5 @@ namespace CashierNew.Tests
             return new[] { c.Text }.Concat(c.Controls.Cast<Control>().SelectMany(allText)).ToList();
         }
 
-        /// <summary>A network receipt printer on a free port, set as the print setting's printer.</summary>
-        private sealed class Printer : IDisposable
-        {
-            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            private readonly MemoryStream received = new MemoryStream();
-            private readonly PrinterDevice old = CashierPool.printSetting.Printer;
-
-            public Printer()
-            {
-                listener.Start();
-                Task.Run(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            using (TcpClient connection = listener.AcceptTcpClient())
-                            {
-                                MemoryStream one = new MemoryStream();
-                                connection.GetStream().CopyTo(one);
-                                lock (received) one.WriteTo(received);
-                            }
-                        }
-                    }
-                    catch (Exception)
-                    {
-                        // stopped
-                    }
-                });
-                CashierPool.printSetting.Printer = new PrinterDevice { Type = PrinterType.NET, Name = "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port };
-            }
-
-            public string text()
-            {
-                lock (received) return Encoding.GetEncoding("GBK").GetString(received.ToArray());
-            }
-
-            public void waitFor(string part)
-            {
-                ClientFixture.waitFor(() => text().Contains(part), 15000, "printer did not get \"" + part + "\"");
-            }
-
-            public void Dispose()
-            {
-                CashierPool.printSetting.Printer = old;
-                listener.Stop();
-            }
-        }
     }
 }

@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using CashierNew.application.app.controller;
 using CashierNew.application.app.manage;
@@ -57,60 +52,8 @@ namespace CashierNew.Tests
             return inst.GetType().GetMethod(name, ALL).Invoke(inst, args);
         }
 
-        /// <summary>A network printer on a free port that keeps every byte it is sent.</summary>
-        private class Printer : IDisposable
-        {
-            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            private readonly MemoryStream bytes = new MemoryStream();
-
-            public Printer()
-            {
-                listener.Start();
-                Task.Run(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            using (TcpClient c = listener.AcceptTcpClient())
-                            {
-                                MemoryStream one = new MemoryStream();
-                                c.GetStream().CopyTo(one);
-                                lock (bytes)
-                                {
-                                    one.WriteTo(bytes);
-                                }
-                            }
-                        }
-                    }
-                    catch (Exception)
-                    {
-                        // stopped
-                    }
-                });
-            }
-
-            public string Name { get { return "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port; } }
-
-            public string Text
-            {
-                get { lock (bytes) { return Encoding.GetEncoding("GBK").GetString(bytes.ToArray()); } }
-            }
-
-            public string waitFor(string text, int ms = 10000)
-            {
-                ClientFixture.waitFor(() => Text.Contains(text), ms, "printer did not get " + text + ": " + Text);
-                return Text;
-            }
-
-            public void Dispose()
-            {
-                listener.Stop();
-            }
-        }
-
         /// <summary>Makes p the receipt printer for the duration, with the stored print setting kept.</summary>
-        private IDisposable receiptPrinter(Printer p)
+        private IDisposable receiptPrinter(TestPrinter p)
         {
             SettingPrint saved = CashierConfig.getPrintSetting();
             SettingPrint s = CashierConfig.getPrintSetting();
@@ -292,7 +235,7 @@ namespace CashierNew.Tests
         [Fact]
         public void Job2_NetworkPrinterChosenOnThePagePrintsATestPageAndIsSaved()
         {
-            using (Printer printer = new Printer())
+            using (TestPrinter printer = new TestPrinter())
             {
                 SettingPrint saved = CashierConfig.getPrintSetting();
                 try
@@ -353,17 +296,17 @@ namespace CashierNew.Tests
             plain.MolingSettingType = DecimalUtil.DecimalRule.RULE_NONE;
             CashierConfig.SaveSetting(CashierConfig.CHECKOUT_SETTING, plain);
             using (new Restore(() => CashierConfig.SaveSetting(CashierConfig.CHECKOUT_SETTING, saved)))
-            using (Printer printer = new Printer())
+            using (TestPrinter printer = new TestPrinter())
             using (receiptPrinter(printer))
             {
                 TradeData trade = pay(() => MainController.getInstance().checkout(new PayData { Amount = "3.21", PayAmount = "3.21", ProductAmount = "3.21", UnDiscountAmount = "", AuthCode = wxCode() }));
                 Assert.Contains("门店名称", printer.waitFor("3.21"));
                 hideInTemplate(() => new TemplateCheckoutDialog(false), "CheckoutTempalte", "subbranchName");
                 Assert.False(CashierConfig.getPrintSetting().TemplateSetting.CheckoutTempalte["subbranchName"].IsPrint);
-                int first = printer.Text.Length;
+                int first = printer.text().Length;
                 client.OnUi(() => PrintHelper.getInstance().printPay(trade, true));
-                ClientFixture.waitFor(() => printer.Text.Length > first && printer.Text.Substring(first).Contains("3.21"), 10000, "no second receipt");
-                Assert.DoesNotContain("门店名称", printer.Text.Substring(first));
+                ClientFixture.waitFor(() => printer.text().Length > first && printer.text().Substring(first).Contains("3.21"), 10000, "no second receipt");
+                Assert.DoesNotContain("门店名称", printer.text().Substring(first));
             }
         }
 
@@ -383,9 +326,9 @@ namespace CashierNew.Tests
             string hotTag = hot.PrinterTag;
             int wasOpen = setting.IsOpen;
             PrinterCateData cold = null;
-            using (Printer receipt = new Printer())
-            using (Printer hotPrinter = new Printer())
-            using (Printer coldPrinter = new Printer())
+            using (TestPrinter receipt = new TestPrinter())
+            using (TestPrinter hotPrinter = new TestPrinter())
+            using (TestPrinter coldPrinter = new TestPrinter())
             using (receiptPrinter(receipt))
             {
                 try
@@ -553,7 +496,7 @@ namespace CashierNew.Tests
         public void Job8_GasCheckoutWithMemberAndCouponByScannedCodeThenByCash()
         {
             ChildGas gas = gasPage();
-            using (Printer printer = new Printer())
+            using (TestPrinter printer = new TestPrinter())
             using (receiptPrinter(printer))
             {
                 try
@@ -573,10 +516,10 @@ namespace CashierNew.Tests
                     Assert.Equal(5001, byCode.MemberId);
                     Assert.Equal(66M, byCode.IncomeAmount);
                     string text = printer.waitFor("王小明");
-                    ClientFixture.waitFor(() => printer.Text.Split(new[] { "王小明" }, StringSplitOptions.None).Length == 3, 10000, "not two copies");
-                    Assert.Contains("1号枪", printer.Text);
+                    ClientFixture.waitFor(() => printer.text().Split(new[] { "王小明" }, StringSplitOptions.None).Length == 3, 10000, "not two copies");
+                    Assert.Contains("1号枪", printer.text());
                     // the hidden unit price row is gone; only the discounted unit price row has the word
-                    Assert.Equal(printer.Text.Split(new[] { "优惠单价：" }, StringSplitOptions.None).Length, printer.Text.Split(new[] { "单价：" }, StringSplitOptions.None).Length);
+                    Assert.Equal(printer.text().Split(new[] { "优惠单价：" }, StringSplitOptions.None).Length, printer.text().Split(new[] { "单价：" }, StringSplitOptions.None).Length);
 
                     client.OnUi(() => MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.RESET));
                     pickGun(gas, 52, 3, "20");

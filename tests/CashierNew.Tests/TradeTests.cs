@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using CashierNew.application.app.controller;
 using CashierNew.application.app.manage;
@@ -97,7 +92,7 @@ namespace CashierNew.Tests
         {
             client.Login();
             TradeData trade = pay("9.00");
-            using (Printer printer = new Printer())
+            using (ReceiptPrinter printer = new ReceiptPrinter())
             {
                 refund(trade, "4.00", 0m);
                 printer.waitFor("4.00");
@@ -127,7 +122,7 @@ namespace CashierNew.Tests
             waitToast("退款金额不能大于可退金额");
             Assert.Null(shown<ConfirmDialog>());
 
-            using (Printer printer = new Printer())
+            using (ReceiptPrinter printer = new ReceiptPrinter())
             {
                 client.OnUi(() => control<TextBox>(dialog, "tbAmount").Text = "6.00");
                 refundGap();
@@ -150,7 +145,7 @@ namespace CashierNew.Tests
             trade = fetch(trade.TradeId);
             int prints = trade.PrintCount;
             int refundPrints = trade.RefundList[0].PrintCount;
-            using (Printer printer = new Printer())
+            using (ReceiptPrinter printer = new ReceiptPrinter())
             {
                 client.OnUi(() => TradeController.getInstance().printTrade(trade));
                 printer.waitFor("流水编号：" + trade.TradeId);
@@ -188,7 +183,7 @@ namespace CashierNew.Tests
             client.Host.BeginInvoke(new Action(() => TradeController.getInstance().showOpenInvoice(trade)));
             OpenInvoiceDialog dialog = null;
             ClientFixture.waitFor(() => (dialog = shown<OpenInvoiceDialog>()) != null, 5000, "invoice dialog not shown");
-            using (Printer printer = new Printer())
+            using (ReceiptPrinter printer = new ReceiptPrinter())
             {
                 client.OnUi(() => control<Button>(dialog, "btnApply").PerformClick());
                 printer.waitFor("fee=12.00");
@@ -490,72 +485,5 @@ namespace CashierNew.Tests
             return control.Text + "\n" + string.Join("\n", control.Controls.Cast<Control>().Select(c => texts(c)));
         }
 
-        /// <summary>
-        /// A network receipt printer on a free port, set as the print setting's printer while it
-        /// lives; text() is what it received, read as GBK.
-        /// </summary>
-        private sealed class Printer : IDisposable
-        {
-            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            private readonly MemoryStream received = new MemoryStream();
-            private readonly PrinterDevice old = CashierPool.printSetting.Printer;
-
-            public Printer()
-            {
-                listener.Start();
-                Task.Run(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            using (TcpClient connection = listener.AcceptTcpClient())
-                            {
-                                MemoryStream one = new MemoryStream();
-                                connection.GetStream().CopyTo(one);
-                                lock (received)
-                                {
-                                    one.WriteTo(received);
-                                }
-                            }
-                        }
-                    }
-                    catch (Exception)
-                    {
-                        // stopped
-                    }
-                });
-                PrinterDevice device = new PrinterDevice();
-                device.Type = PrinterType.NET;
-                device.Name = "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
-                CashierPool.printSetting.Printer = device;
-            }
-
-            public string text()
-            {
-                lock (received)
-                {
-                    return Encoding.GetEncoding("GBK").GetString(received.ToArray());
-                }
-            }
-
-            public void waitFor(string part)
-            {
-                try
-                {
-                    ClientFixture.waitFor(() => text().Contains(part), 15000, "");
-                }
-                catch (TimeoutException)
-                {
-                    throw new TimeoutException("printer did not get \"" + part + "\"; got: " + text());
-                }
-            }
-
-            public void Dispose()
-            {
-                CashierPool.printSetting.Printer = old;
-                listener.Stop();
-            }
-        }
     }
 }
