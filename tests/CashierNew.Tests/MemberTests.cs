@@ -44,7 +44,14 @@ namespace CashierNew.Tests
         private static object field(object inst, string name)
         {
             Type t = inst as Type ?? inst.GetType();
-            return t.GetField(name, ALL).GetValue(inst is Type ? null : inst);
+            FieldInfo f = t.GetField(name, ALL);
+            // A base class's private field is found only on that class.
+            while (f == null)
+            {
+                t = t.BaseType;
+                f = t.GetField(name, ALL);
+            }
+            return f.GetValue(inst is Type ? null : inst);
         }
 
         /// <summary>Runs a call on the UI thread without waiting: it may open a modal dialog.</summary>
@@ -183,7 +190,12 @@ namespace CashierNew.Tests
         private void click(Control form, string button)
         {
             // The button's own Click handler, as a mouse click runs it.
-            client.OnUi(() => form.GetType().GetMethod(button + "_Click", ALL).Invoke(form, new object[] { field(form, button), EventArgs.Empty }));
+            Type t = form.GetType();
+            while (t.GetMethod(button + "_Click", ALL) == null)
+            {
+                t = t.BaseType;
+            }
+            client.OnUi(() => t.GetMethod(button + "_Click", ALL).Invoke(form, new object[] { field(form, button), EventArgs.Empty }));
         }
 
         private void setText(Control form, string name, string text)
@@ -296,10 +308,21 @@ namespace CashierNew.Tests
         public void PointsChange()
         {
             long id = issueMember();
-            client.OnUi(() => HttpAction.getInstance().modifyMemberPoint(id, CashierPool.loginResult.ShopInfo.ShopName, "admin", "30", ""));
+            MemberData member = detail(id);
+            // The detail page's 积分变更 dialog, as the cashier uses it: add 30, then take 10.
+            changePoints(member, false, "30");
             ClientFixture.waitFor(() => state(id).Value<decimal>("remainPoint") == 30m, 8000, "points not added");
-            client.OnUi(() => HttpAction.getInstance().modifyMemberPoint(id, CashierPool.loginResult.ShopInfo.ShopName, "admin", "-10", ""));
+            changePoints(member, true, "10");
             ClientFixture.waitFor(() => state(id).Value<decimal>("remainPoint") == 20m, 8000, "points not taken");
+        }
+
+        private void changePoints(MemberData member, bool minus, string points)
+        {
+            post(() => MemberController.getInstance().memberChangePoint(member));
+            MemberChangePointDialog dialog = waitDialog<MemberChangePointDialog>();
+            client.OnUi(() => ((RadioButton)field(dialog, minus ? "rbMinus" : "rbAdd")).Checked = true);
+            setText(dialog, "etPoint", points);
+            click(dialog, "btnSure");
         }
 
         /// <summary>The deduction dialog: "减少" puts a "-" in front of the typed amount.</summary>

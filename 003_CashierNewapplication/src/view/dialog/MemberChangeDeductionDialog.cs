@@ -26,11 +26,13 @@ namespace CashierNew.application.view.dialog
         private Label label1;
         private MxRadioButton rbAdd;
         private MxRadioButton rbMinus;
-        private Label label2;
-        private EditText etPoint;
+        protected Label label2;
+        protected EditText etPoint;
         private Label label3;
         private EditText etRemark;
         private MxButton btnSure;
+        /// <summary>What the dialog changes, named in the empty-field tip.</summary>
+        protected string unitName = "抵扣金";
 
         public MemberChangeDeductionDialog()
         {
@@ -89,7 +91,7 @@ namespace CashierNew.application.view.dialog
                 this.etPoint.requestFocus();
                 // Only emptiness is checked here; the field is numeric input limited to 6
                 // characters.
-                DialogManage.getInstance().showToast("请输入抵扣金", 2);
+                DialogManage.getInstance().showToast("请输入" + unitName, 2);
                 return;
             }
             //如果是减少抵扣金
@@ -99,7 +101,7 @@ namespace CashierNew.application.view.dialog
                 // the server gets one value for both operations.
                 point = string.Format("-{0}", point);
             }
-            HttpAction.getInstance().modifyMemberDeduction(
+            submit(
                 memberData.MemberId,
                 CashierPool.loginResult.ShopInfo.ShopName,
                 CashierPool.loginResult.UserInfo.Username,
@@ -107,6 +109,11 @@ namespace CashierNew.application.view.dialog
                 string.IsNullOrEmpty(this.etRemark.Text) ? "" : this.etRemark.Text.Replace("/", ""));
 
             this.Close();
+        }
+
+        protected virtual void submit(long memberId, string shopName, string username, string point, string remark)
+        {
+            HttpAction.getInstance().modifyMemberDeduction(memberId, shopName, username, point, remark);
         }
 
         protected override void PressEvent(Keys keycode)
