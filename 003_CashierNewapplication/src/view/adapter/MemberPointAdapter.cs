@@ -1,72 +1,18 @@
 using CashierNew.application.model.data;
 using CashierNew.application.view.widget;
-using CashierNew.Properties;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace CashierNew.application.view.adapter
 {
     /// <summary>
-    /// 会员积分记录适配器。A null value binds the header row with the column titles.
+    /// 会员积分记录适配器：与储值记录同一行，第二列是积分。A null value binds the header row.
     /// </summary>
-    class MemberPointAdapter : TableLayoutPanel, AdapterInterface<object>
+    class MemberPointAdapter : MemberWalletAdapter
     {
-        private Label lbIndex;
-        private Label lbPoint;
-        private Label lbMsg;
-        private Label lbCreateTime;
-        private Label lbRemark;
-        private MemberPointData data;
-        private int index;
-
-        public MemberPointAdapter()
+        public override Control onBindViewHolder(MxListView<object> list, object value, int index, int itemType)
         {
-            this.Margin = new Padding(0);
-            this.Height = 54;
-            this.ColumnCount = 5;
-            this.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 10f));
-            this.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 15f));
-            this.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 25f));
-            this.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 20f));
-            this.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 30f));
-            this.RowCount = 1;
-            this.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
-            this.lbIndex = newLabel();
-            this.lbPoint = newLabel();
-            this.lbMsg = newLabel();
-            this.lbCreateTime = newLabel();
-            this.lbRemark = newLabel();
-            this.SuspendLayout();
-            this.Controls.Add(this.lbIndex, 0, 0);
-            this.Controls.Add(this.lbPoint, 1, 0);
-            this.Controls.Add(this.lbMsg, 2, 0);
-            this.Controls.Add(this.lbCreateTime, 3, 0);
-            this.Controls.Add(this.lbRemark, 4, 0);
-            this.ResumeLayout(false);
-        }
-
-        private static Label newLabel()
-        {
-            Label label = new Label();
-            label.Dock = DockStyle.Fill;
-            label.Font = MxFont.Default.font_10px;
-            label.TextAlign = ContentAlignment.MiddleCenter;
-            return label;
-        }
-
-        public Control onBindViewHolder(MxListView<object> list, object value, int index, int itemType)
-        {
-            MemberPointData data = value == null ? null : (MemberPointData)value;
-            this.data = data;
-            this.index = index;
-            this.setDefaultBackColor();
-            this.lbIndex.Text = data == null ? "序号" : (index + 1).ToString();
-            this.lbPoint.Text = data == null ? "积分" : getPointText(data);
-            this.lbMsg.Text = data == null ? "来源" : data.FromTypeText;
-            this.lbCreateTime.Text = data == null ? "操作时间" : data.CreateTime;
-            this.lbRemark.Text = data == null ? "备注" : (string.IsNullOrEmpty(data.Remark) ? "无" : data.Remark);
-            this.lbRemark.Font = new Font("微软雅黑", this.lbRemark.Text.Length < 30 ? 10 : 9);
-            return this;
+            MemberPointData data = (MemberPointData)value;
+            return data == null ? bind(index, true, "积分", null, null, null) : bind(index, false, getPointText(data), data.FromTypeText, data.CreateTime, data.Remark);
         }
 
         /// <summary>
@@ -85,20 +31,6 @@ namespace CashierNew.application.view.adapter
                 return record;
             }
             return (data.RecordType == 1 ? "+" : "-") + record;
-        }
-
-        public bool isDefaultBackColor()
-        {
-            return true;
-        }
-
-        public void setDefaultBackColor()
-        {
-            this.BackColor = index % 2 == 0 ? MxColor.Default.color_white : MxColor.Default.line_under;
-        }
-
-        public void setSelect(bool isSelect)
-        {
         }
     }
 }

@@ -12,11 +12,10 @@ namespace CashierNew.application.view.adapter
     class MemberWalletAdapter : TableLayoutPanel, AdapterInterface<object>
     {
         private Label lbIndex;
-        private Label lbWallet;
+        private Label lbRecord;
         private Label lbMsg;
         private Label lbCreateTime;
         private Label lbRemark;
-        private WalletRecordData data;
         private int index;
 
         public MemberWalletAdapter()
@@ -32,13 +31,13 @@ namespace CashierNew.application.view.adapter
             this.RowCount = 1;
             this.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
             this.lbIndex = newLabel();
-            this.lbWallet = newLabel();
+            this.lbRecord = newLabel();
             this.lbMsg = newLabel();
             this.lbCreateTime = newLabel();
             this.lbRemark = newLabel();
             this.SuspendLayout();
             this.Controls.Add(this.lbIndex, 0, 0);
-            this.Controls.Add(this.lbWallet, 1, 0);
+            this.Controls.Add(this.lbRecord, 1, 0);
             this.Controls.Add(this.lbMsg, 2, 0);
             this.Controls.Add(this.lbCreateTime, 3, 0);
             this.Controls.Add(this.lbRemark, 4, 0);
@@ -54,17 +53,24 @@ namespace CashierNew.application.view.adapter
             return label;
         }
 
-        public Control onBindViewHolder(MxListView<object> list, object value, int index, int itemType)
+        public virtual Control onBindViewHolder(MxListView<object> list, object value, int index, int itemType)
         {
-            WalletRecordData data = value == null ? null : (WalletRecordData)value;
-            this.data = data;
+            WalletRecordData data = (WalletRecordData)value;
+            return data == null ? bind(index, true, "金额", null, null, null) : bind(index, false, data.WalletRecord, data.FromTypeText, data.CreateTime, data.Remark);
+        }
+
+        /// <summary>
+        /// Fills the row; the header row shows the column titles, record being the second one's.
+        /// </summary>
+        protected Control bind(int index, bool header, string record, string fromTypeText, string createTime, string remark)
+        {
             this.index = index;
             this.setDefaultBackColor();
-            this.lbIndex.Text = data == null ? "序号" : (index + 1).ToString();
-            this.lbWallet.Text = data == null ? "金额" : data.WalletRecord;
-            this.lbMsg.Text = data == null ? "来源" : data.FromTypeText;
-            this.lbCreateTime.Text = data == null ? "操作时间" : data.CreateTime;
-            this.lbRemark.Text = data == null ? "备注" : (string.IsNullOrEmpty(data.Remark) ? "无" : data.Remark);
+            this.lbIndex.Text = header ? "序号" : (index + 1).ToString();
+            this.lbRecord.Text = record;
+            this.lbMsg.Text = header ? "来源" : fromTypeText;
+            this.lbCreateTime.Text = header ? "操作时间" : createTime;
+            this.lbRemark.Text = header ? "备注" : (string.IsNullOrEmpty(remark) ? "无" : remark);
             this.lbRemark.Font = new Font("微软雅黑", this.lbRemark.Text.Length < 30 ? 10 : 9);
             return this;
         }
