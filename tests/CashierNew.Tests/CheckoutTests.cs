@@ -3,11 +3,14 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CashierNew.application.app.controller;
+using CashierNew.application.app.manage;
 using CashierNew.application.app.utils;
 using CashierNew.application.model;
 using CashierNew.application.model.data;
 using CashierNew.application.model.result;
 using CashierNew.application.view.dialog;
+using CashierNew.application.view.form;
+using CashierNew.application.view.widget;
 using CommonLib;
 using Xunit;
 
@@ -323,6 +326,54 @@ namespace CashierNew.Tests
             ClientFixture.waitFor(() => client.OnUi(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "Toast" && f.Visible)), 5000, "no toast");
             waitResult("支付失败", 12000);
             closeResult();
+        }
+
+        [Fact]
+        public void Issue18_MemberWindowGetsTheAmountTypedOnTheCashierPage()
+        {
+            CashierPool.checkoutSetting.IsClearAmount = true;
+            try
+            {
+                FormMember member = client.OnUi(() =>
+                {
+                    MxUiManage.getInstance().showChildForm<FormMain, ChildCheckout>();
+                    BaseForm page = MxUiManage.getInstance().currChildForm;
+                    ((EditText)field(page, "etAmount")).Text = "60";
+                    ((EditText)field(page, "etNotDiscount")).Text = "10";
+                    call(page, "btnQueryMember_Click", null, EventArgs.Empty);
+                    return (FormMember)MxUiManage.getInstance().currForm;
+                });
+                Assert.Equal("60|10", client.OnUi(() => ((EditText)field(member, "etAmount")).Text + "|" + ((EditText)field(member, "etUnDiscount")).Text));
+            }
+            finally
+            {
+                client.OnUi(() => MxUiManage.getInstance().showForm<HostForm>());
+            }
+        }
+
+        [Fact]
+        public void Issue18_MiniWindowIsEmptyAfterAPayment()
+        {
+            try
+            {
+                FormCheckoutMini mini = client.OnUi(() => (FormCheckoutMini)MxUiManage.getInstance().showForm<FormCheckoutMini>());
+                Assert.True(client.OnUi(() => MainController.findSkuProductData("6901234567892")));
+                client.OnUi(() =>
+                {
+                    ((EditText)field(mini, "etAmount")).Text = "10.00";
+                    ((EditText)field(mini, "etCode")).Text = wxCode();
+                });
+                post(() => call(mini, "checkout", false, false, 0));
+                waitResult("支付成功");
+                Assert.Empty(CashierPool.selectWxCouponSkuDatas);
+                Assert.Null(client.OnUi(() => ((MxDataGridView)field(mini, "skuView")).DataSource));
+                closeResult();
+            }
+            finally
+            {
+                CashierPool.selectWxCouponSkuDatas.Clear();
+                client.OnUi(() => MxUiManage.getInstance().showForm<HostForm>());
+            }
         }
 
         // ---- rules the jobs rest on ----

@@ -212,7 +212,7 @@ namespace CashierNew.application.app.controller
             {
                 // Entries are contiguous, so each one sits at the base plus i times the struct
                 // size.
-                IntPtr p = (IntPtr)((int)pPortList + i * Marshal.SizeOf(typeof(WxposPort)));
+                IntPtr p = (IntPtr)((long)pPortList + i * Marshal.SizeOf(typeof(WxposPort)));
                 ports[i] = (WxposPort)Marshal.PtrToStructure(p, typeof(WxposPort));
                 list.Add(ports[i].comPortBuf);
             }

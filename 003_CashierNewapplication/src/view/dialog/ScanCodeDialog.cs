@@ -94,7 +94,7 @@ namespace CashierNew.application.view.dialog
             btnMember.Visible = !isOnlyCode;
             btnHuabei.Visible = !isHideHuabei && CashierPool.loginResult?.Huabei?.HbFqNums != null && CashierPool.loginResult.Huabei.HbFqNums.Count > 0;
             lbTips.Text = isOnlyCode ? "请扫描顾客付款码" : "请扫描顾客付款码，或输入会员手机号/卡号后按F2";
-            if (isQuickCheckout && btnCash.Visible)
+            if (isQuickCheckout && !isOnlyCode)
             {
                 btnCash.initStyle(ButtonType.raduis32_fill);
                 lbTips.Text = "按Enter现金收款，或扫描顾客付款码";

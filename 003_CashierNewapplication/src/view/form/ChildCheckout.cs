@@ -344,8 +344,11 @@ namespace CashierNew.application.view.form
 
         private void btnQueryMember_Click(object sender, EventArgs e)
         {
-            // Saved so the amounts are still there when checkout is shown again.
-            CashierPool.amount = etAmount.Text;
+            // Saved so the amounts are still there when checkout is shown again. Hiding this page
+            // may clear its amount and CashierPool.amount with it (clearCode), so that is done first.
+            string amount = etAmount.Text;
+            clearCode(false);
+            CashierPool.amount = amount;
             CashierPool.undiscountAmount = etNotDiscount.Text;
             MxUiManage.getInstance().showForm<FormMember>();
         }

@@ -514,8 +514,14 @@ namespace CashierNew.application.view.form
 
         private void btnQueryMember_Click(object sender, EventArgs e)
         {
-            // Amounts are stashed in CashierPool so the member form can read them.
-            CashierPool.amount = etAmount.Text;
+            // Amounts are stashed in CashierPool so the member form can read them. Hiding this
+            // window may clear the amount and CashierPool.amount with it, so that is done first.
+            string amount = etAmount.Text;
+            if (CashierPool.checkoutSetting.IsClearAmount)
+            {
+                etAmount.Text = "";
+            }
+            CashierPool.amount = amount;
             CashierPool.undiscountAmount = etNotDiscount.Text;
             MxUiManage.getInstance().showForm<FormMember>();
         }
@@ -545,7 +551,7 @@ namespace CashierNew.application.view.form
             etNotDiscount.Text = "";
             if (isNeedClearSku)
             {
-                btnClear.PerformClick();
+                btnClear_Click(null, null);
             }
         }
 

@@ -1,4 +1,5 @@
 using CashierNew.application.app.manage;
+using CashierNew.application.app.utils;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -79,28 +80,7 @@ namespace CashierNew.application.view.suspend
             {
                 return "";
             }
-            string type = payType.ToLower();
-            if (type.Contains("wx") || type.Contains("wechat"))
-            {
-                return "微信";
-            }
-            if (type.Contains("ali"))
-            {
-                return "支付宝";
-            }
-            if (type.Contains("union"))
-            {
-                return "云闪付";
-            }
-            if (type.Contains("cash"))
-            {
-                return "现金";
-            }
-            if (type.Contains("member") || type.Contains("wallet"))
-            {
-                return "会员";
-            }
-            return payType;
+            return ApplicationConfig.get(payType, payType);
         }
 
         private void InitializeComponent()

@@ -1,14 +1,17 @@
+using CashierNew.application.app.controller;
 using CashierNew.application.app.controller.scaner;
 using CashierNew.application.app.manage;
 using CashierNew.application.app.utils;
 using CashierNew.application.model;
 using CashierNew.application.model.data;
+using CommonLib;
 using System.Windows.Forms;
 
 namespace CashierNew.application.view.form.setting
 {
     /// <summary>
     /// 扫码设置（SettingScan，scan_setting）。保存后重连扫码服务，InitSocket 读的是已保存的设置。
+    /// 刷脸设备的串口（SettingFace，face_setting）也在此选择，保存后用 FaceController.init 连接。
     /// </summary>
     public class ScanSettingPanel : FieldSettingPanel
     {
@@ -24,6 +27,7 @@ namespace CashierNew.application.view.form.setting
         private CheckBox cbSendHotkey;
         private TextBox etHotkey;
         private HotkeyData hotkeyData;
+        private ComboBox cbFacePort;
 
         public ScanSettingPanel()
         {
@@ -45,6 +49,8 @@ namespace CashierNew.application.view.form.setting
             cbCloseWechat = addCheck("微信");
             cbCloseUnion = addCheck("银联");
             cbCloseHebao = addCheck("和包");
+            addTitle("刷脸设备");
+            cbFacePort = addCombo("串口：");
         }
 
         public override void initData()
@@ -63,6 +69,14 @@ namespace CashierNew.application.view.form.setting
             cbCloseWechat.Checked = s.CloseWetchat;
             cbCloseUnion.Checked = s.CloseUnion;
             cbCloseHebao.Checked = s.CloseHebao;
+            cbFacePort.Items.Clear();
+            cbFacePort.Items.Add("不使用");
+            cbFacePort.Items.AddRange(FaceController.getInstance().getPortList().ToArray());
+            cbFacePort.SelectedItem = (CashierConfig.getUserConfig().getValue("face_setting") ?? "{}").parseObject<SettingFace>().PortName;
+            if (cbFacePort.SelectedIndex < 0)
+            {
+                cbFacePort.SelectedIndex = 0;
+            }
         }
 
         public override void saveData()
@@ -88,6 +102,10 @@ namespace CashierNew.application.view.form.setting
             CashierConfig.SaveSetting(CashierConfig.SCAN_SETTING, s);
             CashierPool.scanSetting = CashierConfig.getScanSetting();
             ScanerController.getInstance().InitSocket();
+            SettingFace face = new SettingFace();
+            face.PortName = cbFacePort.SelectedIndex > 0 ? (string)cbFacePort.SelectedItem : null;
+            CashierConfig.SaveSetting("face_setting", face);
+            FaceController.getInstance().init(face.PortName);
             DialogManage.getInstance().showToast("保存成功", 2);
         }
     }
