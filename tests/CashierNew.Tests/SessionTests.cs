@@ -78,9 +78,9 @@ namespace CashierNew.Tests
         {
             client.Login("cashier");
             bool? result = null;
-            client.OnUi(() => HttpAction.userSendSms("13800000002"));
-            // userSendSms has no answer to wait for; the two posts run on pool threads.
-            System.Threading.Thread.Sleep(500);
+            bool sent = false;
+            client.OnUi(() => HttpAction.userSendSms("13800000002", () => sent = true));
+            ClientFixture.waitFor(() => sent, 10000, "the code was not sent");
             client.OnUi(() => HttpAction.userSendLogin("13800000002", code, b => result = b));
             if (loggedIn)
             {
@@ -155,6 +155,18 @@ namespace CashierNew.Tests
             ClientFixture.waitFor(() => toastText().Contains("已是最新版本"), 10000, "no answer to the update check");
             Assert.Empty(UpdateHelper.updateDatas);
             Assert.Empty(openForms().OfType<CheckUpdateDialog>());
+        }
+
+        [Fact]
+        public void AToastAfterTheCurrentWindowChangedIsSeenOnTop()
+        {
+            client.Login("admin");
+            client.OnUi(() => DialogManage.getInstance().showToast("图片验证码错误"));
+            client.OnUi(() => MxUiManage.getInstance().showChildForm<FormMain, ChildSetting>(false));
+            client.OnUi(() => DialogManage.getInstance().showToast("已是最新版本!"));
+            Toast toast = client.OnUi(() => Application.OpenForms.OfType<Toast>().Single(t => t.Visible && allText(t).Contains("已是最新版本!")));
+            Assert.True(client.OnUi(() => toast.TopMost && toast.Owner == MxUiManage.getInstance().currForm));
+            client.OnUi(() => MxUiManage.getInstance().showForm<HostForm>());
         }
 
         private List<Form> openForms()

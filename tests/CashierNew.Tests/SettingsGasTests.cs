@@ -471,6 +471,21 @@ namespace CashierNew.Tests
             }
         }
 
+        [Fact]
+        public void CtrlTabOnTheLastTabWrapsToTheFirst()
+        {
+            ChildSetting page = settingPage(ChildSetting.CHECKOUT);
+            try
+            {
+                client.OnUi(() => page.ConbindPressEvent(Keys.Control, Keys.Tab));
+                Assert.IsType<ChildGas>(client.OnUi(() => MxUiManage.getInstance().currChildForm));
+            }
+            finally
+            {
+                back();
+            }
+        }
+
         // ---- gas ----
 
         private ChildGas gasPage()

@@ -101,8 +101,11 @@ namespace CashierNew.application.app.manage
             }
             runOnUi(() =>
             {
-                if (toast == null || toast.IsDisposed)
+                // A toast shown over an earlier current form is not re-shown with a new owner
+                // (Mono loses such a form): the current form gets a new one.
+                if (toast == null || toast.IsDisposed || toast.Owner != MxUiManage.getInstance().currForm)
                 {
+                    toast?.Dispose();
                     toast = new Toast();
                 }
                 toast.Show(title, msg, second);
@@ -117,8 +120,11 @@ namespace CashierNew.application.app.manage
         {
             runOnUi(() =>
             {
-                if (tipsToast == null || tipsToast.IsDisposed)
+                // A toast shown over an earlier current form is not re-shown with a new owner
+                // (Mono loses such a form): the current form gets a new one.
+                if (tipsToast == null || tipsToast.IsDisposed || tipsToast.Owner != MxUiManage.getInstance().currForm)
                 {
+                    tipsToast?.Dispose();
                     tipsToast = new Toast();
                 }
                 tipsToast.Show(title, msg, second);

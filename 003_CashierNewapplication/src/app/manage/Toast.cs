@@ -69,6 +69,9 @@ namespace CashierNew.application.app.manage
                 Show(MxUiManage.getInstance().currForm);
             }
             CenterToParent();
+            // SetWindowPos has no effect on Mono's windows: TopMost keeps the toast above the
+            // current window and its dialogs.
+            TopMost = true;
             CommonLib.DllUtil.SetTopMost(currHandle);
         }
 

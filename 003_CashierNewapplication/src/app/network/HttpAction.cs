@@ -505,13 +505,13 @@ namespace CashierNew.application.app.network
         }
 
 
-        public static void userSendSms(string mobile)
+        public static void userSendSms(string mobile, Action action)
         {
             Dictionary<String, Object> data = new Dictionary<string, object>();
             data.Add("mobile", mobile);
             post("/api/User/userSendSms", data, new HttpListener(delegate (HttpResult httpResult)
             {
-                return;
+                action.Invoke();
             },
             delegate (HttpResult httpResult)
             {

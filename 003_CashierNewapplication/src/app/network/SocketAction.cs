@@ -131,7 +131,7 @@ namespace CashierNew.application.app.network
         private void Client_OnMessage(object sender, MessageEventArgs e)
         {
             // The heartbeat echo only resets the miss counter; every other frame is AES-decrypted
-            // and handled on the UI thread through currForm.Invoke.
+            // and handled on the UI thread, whatever state the current form is in.
             if (e.Data.Equals(HeartBeatData))
             {
                 unRespondCount = 0;
@@ -140,8 +140,8 @@ namespace CashierNew.application.app.network
             { //消息解密
                 string data = AesUtil.AesDecrypt(e.Data,
                   Properties.MxKey.Default.Socket_aes_key);
-                // Invoke blocks this socket thread until the UI thread has handled the message.
-                MxUiManage.getInstance().currForm.Invoke((Action)delegate { onMessage(data); });
+                // Send blocks this socket thread until the UI thread has handled the message.
+                MxUiManage.getInstance().UiThread.Send(delegate { onMessage(data); }, null);
             }
 
         }

@@ -491,6 +491,15 @@ namespace CashierNew.application.view.form
             }
         }
 
+        public override void ConbindPressEvent(Keys conbind, Keys keycode)
+        {
+            base.ConbindPressEvent(conbind, keycode);
+            if (conbind == Keys.Control && keycode == Keys.Tab)
+            {
+                MxUiManage.getInstance().sendMessage<FormMain>(4, keycode);
+            }
+        }
+
         private class CouponItem
         {
             public CardCouponData Card;

@@ -320,5 +320,14 @@ namespace CashierNew.application.view.form
             }
             query(index + 1);
         }
+
+        public override void ConbindPressEvent(Keys conbind, Keys keycode)
+        {
+            base.ConbindPressEvent(conbind, keycode);
+            if (conbind == Keys.Control && keycode == Keys.Tab)
+            {
+                MxUiManage.getInstance().sendMessage<FormMain>(4, keycode);
+            }
+        }
     }
 }

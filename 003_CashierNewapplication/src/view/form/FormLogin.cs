@@ -290,10 +290,13 @@ namespace CashierNew.application.view.form
                 DialogManage.getInstance().showToast("请输入正确的手机号", DialogToast.TYPE.ERROR);
                 return;
             }
-            HttpAction.userSendSms(mobile);
-            smsSecond = 60;
-            btnSendSms.Enabled = false;
-            smsTimer.Start();
+            // The countdown starts only once the code was sent.
+            HttpAction.userSendSms(mobile, delegate
+            {
+                smsSecond = 60;
+                btnSendSms.Enabled = false;
+                smsTimer.Start();
+            });
         }
 
         private void smsTimer_Tick(object sender, EventArgs e)

@@ -91,7 +91,7 @@ namespace CashierNew.application.view.form
     [Action(action = 1)]
     public void refreshNetwork(bool b)
     {
-      this.lbNetwork.Visible = true;
+      this.lbNetwork.Visible = false;
       this.lbNetwork.Image = b ? (Image) Resources.bar_network_good_icon : (Image) Resources.bar_network_bad_icon;
       this.lbNetwork.Text = b ? "网络良好" : "网络异常";
     }
@@ -172,7 +172,9 @@ namespace CashierNew.application.view.form
       base.ConbindPressEvent(conbind, keycode);
       if (conbind != Keys.Control || keycode != Keys.Tab)
         return;
-      ((TabButton) this.tabGroup.TabList[this.currForm + 1 > 5 ? 0 : this.currForm + 1]).performClick();
+      // The next tab after the last is the first; a hidden tab (gas) is passed over.
+      int next = (this.currForm + 1) % this.tabGroup.TabList.Count;
+      ((TabButton) this.tabGroup.TabList[this.tabGroup.TabList[next].Visible ? next : next + 1]).performClick();
     }
 
     /// <summary>
