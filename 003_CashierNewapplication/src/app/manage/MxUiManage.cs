@@ -93,6 +93,11 @@ namespace CashierNew.application.app.manage
             }
             CommonLib.DllUtil.SetForegroundWindow2(currForm.Handle);
             currForm.TopMost = true;
+            // Toasts and notices still showing stay above the window now current.
+            foreach (Toast toast in Application.OpenForms.OfType<Toast>().Where(t => t.Visible).ToList())
+            {
+                toast.BringToFront();
+            }
         }
 
         /// <summary>
