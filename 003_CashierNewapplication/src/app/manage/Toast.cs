@@ -69,8 +69,7 @@ namespace CashierNew.application.app.manage
                 Show(MxUiManage.getInstance().currForm);
             }
             CenterToParent();
-            // SetWindowPos has no effect on Mono's windows: TopMost keeps the toast above the
-            // current window and its dialogs.
+            // SetWindowPos below does not reach Mono's windows; the TopMost property does.
             TopMost = true;
             CommonLib.DllUtil.SetTopMost(currHandle);
         }
