@@ -69,6 +69,8 @@ namespace CashierNew.application.app.manage
                 Show(MxUiManage.getInstance().currForm);
             }
             CenterToParent();
+            // SetWindowPos below does not reach Mono's windows; the TopMost property does.
+            TopMost = true;
             CommonLib.DllUtil.SetTopMost(currHandle);
         }
 
