@@ -25,6 +25,8 @@ if ! { [ -f "$run/printer.pid" ] && kill -0 "$(cat "$run/printer.pid")" 2>/dev/n
 fi
 echo "printer stand-in: 127.0.0.1:9100 -> $run/printer.bin (read: python3 stubs/printer/escpos_read.py $run/printer.bin)"
 echo "scanner stand-in: echo <code> >> $SCAN_CODES_FILE"
+# Mono's SerialPort opens a pty (socat's COM port stand-in) only with this preloaded (stubs/native/ptyserial.c).
+export LD_PRELOAD="$repo/stubs/native/lib/libptyserial.so"
 cd "$app"
 if [ -z "$DISPLAY" ]; then
   exec xvfb-run -a -s "-screen 0 1366x768x24" mono CashierNew.exe

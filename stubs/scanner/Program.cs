@@ -2,8 +2,9 @@
 // (TCP 127.0.0.1:6999, one "action json" line per message). The real service reads a barcode
 // scanner; this one forwards each code typed on its standard input, or appended as a line to a
 // codes file, as "scanCode {"type":N,"code":"..."}". The type comes from the rules the client
-// sent (Device.scanner.ScanerHook.getCodeType): a product code is PRODUCT, any other code is a
-// payment code (NO_DELAY).
+// sent (Device.scanner.ScanerHook.getCodeType): a product code is PRODUCT, a code that matches a
+// payment rule is NO_DELAY, and a code that matches no rule (e.g. WeChat with 不识别 微信) is not
+// recognised and not forwarded.
 //   mono ScanService.exe [codes-file]     (default: $SCAN_CODES_FILE, else scan_codes.txt beside the exe)
 using Device.scanner;
 using Newtonsoft.Json;
@@ -123,14 +124,19 @@ namespace ScanService
             {
                 return;
             }
-            Code_Type type;
+            Code_Type? type;
             List<Socket> targets;
             lock (sync)
             {
-                type = ScanerHook.getCodeType(code, matchString, equalsString) ?? Code_Type.NO_DELAY;
+                type = ScanerHook.getCodeType(code, matchString, equalsString);
                 targets = new List<Socket>(clients);
             }
-            string message = "scanCode " + JsonConvert.SerializeObject(new { type = (int)type, code = code });
+            if (type == null)
+            {
+                Console.WriteLine("not recognised (no rule matches): " + code);
+                return;
+            }
+            string message = "scanCode " + JsonConvert.SerializeObject(new { type = (int)type.Value, code = code });
             Console.WriteLine("> " + message);
             foreach (Socket client in targets)
             {

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -14,6 +16,7 @@ using CashierNew.application.app.utils;
 using CashierNew.application.view.form;
 using CashierNew.application.view.widget;
 using Device.print;
+using DeviceLib.capture;
 using DeviceLib.soundPlayer;
 using Xunit;
 
@@ -21,7 +24,8 @@ namespace CashierNew.Tests
 {
     /// <summary>
     /// The device jobs as the program runs them: the receipt of a paid trade on a network
-    /// printer, an offline printer, a voice prompt, a code from the scanner service.
+    /// printer, an offline printer, a voice prompt, a code from the scanner service, an amount
+    /// from the serial customer display and from a screen capture.
     /// </summary>
     [Collection("client")]
     public class DeviceTests
@@ -124,6 +128,50 @@ namespace CashierNew.Tests
                     MxUiManage.getInstance().hideForm<FormMain>();
                     MxUiManage.getInstance().currForm = current;
                 });
+            }
+        }
+
+        [Fact]
+        public void TotalWrittenToTheTillEndOfAPtyReachesTheCashier()
+        {
+            client.Login();
+            string dir = Path.Combine(Path.GetTempPath(), "pty" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "/till pty,raw,echo=0,link=" + dir + "/display") { UseShellExecute = false });
+            SettingIdentify setting = CashierPool.identifySetting;
+            try
+            {
+                ClientFixture.waitFor(() => File.Exists(dir + "/till") && File.Exists(dir + "/display"), 5000, "socat made no pty pair");
+                CashierPool.identifySetting = new SettingIdentify { IsOpenMonitor = true, Type = IdentifyType.DISPLAY, DisplayData = new DisplayData { Name = dir + "/display" } };
+                client.OnUi(() => IdentifyUtil.start());
+                using (FileStream till = new FileStream(dir + "/till", FileMode.Open, FileAccess.Write))
+                {
+                    // ESC s 2 (total) ESC Q A 12.50 CR
+                    byte[] total = Encoding.ASCII.GetBytes("\u001bs2\u001bQA12.50\r");
+                    till.Write(total, 0, total.Length);
+                }
+                ClientFixture.waitFor(() => CashierPool.result == "12.50", 10000, "the display's total did not reach the cashier");
+            }
+            finally
+            {
+                client.OnUi(() => IdentifyUtil.stop());
+                CashierPool.identifySetting = setting;
+                socat.Kill();
+            }
+        }
+
+        [Fact]
+        public void AmountInACapturedRegionIsRead()
+        {
+            using (Bitmap bitmap = new Bitmap(120, 40))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.White);
+                    g.DrawString("12.50", new System.Drawing.Font(FontFamily.GenericSansSerif, 16), Brushes.Black, 4, 4);
+                }
+                // As IdentifyUtil.getCaptureAmount hands a capture to 本地识别一.
+                Assert.Equal("12.50", OcrUtil.ocr(IdentifyUtil.ocrImage(bitmap, new CaptureData()), false));
             }
         }
 

@@ -38,6 +38,26 @@ namespace CashierNew.Tests
         }
 
         [Fact]
+        public void SavedCaptureSettingWithoutARegionDoesNotStopTheLogin()
+        {
+            client.Login();
+            SettingIdentify saved = CashierConfig.getIdentifySetting();
+            CashierConfig.SaveSetting(CashierConfig.IDENTIFY_SETTING, new SettingIdentify { IsOpenMonitor = true, Type = IdentifyType.CAPTURE });
+            CashierPool.curCaptureData = null;
+            try
+            {
+                // initLogin throws if IdentifyUtil.start does, and the steps after it never run.
+                client.OnUi(() => CashierNew.application.app.controller.InitController.getInstance().initLogin());
+            }
+            finally
+            {
+                CashierConfig.SaveSetting(CashierConfig.IDENTIFY_SETTING, saved);
+                CashierPool.identifySetting = saved;
+                client.OnUi(() => IdentifyUtil.stop());
+            }
+        }
+
+        [Fact]
         public void WrongPasswordShowsTheServersMessage()
         {
             bool? result = null;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Ports;
+using System.Threading;
 
 namespace Device.print
 {
@@ -94,27 +95,6 @@ namespace Device.print
         public SerialPort StartTraspond(Action<byte[]> callBack)
         {
             SerialPort port = createPort();
-            port.DataReceived += (sender, e) =>
-            {
-                try
-                {
-                    int count = port.BytesToRead;
-                    if (count <= 0)
-                    {
-                        return;
-                    }
-                    byte[] buffer = new byte[count];
-                    int read = port.Read(buffer, 0, count);
-                    if (read < count)
-                    {
-                        Array.Resize(ref buffer, read);
-                    }
-                    callBack?.Invoke(buffer);
-                }
-                catch (Exception)
-                {
-                }
-            };
             try
             {
                 port.Open();
@@ -122,6 +102,32 @@ namespace Device.print
             catch (Exception)
             {
             }
+            // Mono never raises DataReceived: a thread reads what arrives while the port is open.
+            new Thread(() =>
+            {
+                while (port.IsOpen)
+                {
+                    Thread.Sleep(50);
+                    try
+                    {
+                        int count = port.BytesToRead;
+                        if (count <= 0)
+                        {
+                            continue;
+                        }
+                        byte[] buffer = new byte[count];
+                        int read = port.Read(buffer, 0, count);
+                        if (read < count)
+                        {
+                            Array.Resize(ref buffer, read);
+                        }
+                        callBack?.Invoke(buffer);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }) { IsBackground = true }.Start();
             return port;
         }
     }

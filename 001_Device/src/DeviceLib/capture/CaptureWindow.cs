@@ -1,5 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
 
 namespace DeviceLib.capture
 {
@@ -15,13 +19,36 @@ namespace DeviceLib.capture
     }
 
     /// <summary>
-    /// 云端文字识别的替身：服务拿不到，识别结果总是空字符串。
+    /// 文字识别：云端服务拿不到，交给 Debian 的 tesseract-ocr（命令 tesseract，eng 数据），
+    /// 只认一行数字、小数点和负号；识别不了时返回空字符串。
     /// </summary>
     public class OcrUtil
     {
         public static string ocr(Bitmap bitmap, bool isUseAliOcr)
         {
-            return "";
+            string file = Path.GetTempFileName();
+            try
+            {
+                bitmap.Save(file, ImageFormat.Png);
+                ProcessStartInfo info = new ProcessStartInfo("tesseract", "\"" + file + "\" stdout --psm 7 -c tessedit_char_whitelist=0123456789.-");
+                info.UseShellExecute = false;
+                info.RedirectStandardOutput = true;
+                info.RedirectStandardError = true;
+                using (Process process = Process.Start(info))
+                {
+                    string text = process.StandardOutput.ReadToEnd();
+                    process.WaitForExit();
+                    return text.Trim();
+                }
+            }
+            catch (Exception)
+            {
+                return "";
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 
@@ -34,7 +61,8 @@ namespace DeviceLib.capture
     }
 
     /// <summary>
-    /// 下载型本地识别引擎的替身：引擎拿不到。isExistFile 答 true（不去下载），识别结果的 Num 总是 null。
+    /// 下载型本地识别引擎拿不到：isExistFile 答 true（不去下载），识别交给 OcrUtil（tesseract），
+    /// 读不出数字时 Num 为 null。
     /// </summary>
     public class OpencvCore
     {
@@ -45,7 +73,8 @@ namespace DeviceLib.capture
 
         public static OpencvOCRResult startIndentify(Bitmap bitmap, bool isStudy, bool isClear)
         {
-            return new OpencvOCRResult();
+            double num;
+            return new OpencvOCRResult { Num = double.TryParse(OcrUtil.ocr(bitmap, false), NumberStyles.Float, CultureInfo.InvariantCulture, out num) ? num : (double?)null };
         }
     }
 }

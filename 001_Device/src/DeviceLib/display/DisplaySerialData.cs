@@ -2,6 +2,7 @@ using Device.print;
 using System;
 using System.IO.Ports;
 using System.Text;
+using System.Threading;
 
 namespace DeviceLib.display
 {
@@ -70,27 +71,6 @@ namespace DeviceLib.display
                 }
             }
             SerialPort port = serialPort;
-            port.DataReceived += (sender, e) =>
-            {
-                try
-                {
-                    int count = port.BytesToRead;
-                    if (count <= 0)
-                    {
-                        return;
-                    }
-                    byte[] buffer = new byte[count];
-                    count = port.Read(buffer, 0, count);
-                    if (transpond != null && transpond.IsOpen)
-                    {
-                        transpond.Write(buffer, 0, count);
-                    }
-                    parser.parse(buffer, count, DisplayListener, DisplayDataListener);
-                }
-                catch (Exception)
-                {
-                }
-            };
             try
             {
                 port.Open();
@@ -98,6 +78,32 @@ namespace DeviceLib.display
             catch (Exception)
             {
             }
+            // Mono never raises DataReceived: a thread reads what arrives while the port is open.
+            new Thread(() =>
+            {
+                while (port.IsOpen)
+                {
+                    Thread.Sleep(50);
+                    try
+                    {
+                        int count = port.BytesToRead;
+                        if (count <= 0)
+                        {
+                            continue;
+                        }
+                        byte[] buffer = new byte[count];
+                        count = port.Read(buffer, 0, count);
+                        if (transpond != null && transpond.IsOpen)
+                        {
+                            transpond.Write(buffer, 0, count);
+                        }
+                        parser.parse(buffer, count, DisplayListener, DisplayDataListener);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }) { IsBackground = true }.Start();
             return port;
         }
     }

@@ -198,6 +198,10 @@ namespace CashierNew.application.app.utils
                     {
                         CashierPool.curCaptureData = CashierPool.identifySetting.CaptureData;
                     }
+                    if (CashierPool.curCaptureData == null)
+                    {
+                        return;
+                    }
                     type = 1;
                     if (timer == null)
                     {
@@ -257,7 +261,7 @@ namespace CashierNew.application.app.utils
                     {
                         CashierPool.curRecognitionData = CashierPool.identifySetting.WinData;
                     }
-                    if (String.IsNullOrEmpty(CashierPool.curRecognitionData.SzClassName) && String.IsNullOrEmpty(CashierPool.curRecognitionData.SzWindowName))
+                    if (CashierPool.curRecognitionData == null || String.IsNullOrEmpty(CashierPool.curRecognitionData.SzClassName) && String.IsNullOrEmpty(CashierPool.curRecognitionData.SzWindowName))
                     {
                         return;
                     }

@@ -2,13 +2,15 @@ using CashierNew.application.app.manage;
 using CashierNew.application.app.utils;
 using CashierNew.application.model;
 using CashierNew.application.model.data;
+using Device.print;
+using DeviceLib.display;
 using System.Windows.Forms;
 
 namespace CashierNew.application.view.form.setting
 {
     /// <summary>
-    /// 金额识别（SettingIdentify，identify_setting）：开关、识别方式和两项收款校验。识别区域等
-    /// 采集参数保持已存的值。保存后识别重新启动。
+    /// 金额识别（SettingIdentify，identify_setting）：开关、识别方式、客显端口和金额类型、截屏区域和
+    /// 识别平台、两项收款校验。其余采集参数保持已存的值。保存后识别重新启动。
     /// </summary>
     public class IdentifySettingPanel : FieldSettingPanel
     {
@@ -16,6 +18,13 @@ namespace CashierNew.application.view.form.setting
         private ComboBox cbType;
         private CheckBox cbDisableChange;
         private CheckBox cbCheckAmount;
+        private ComboBox cbPort;
+        private ComboBox cbAmountType;
+        private NumericUpDown nudX;
+        private NumericUpDown nudY;
+        private NumericUpDown nudWidth;
+        private NumericUpDown nudHeight;
+        private ComboBox cbPlatform;
 
         public IdentifySettingPanel()
         {
@@ -24,6 +33,17 @@ namespace CashierNew.application.view.form.setting
             cbType = addCombo("识别方式：", "截屏识别", "窗口识别", "客显识别", "串口识别");
             cbDisableChange = addCheck("识别后禁止修改收款金额");
             cbCheckAmount = addCheck("收款时校验识别金额");
+            addTitle("客显识别");
+            cbPort = addCombo("客显端口：", PrinterUtil.GetComPrinterList().ToArray());
+            // Editable, so a port that isn't listed (a pty) can be typed.
+            cbPort.DropDownStyle = ComboBoxStyle.DropDown;
+            cbAmountType = addCombo("金额类型：", "无", "总计", "收款", "单价", "找零", "清屏", "任意金额");
+            addTitle("截屏识别");
+            nudX = addNumber("区域左边 X：", 0, 9999);
+            nudY = addNumber("区域上边 Y：", 0, 9999);
+            nudWidth = addNumber("区域宽度：", 0, 9999);
+            nudHeight = addNumber("区域高度：", 0, 9999);
+            cbPlatform = addCombo("识别平台：", "本地识别一", "本地识别二");
         }
 
         public override void initData()
@@ -34,6 +54,15 @@ namespace CashierNew.application.view.form.setting
             setIndex(cbType, (int)s.Type);
             cbDisableChange.Checked = s.IsDisableChangeAmount;
             cbCheckAmount.Checked = s.IsCheckAmount;
+            DisplayData display = s.DisplayData ?? new DisplayData();
+            cbPort.Text = display.Name;
+            setIndex(cbAmountType, (int)display.AmountType);
+            CaptureData capture = s.CaptureData ?? new CaptureData();
+            setNumber(nudX, capture.X);
+            setNumber(nudY, capture.Y);
+            setNumber(nudWidth, capture.Width);
+            setNumber(nudHeight, capture.Height);
+            setIndex(cbPlatform, capture.Platform == CaptureOcrPlat.LOCAL_TWO ? 1 : 0);
         }
 
         public override void saveData()
@@ -44,8 +73,21 @@ namespace CashierNew.application.view.form.setting
             s.Type = (IdentifyType)cbType.SelectedIndex;
             s.IsDisableChangeAmount = cbDisableChange.Checked;
             s.IsCheckAmount = cbCheckAmount.Checked;
+            s.DisplayData = s.DisplayData ?? new DisplayData();
+            s.DisplayData.Name = cbPort.Text.Trim();
+            s.DisplayData.AmountType = (DisplayAmountType)cbAmountType.SelectedIndex;
+            s.CaptureData = s.CaptureData ?? new CaptureData();
+            s.CaptureData.X = (int)nudX.Value;
+            s.CaptureData.Y = (int)nudY.Value;
+            s.CaptureData.Width = (int)nudWidth.Value;
+            s.CaptureData.Height = (int)nudHeight.Value;
+            s.CaptureData.Platform = cbPlatform.SelectedIndex == 1 ? CaptureOcrPlat.LOCAL_TWO : CaptureOcrPlat.LOCAL_ONE;
             CashierConfig.SaveSetting(CashierConfig.IDENTIFY_SETTING, s);
             CashierPool.identifySetting = CashierConfig.getIdentifySetting();
+            // IdentifyUtil reads the current region and window; the first capture after a save may hide this window.
+            CashierPool.curCaptureData = CashierPool.identifySetting.CaptureData;
+            CashierPool.curRecognitionData = CashierPool.identifySetting.WinData;
+            IdentifyUtil.isSettingSave = true;
             IdentifyUtil.stop();
             IdentifyUtil.start();
             DialogManage.getInstance().showToast("保存成功", 2);

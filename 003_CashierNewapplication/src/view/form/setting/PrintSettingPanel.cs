@@ -14,7 +14,7 @@ namespace CashierNew.application.view.form.setting
 {
     /// <summary>
     /// 打印设置（SettingPrint，print_setting）：小票打印机（类型、端口或地址、波特率、测试打印）、
-    /// 各类小票份数与开关，以及四个小票模板。保存时先重读已存的设置再写入本页的字段，模板对话框
+    /// 打印转发（串口打印机的端口收收银机的打印数据，转给转发打印机）、各类小票份数与开关，以及四个小票模板。保存时先重读已存的设置再写入本页的字段，模板对话框
     /// 已保存的模板不会被覆盖。
     /// </summary>
     public class PrintSettingPanel : FieldSettingPanel
@@ -22,6 +22,10 @@ namespace CashierNew.application.view.form.setting
         private ComboBox cbType;
         private ComboBox cbName;
         private ComboBox cbRate;
+        private CheckBox cbTranspond;
+        private ComboBox cbTranspondType;
+        private ComboBox cbTranspondName;
+        private ComboBox cbTranspondRate;
         private NumericUpDown nudCheckout;
         private NumericUpDown nudRecharge;
         private NumericUpDown nudPoint;
@@ -51,6 +55,12 @@ namespace CashierNew.application.view.form.setting
             {
                 fillNames();
             };
+            addTitle("打印转发");
+            cbTranspond = addCheck("开启打印转发（串口打印机端口收到的数据转给转发打印机）");
+            cbTranspondType = addCombo("转发打印机类型：", ApplicationConfig.PRINTER_TYPE[3], ApplicationConfig.PRINTER_TYPE[4]);
+            cbTranspondName = addCombo("转发打印机：", PrinterUtil.GetComPrinterList().ToArray());
+            cbTranspondName.DropDownStyle = ComboBoxStyle.DropDown;
+            cbTranspondRate = addCombo("转发波特率：", ApplicationConfig.PRINTER_RATE);
             addTitle("打印份数");
             nudCheckout = addNumber("收款小票：", 0, 5);
             nudRecharge = addNumber("充值小票：", 0, 5);
@@ -114,6 +124,11 @@ namespace CashierNew.application.view.form.setting
             fillNames();
             cbName.Text = printer.Name;
             cbRate.SelectedItem = (printer.Param == null ? 9600 : printer.Param.Rate).ToString();
+            PrinterDevice transpond = printer.TranspondPrinter ?? new PrinterDevice();
+            cbTranspond.Checked = printer.UseTranspond;
+            cbTranspondType.SelectedIndex = transpond.Type == PrinterType.LPT ? 1 : 0;
+            cbTranspondName.Text = transpond.Name;
+            cbTranspondRate.SelectedItem = (transpond.Param == null ? 9600 : transpond.Param.Rate).ToString();
             setNumber(nudCheckout, s.CheckoutPrintCount);
             setNumber(nudRecharge, s.RechargePrintCount);
             setNumber(nudPoint, s.PointPrintCount);
@@ -180,12 +195,11 @@ namespace CashierNew.application.view.form.setting
                 return;
             }
             SettingPrint s = CashierConfig.getPrintSetting();
-            if (s.Printer != null)
-            {
-                // The forwarding port is set elsewhere and kept as it was.
-                device.UseTranspond = s.Printer.UseTranspond;
-                device.TranspondPrinter = s.Printer.TranspondPrinter;
-            }
+            device.UseTranspond = cbTranspond.Checked;
+            device.TranspondPrinter = new PrinterDevice();
+            device.TranspondPrinter.Type = cbTranspondType.SelectedIndex == 1 ? PrinterType.LPT : PrinterType.com;
+            device.TranspondPrinter.Name = cbTranspondName.Text.Trim();
+            device.TranspondPrinter.Param.Rate = Convert.ToInt32(cbTranspondRate.SelectedItem ?? "9600");
             s.Printer = device;
             s.CheckoutPrintCount = (int)nudCheckout.Value;
             s.RechargePrintCount = (int)nudRecharge.Value;
