@@ -56,7 +56,7 @@ namespace CashierNew.application.view.form.setting
                 fillNames();
             };
             addTitle("打印转发");
-            cbTranspond = addCheck("开启打印转发（串口打印机端口收到的数据转给转发打印机）");
+            cbTranspond = addCheck("开启打印转发");
             cbTranspondType = addCombo("转发打印机类型：", ApplicationConfig.PRINTER_TYPE[3], ApplicationConfig.PRINTER_TYPE[4]);
             cbTranspondName = addCombo("转发打印机：", PrinterUtil.GetComPrinterList().ToArray());
             cbTranspondName.DropDownStyle = ComboBoxStyle.DropDown;
