@@ -26,6 +26,8 @@ fi
 echo "printer stand-in: 127.0.0.1:9100 -> $run/printer.bin (read: python3 stubs/printer/escpos_read.py $run/printer.bin)"
 echo "scanner stand-in: echo <code> >> $SCAN_CODES_FILE"
 export FACE_CODES_FILE="$run/face_codes.txt"  # the face-pay terminal stand-in takes pay codes from it
+# Mono's SerialPort opens a pty (socat's COM port stand-in) only with this preloaded (stubs/native/ptyserial.c).
+export LD_PRELOAD="$repo/stubs/native/lib/libptyserial.so"
 cd "$app"
 if [ -z "$DISPLAY" ]; then
   exec xvfb-run -a -s "-screen 0 1366x768x24" mono CashierNew.exe
