@@ -109,7 +109,9 @@ namespace CashierServer
             while (true)
             {
                 HttpListenerContext ctx = listener.GetContext();
-                ThreadPool.QueueUserWorkItem(delegate { handle(ctx); });
+                // A request that Mono has already answered itself (411 for a POST without a body) leaves a
+                // closed response: the failure to answer it again is logged, it must not end the process.
+                ThreadPool.QueueUserWorkItem(delegate { try { handle(ctx); } catch (Exception e) { log("unanswered " + ctx.Request.Url.AbsolutePath + ": " + e.Message); } });
             }
         }
 

@@ -1,5 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using CashierNew.application.app.controller;
 using CashierNew.application.app.manage;
@@ -72,6 +76,22 @@ namespace CashierNew.Tests
             // The server's answer names what is left to refund; the page's own check does not.
             Till.waitToast(client, "退款金额不能大于可退金额（可退" + trade.IncomeAmount.ToString("0.00"));
             Assert.Equal(wallet, Till.wallet(client, 5003));
+        }
+
+        [Fact]
+        public void ABarePostIsRefusedAndTheServerStillAnswers()
+        {
+            // What `curl -X POST` sends without -d: no body and no Content-Length.
+            using (TcpClient c = new TcpClient("127.0.0.1", 18080))
+            using (StreamReader r = new StreamReader(c.GetStream()))
+            {
+                byte[] post = Encoding.ASCII.GetBytes("POST /admin/state HTTP/1.1\r\nHost: 127.0.0.1\r\n\r\n");
+                c.GetStream().Write(post, 0, post.Length);
+                Assert.Contains("411", r.ReadLine());
+            }
+            // The server's handler of that request runs on after the 411.
+            Thread.Sleep(1000);
+            Assert.Equal(1, (int)client.Admin("state")["status"]);
         }
 
         [Theory]
