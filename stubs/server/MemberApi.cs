@@ -195,7 +195,7 @@ namespace CashierServer
             if (card.Value<int>("remainTimes") + times < 0) throw new ApiException(0, "剩余次数不足");
             card["remainTimes"] = card.Value<int>("remainTimes") + times;
             if (times > 0) card["num"] = card.Value<int>("num") + times;
-            addTimesRecord(card, m, -times, q.User, times > 0 ? "手动增加" : "手动扣减");
+            addTimesRecord(card, m, -times, q.User, times > 0 ? "手动增加" : "手动扣减", "modify");
             return S.timesCardView(card);
         }
 
@@ -385,15 +385,17 @@ namespace CashierServer
             };
         }
 
-        static JObject addTimesRecord(JObject card, JObject m, int used, JObject user, string typeText)
+        /// <summary>A record as CardDetailDialog and printMeasuredCardRecord read it: status 1 is an addition (used &lt; 0),
+        /// 2 a deduction or redemption; num is the count without sign; type "consume" for a redemption.</summary>
+        static JObject addTimesRecord(JObject card, JObject m, int used, JObject user, string typeText, string type)
         {
             JObject rec = new JObject
             {
                 ["recordId"] = S.newId(), ["userId"] = user["userId"], ["memberId"] = card["memberId"], ["tradeId"] = 0, ["cardInfoId"] = card["cardInfoId"], ["title"] = card["title"],
-                ["num"] = used, ["remainTimes"] = card["remainTimes"], ["status"] = 1, ["printCount"] = 0, ["shopName"] = S.Data["shop"]["shopName"], ["createTime"] = State.now(),
-                ["typeText"] = typeText, ["type"] = used > 0 ? "consume" : "modify", ["systemType"] = "times", ["realname"] = user["realname"], ["username"] = user["username"],
+                ["num"] = Math.Abs(used), ["remainTimes"] = card["remainTimes"], ["status"] = used < 0 ? 1 : 2, ["printCount"] = 0, ["shopName"] = S.Data["shop"]["shopName"], ["createTime"] = State.now(),
+                ["typeText"] = typeText, ["type"] = type, ["systemType"] = "TIMES", ["realname"] = user["realname"], ["username"] = user["username"],
                 ["nickname"] = m?["nickname"], ["cellphone"] = m?["cellphone"], ["memberCellphone"] = m?["cellphone"], ["unit"] = card["unit"], ["isInfinite"] = 0,
-                ["incomeAmount"] = "0.00", ["payTypeText"] = "", ["fromTypeText"] = "收银台", ["cardLogoUrl"] = "", ["day"] = 0
+                ["incomeAmount"] = "0.00", ["payTypeText"] = null, ["fromTypeText"] = "收银台", ["cardLogoUrl"] = "", ["day"] = 0
             };
             S.TimesRecords.Insert(0, rec);
             return rec;
@@ -407,7 +409,7 @@ namespace CashierServer
             if (times <= 0) throw new ApiException(0, "核销次数必须大于0");
             if (card.Value<int>("remainTimes") < times) throw new ApiException(0, "次卡剩余次数不足（剩余" + card["remainTimes"] + "次）");
             card["remainTimes"] = card.Value<int>("remainTimes") - times;
-            JObject rec = addTimesRecord(card, S.memberById(card.Value<long>("memberId")), times, q.User, "核销");
+            JObject rec = addTimesRecord(card, S.memberById(card.Value<long>("memberId")), times, q.User, "核销", "consume");
             return new JObject { ["recordInfo"] = rec.DeepClone(), ["cardInfo"] = S.timesCardView(card) };
         }
 

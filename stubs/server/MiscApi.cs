@@ -214,6 +214,7 @@ namespace CashierServer
                 JObject t = PayApi.trade(q.Long("tradeId"));
                 if ((string)t["payStatus"] != "USERPAYING") throw new ApiException(0, "trade is " + t["payStatus"]);
                 PayApi.setStatus(t, "CLOSED");
+                t["payError"] = "顾客已取消支付";
                 foreach (JToken id in (JArray)t["couponIds"])
                 {
                     JObject c = S.arr("memberCoupons").Cast<JObject>().FirstOrDefault(x => x.Value<long>("id") == (long)id);

@@ -28,7 +28,7 @@ namespace CashierServer
             var r = Program.Routes;
             r["/api/Order/orderList"] = q => orderList(q, false);
             r["/api/Order/remindOrderList"] = q => orderList(q, true);
-            r["/api/Order/acceptOrder"] = q => { JObject o = order(q.Long("orderId")); need(o, 1, "接单"); setOrder(o, (string)o["module"] == "eatIn" ? 2 : 4); o["acceptStatus"] = 1; return orderView(o); };
+            r["/api/Order/acceptOrder"] = q => { JObject o = order(q.Long("orderId")); need(o, 1, "接单"); setOrder(o, (string)o["module"] == "eatIn" ? 2 : 4); o["acceptStatus"] = 1; o["username"] = q.User["realname"]; return orderView(o); };
             r["/api/Order/refuseOrder"] = q => { JObject o = order(q.Long("orderId")); need(o, 1, "拒单"); o["refundReason"] = q.Str("refundReason"); refundAll(o, q, "拒单"); o["acceptStatus"] = 2; setOrder(o, 9); return orderView(o); };
             r["/api/Order/cancelOrder"] = q =>
             {
@@ -241,10 +241,14 @@ namespace CashierServer
             o["productCount"] = count;
             o["productAmount"] = o["originProductAmount"] = State.money(products);
             o["orderAmount"] = State.money(total);
-            o["postage"] = o["freight"];
+            // The order's one delivery fee is its freight (运费, in orderAmount): there is no postage (邮费) besides.
+            o["postage"] = "0.00";
+            // No time chosen by the customer: the client reads this as 尽快送达.
+            o["expecteArriveTime"] = (string)o["module"] == "takeOut" ? "0000-00-00 00:00:00" : "";
             o["dailySerialNumber"] = S.arr("orders").IndexOf(o) + 1;
             o["shopId"] = S.Data["shop"]["shopId"];
-            o["username"] = o["nickname"];
+            // 接单人: the staff member who accepted the order (acceptOrder), none yet for a new one.
+            o["username"] = (string)o["username"] ?? "";
             o["payStatus"] = 1;
             o["deliverStatus"] = 0;
             o["deliverInfo"] = new JArray();
@@ -316,6 +320,8 @@ namespace CashierServer
             }));
             v["tradeRefundDataList"] = new JArray(S.Refunds.Cast<JObject>().Where(f => f.Value<long>("tradeId") == t.Value<long>("tradeId")).Select(f => { JToken c = f.DeepClone(); c["id"] = f["refundId"]; return c; }));
             v["extendForm"] = new JArray();
+            // afterSaleStatus 1 refunded, 2 refused or cancelled (refunded whole), 3 request rejected.
+            v["afterSaleStatusText"] = new[] { "", "已退款", "已退款", "已驳回" }[o.Value<int>("afterSaleStatus")];
             // A takeOut order with remindInfo shows the reply buttons whatever its status: only an unread reminder is sent.
             if (!unreadRemind(o)) v["remindInfo"] = null;
             return v;

@@ -121,7 +121,7 @@ namespace CashierServer
                 ["printCount"] = 0, ["isMixed"] = 0, ["isFromFacePay"] = 0, ["transactionId"] = (payType == "cash" ? "" : "4200" + S.digits(24)),
                 ["sn"] = "", ["payAccount"] = "", ["giftCash"] = 0m, ["principalBaseCash"] = 0m, ["principalGiftCash"] = 0m,
                 ["earnedPoint"] = 0m, ["usedPoint"] = 0m, ["couponIds"] = new JArray(), ["authCode"] = "", ["gunName"] = "", ["spuName"] = "", ["unit"] = "",
-                ["gasPrice"] = 0m, ["gasCount"] = 0m, ["gasOilTypeText"] = "", ["invoiceUrl"] = "", ["orderId"] = 0, ["reserveOrderId"] = 0
+                ["gasPrice"] = 0m, ["gasCount"] = 0m, ["gasOilTypeText"] = "", ["invoiceUrl"] = null, ["orderId"] = 0, ["reserveOrderId"] = 0
             };
             setStatus(t, "NOTPAY");
             S.Trades.Insert(0, t);
@@ -230,7 +230,7 @@ namespace CashierServer
                 {
                     if (!d.Coupons.Any(c => c.Value<long>("id") == id)) throw new ApiException(0, "优惠券不存在或已使用");
                 }
-                if (d.Coupons.Count > 1 && d.Coupons.Any(c => S.cardTemplate(c.Value<long>("cardInfoId")).Value<int>("limitSuperposed") == 0))
+                if (d.Coupons.Count > 1 && d.Coupons.Any(c => S.cardTemplate(c.Value<long>("cardInfoId")).Value<int>("limitSuperposed") == 1))
                     throw new ApiException(0, "所选优惠券不可叠加使用");
                 d.CardCoupon = Math.Min(rest, d.Coupons.Sum(c => S.cardTemplate(c.Value<long>("cardInfoId")).Value<decimal>("reduceCost")));
                 rest -= d.CardCoupon;

@@ -179,6 +179,8 @@ namespace CashierServer
             JObject lv = level(m.Value<long>("levelId")) ?? defaultLevel();
             int status = m.Value<int>("status");
             int entity = m.Value<int>("entityStatus");
+            // 累计消费: what the member's paid trades came to, less refunds, as consumeList totals them.
+            decimal spent = round(Trades.Cast<JObject>().Where(t => t.Value<long>("memberId") == m.Value<long>("memberId") && t.Value<int>("isPaid") == 1 && (string)t["module"] != "recharge").Sum(t => t.Value<decimal>("incomeAmount") - t.Value<decimal>("refundAmount")));
             return new JObject
             {
                 ["memberId"] = m["memberId"], ["merchantId"] = Data["merchant"]["merchantId"], ["cardNumber"] = m["cardNumber"],
@@ -187,7 +189,7 @@ namespace CashierServer
                 ["levelId"] = lv["levelId"], ["levelName"] = lv["levelName"], ["levelSort"] = lv["levelSort"], ["isDefault"] = lv["isDefault"],
                 ["upgradeAmount"] = lv["upgradeAmount"], ["levelDescription"] = "", ["memberBenefits"] = lv.Value<int>("discount") < 100 ? "消费享" + (lv.Value<int>("discount") / 10m) + "折" : "",
                 ["remainAmount"] = round(remain(m)), ["baseAmount"] = m["baseAmount"], ["giftAmount"] = m["giftAmount"],
-                ["spentAmount"] = m["spentAmount"], ["consumeAmount"] = m["spentAmount"], ["remainPoint"] = m["remainPoint"], ["spentPoint"] = m["spentPoint"],
+                ["spentAmount"] = spent, ["consumeAmount"] = spent, ["remainPoint"] = m["remainPoint"], ["spentPoint"] = m["spentPoint"],
                 ["remainDeduction"] = money(m.Value<decimal>("remainDeduction")), ["experience"] = 0,
                 ["entityCardNumber"] = m["entityCardNumber"], ["chipNumber"] = m["chipNumber"], ["oldCardNumber"] = "",
                 ["costOfProduction"] = m["costOfProduction"], ["cashPledge"] = m["cashPledge"],
