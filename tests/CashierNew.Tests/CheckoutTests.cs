@@ -329,7 +329,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Issue18_MemberWindowGetsTheAmountTypedOnTheCashierPage()
+        public void MemberWindowGetsTheAmountTypedOnTheCashierPage()
         {
             CashierPool.checkoutSetting.IsClearAmount = true;
             try
@@ -352,7 +352,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Issue18_MiniWindowIsEmptyAfterAPayment()
+        public void MiniWindowIsEmptyAfterAPayment()
         {
             try
             {
