@@ -136,6 +136,31 @@ namespace CashierNew.Tests
         }
 
         [Fact]
+        public void OrderReceiptWithoutGroupBuyHasNoGroupBuyLines()
+        {
+            long id = addOrder("eatIn");
+            using (ReceiptPrinter printer = new ReceiptPrinter())
+            {
+                OrderData o = order(id);
+                client.OnUi(() => PrintHelper.getInstance().printOrder(o));
+                Assert.DoesNotContain("团购点信息", printer.waitFor("订单编号：" + id));
+            }
+        }
+
+        [Fact]
+        public void KitchenSlipOn80mmKeepsNameCountAndPriceOnOneLine()
+        {
+            OrderData o = order(addOrder("eatIn"));
+            using (TestPrinter printer = new TestPrinter())
+            {
+                client.OnUi(() => PrintHelper.getInstance().printOrderAll(o, o.DetailList, 1, 1, new PrinterDevice { Type = PrinterType.NET, Name = printer.Name }));
+                string row = printer.waitFor("测试菜").Split('\n').Single(l => l.Contains("测试菜"));
+                Assert.Contains("x2", row);
+                Assert.Contains("20.00", row);
+            }
+        }
+
+        [Fact]
         public void ListOrdersOnThePageAndOpenOne()
         {
             addOrder("eatIn");

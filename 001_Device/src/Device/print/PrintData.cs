@@ -85,7 +85,7 @@ namespace Device.print
         public int Width { get { return width; } set { width = value; } }
 
         /// <summary>
-        /// 赋一个值（金额或字符串）：为空、为 0 时该项不打印。
+        /// 赋一个值（金额、字符串或布尔）：为空、为 0、为 false 时该项不打印。
         /// </summary>
         [JsonIgnore]
         public object CheckPrint
@@ -130,6 +130,10 @@ namespace Device.print
             if (value is string)
             {
                 return string.IsNullOrEmpty(((string)value).Trim());
+            }
+            if (value is bool)
+            {
+                return !(bool)value;
             }
             if (value is decimal)
             {

@@ -304,7 +304,7 @@ namespace CashierNew.application.app.print
                 temp["remainAmount"].IsLn = true;
             }
 
-            print(temp, count, callBack);
+            print(temp, count, callBack, null, CashierPool.printSetting.TemplateSetting.IsCheckoutUse58 ? EscPos.COLUMNS_58 : EscPos.COLUMNS_80);
         }
 
         /// <summary>
@@ -506,7 +506,7 @@ namespace CashierNew.application.app.print
                 temp["remainPoint"].IsLn = true;
             }
 
-            print(temp, count, callBack);
+            print(temp, count, callBack, null, CashierPool.printSetting.TemplateSetting.IsCheckoutGasUse58 ? EscPos.COLUMNS_58 : EscPos.COLUMNS_80);
         }
 
         /// <summary>
@@ -579,7 +579,7 @@ namespace CashierNew.application.app.print
         /// </summary>
         /// <param name="trade"></param>
         /// <param name="url"></param>
-        public void printInvoice(TradeData trade, string url)
+        public void printInvoice(TradeData trade, string url, string fee = null)
         {
             LoginResult loginResult = CashierPool.loginResult;
             Dictionary<string, PrintData> temp = PrintTemplate.Invoice();
@@ -596,7 +596,7 @@ namespace CashierNew.application.app.print
                 temp["nickname"].Value = trade.MemberInfo.Nickname;
             }
             temp["shopName"].Value = loginResult.ShopInfo.ShopName;
-            temp["invoiceAmount"].Value = DecimalUtil.decimal2String(trade.IncomeAmount);
+            temp["invoiceAmount"].Value = DecimalUtil.decimal2String(fee == null ? trade.IncomeAmount : DecimalUtil.getDecimal(fee));
             temp["operator"].Value = loginResult.UserInfo.Realname;
             temp["printTime"].Value = DateTimeUtil.getCurrentDate("yyyy-MM-dd HH:mm");
             temp["qrCode"].Value = url;
@@ -1630,7 +1630,7 @@ namespace CashierNew.application.app.print
                     data.PrintCount++;
                     HttpAction.updateOrderPrintCount(data.OrderId, data.PrintCount);
                 }
-            }, printerDevice);
+            }, printerDevice, use58 ? EscPos.COLUMNS_58 : EscPos.COLUMNS_80);
         }
         /// <summary>
         /// 预约订单小票
@@ -1787,7 +1787,7 @@ namespace CashierNew.application.app.print
                         tempList.Add(extendFormData);
                     }
 
-                    this.print(temp, printCount,null, ip);
+                    this.print(temp, printCount,null, ip, scaleType == 1 ? EscPos.COLUMNS_80 : EscPos.COLUMNS_58);
 
                 }
                 else
@@ -2174,7 +2174,7 @@ namespace CashierNew.application.app.print
                 return;
             }
 
-            this.print(temp, printCount,null,ip);
+            this.print(temp, printCount,null,ip, scalType == 0 ? EscPos.COLUMNS_58 : EscPos.COLUMNS_80);
         }
 
         /// <summary>
@@ -2352,7 +2352,8 @@ namespace CashierNew.application.app.print
         /// <param name="map">小票模板参数</param>
         /// <param name="printCount">打印份数</param>
         /// <param name="printerDevice">使用打印机，为null则使用默认打印机</param>
-        private void print(Dictionary<string, PrintData> map, int printCount = 1, CallBack callBack = null, PrinterDevice printerDevice = null)
+        /// <param name="lineWidth">整行列数：58mm 纸 32，80mm 纸 48</param>
+        private void print(Dictionary<string, PrintData> map, int printCount = 1, CallBack callBack = null, PrinterDevice printerDevice = null, int lineWidth = EscPos.COLUMNS_58)
         {
             // A count of zero or less prints nothing and never raises the callback. Callers pass
             // configured copy counts straight in, so zero copies is a normal case here.
@@ -2378,7 +2379,7 @@ namespace CashierNew.application.app.print
             {
                 if (printerDevice.TranspondPrinter != null)
                 {
-                    this.print(map, printCount, callBack, printerDevice.TranspondPrinter);
+                    this.print(map, printCount, callBack, printerDevice.TranspondPrinter, lineWidth);
                     return;
                 }
                 else
@@ -2393,6 +2394,7 @@ namespace CashierNew.application.app.print
                 DialogManage.getInstance().showToast("打印失败，打印机设置有误！key为空。");
                 return;
             }
+            printer.LineWidth = lineWidth;
             // Printing runs on a worker task so the cashier screen does not wait. The shared lock
             // keeps jobs for all printers, including forwarded serial data, from interleaving. It
             // also makes them queue behind the pause in intervalPrint.
@@ -2457,7 +2459,7 @@ namespace CashierNew.application.app.print
                                 {
                                     // This copy is sent from inside the lock. The next copy starts
                                     // a new task, which waits for this lock to be released.
-                                    this.print(map, printCount - 1, callBack, printerDevice);
+                                    this.print(map, printCount - 1, callBack, printerDevice, lineWidth);
                                 }
                                 else
                                 {

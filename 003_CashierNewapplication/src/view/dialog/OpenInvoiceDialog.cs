@@ -137,7 +137,7 @@ namespace CashierNew.application.view.dialog
             lbResult.Text = string.Format("开票成功\n商品：{0}\n金额：{1}\n有效期至：{2}\n开票地址：{3}", data.ProductName, data.Fee, data.ExpiresTime, data.QrcodeUrl);
             if (type == 0 && !string.IsNullOrEmpty(data.QrcodeUrl))
             {
-                PrintHelper.getInstance().printInvoice(trade, data.QrcodeUrl);
+                PrintHelper.getInstance().printInvoice(trade, data.QrcodeUrl, data.Fee);
             }
             DialogManage.getInstance().showToast("开票成功，请顾客扫码开票", 2);
         }

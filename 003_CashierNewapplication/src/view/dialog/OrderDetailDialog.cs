@@ -26,9 +26,10 @@ namespace CashierNew.application.view.dialog
         private MxButton btnRefund;
         private MxButton btnAfterSale;
         /// <summary>
-        /// Holds the last measured key/value row height. Each key/value addText call overwrites it,
-        /// and the header-only addText, addProduct and addTradeRefund read it, so their rows match
-        /// the most recent pair row. It stays 12 until the first pair is added.
+        /// Holds the tallest key/value row height measured so far. Each key/value addText call raises
+        /// it, and the header-only addText, addProduct and addTradeRefund read it, so their rows are
+        /// at least a text line high (an empty filler key measures shorter). It stays 12 until the
+        /// first pair is added.
         /// </summary>
         private int temHeight = 12;
         /// <summary>
@@ -564,7 +565,7 @@ namespace CashierNew.application.view.dialog
             // Relies on the auto-sized key label having already been measured from its text. The
             // same measured width is subtracted below.
             label_2.Height = label.Height;
-            temHeight = label_2.Height;
+            temHeight = Math.Max(temHeight, label_2.Height);
             // 0 is normal, 1 red, 2 theme, 3 green, and 4 small grey with no margin. Any other
             // value keeps the default colour.
             switch (valueColor)

@@ -302,14 +302,14 @@ namespace CashierNew.application.view.dialog
                         rbHide.Visible = true;
                         if (data.IsPrint)
                         {
-                            // Selecting the radio button raises CheckedChanged, which writes
+                            // Checking the radio button raises CheckedChanged, which writes
                             // IsPrint back to currPrintData. This is why currPrintData is assigned
-                            // before the Select call.
-                            rbShow.Select();
+                            // before the radio is checked.
+                            rbShow.Checked = true;
                         }
                         else
                         {
-                            rbHide.Select();
+                            rbHide.Checked = true;
                         }
 
                         cbFont.SelectedIndex = (int)data.Font - 1;

@@ -192,9 +192,9 @@ namespace CashierNew.application.view.dialog {
                                 rbShow.Visible = true;
                                 rbHide.Visible = true;
                                 if (data.IsPrint) {
-                                    rbShow.Select();
+                                    rbShow.Checked = true;
                                 } else {
-                                    rbHide.Select();
+                                    rbHide.Checked = true;
                                 }
                                 lbFont.Visible = data.Type != PrintDataType.BAR_CODE;
                                 cbFont.Visible = data.Type != PrintDataType.BAR_CODE;

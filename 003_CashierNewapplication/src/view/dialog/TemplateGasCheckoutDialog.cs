@@ -289,11 +289,11 @@ namespace CashierNew.application.view.dialog
 
                             if (data.IsPrint)
                             {
-                                rbShow.Select();
+                                rbShow.Checked = true;
                             }
                             else
                             {
-                                rbHide.Select();
+                                rbHide.Checked = true;
                             }
 
                             // Barcode lines have no font choice, so the font controls are hidden

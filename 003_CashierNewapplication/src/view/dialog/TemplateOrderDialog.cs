@@ -349,11 +349,11 @@ namespace CashierNew.application.view.dialog
                         rbHide.Visible = true;
                         if(data.IsPrint)
                         {
-                            rbShow.Select();
+                            rbShow.Checked = true;
                         }
                         else
                         {
-                            rbHide.Select();
+                            rbHide.Checked = true;
                         }
 
                         // Barcode rows have no font choice.
