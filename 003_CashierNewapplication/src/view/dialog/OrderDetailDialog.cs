@@ -714,7 +714,9 @@ namespace CashierNew.application.view.dialog
             tp.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
             tp.Margin = new Padding(0);
             tp.Width = (flTradeRefund.Width - scrobarWidth) / 2;
-            tp.Height = temHeight;
+            // Its labels keep a 2 px top margin: the table is that much higher, so they get a full
+            // text line (a shorter label draws nothing under Mono).
+            tp.Height = temHeight + 2;
             tp.AutoSize = false;
 
             Label label_2 = new Label();
