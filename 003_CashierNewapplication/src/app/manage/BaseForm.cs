@@ -8,7 +8,8 @@ namespace CashierNew.application.app.manage
     /// <summary>
     /// Borderless base of every window and page that MxUiManage shows. A window draws its own
     /// title bar and drags through title_MouseMove. A page (IsChildForm) is embedded in the
-    /// childContainer of its parent window. initData runs each time the form becomes visible;
+    /// childContainer of its parent window. initData runs each time a window becomes visible and
+    /// each time a page is shown;
     /// keys from every child control reach PressEvent or ConbindPressEvent.
     /// </summary>
     public class BaseForm : Form
@@ -78,7 +79,21 @@ namespace CashierNew.application.app.manage
 
         private void BaseForm_VisibleChanged(object sender, EventArgs e)
         {
-            if (Visible)
+            if (Visible && !IsChildForm)
+            {
+                initData();
+            }
+        }
+
+        /// <summary>
+        /// A page loads its data when it is shown, and only then: not when its window shows it
+        /// along, and also after a move into another window, where Mono raises no VisibleChanged.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            bool load = value && IsChildForm && !Visible;
+            base.SetVisibleCore(value);
+            if (load)
             {
                 initData();
             }

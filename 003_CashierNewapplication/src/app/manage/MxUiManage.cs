@@ -170,6 +170,14 @@ namespace CashierNew.application.app.manage
         /// </summary>
         public void showChildForm<P, C>(bool isBig = false) where P : BaseForm where C : BaseForm
         {
+            // A hidden window's pages are hidden before it shows: no page shows along with it, and
+            // the page shown below counts as shown, so it loads its data (BaseForm.SetVisibleCore).
+            BaseForm window;
+            if (formMap.TryGetValue(typeof(P).FullName, out window) && !window.Visible)
+            {
+                window.Invoke(new MainDelegate(delegate { window.childForms.ForEach(item => item.Hide()); }));
+            }
+
             //  获取父亲菜单
             BaseForm paren = showForm<P>();
 
@@ -210,6 +218,7 @@ namespace CashierNew.application.app.manage
                         {
                             if (!paren.childContainer.Controls.Contains(childForm))
                             {
+                                childForm.Hide();
                                 paren.childContainer.Controls.Add(childForm);
                             }
                             showChildForm(paren, childForm);
@@ -219,8 +228,11 @@ namespace CashierNew.application.app.manage
                     else
                     {
                         //  将其显示到外部的父亲菜单上去
+                        // A page moved from another window may still count as visible there: it is
+                        // hidden first, so that showing it below loads its data.
                         if (!paren.childContainer.Controls.Contains(childForm))
                         {
+                            childForm.Hide();
                             paren.childContainer.Controls.Add(childForm);
                         }
                     }
