@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.IO.Ports;
-using System.Threading;
 
 namespace Device.print
 {
@@ -102,32 +101,7 @@ namespace Device.print
             catch (Exception)
             {
             }
-            // Mono never raises DataReceived: a thread reads what arrives while the port is open.
-            new Thread(() =>
-            {
-                while (port.IsOpen)
-                {
-                    Thread.Sleep(50);
-                    try
-                    {
-                        int count = port.BytesToRead;
-                        if (count <= 0)
-                        {
-                            continue;
-                        }
-                        byte[] buffer = new byte[count];
-                        int read = port.Read(buffer, 0, count);
-                        if (read < count)
-                        {
-                            Array.Resize(ref buffer, read);
-                        }
-                        callBack?.Invoke(buffer);
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
-            }) { IsBackground = true }.Start();
+            PrinterUtil.ReadOnThread(port, buffer => callBack?.Invoke(buffer));
             return port;
         }
     }

@@ -4,6 +4,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Threading;
 
 namespace Device.print
 {
@@ -51,6 +52,39 @@ namespace Device.print
             {
                 return new List<string>();
             }
+        }
+
+        /// <summary>
+        /// Mono never raises SerialPort.DataReceived: a background thread reads what arrives while
+        /// the port is open and hands each block, as read, to onData.
+        /// </summary>
+        public static void ReadOnThread(SerialPort port, Action<byte[]> onData)
+        {
+            new Thread(() =>
+            {
+                while (port.IsOpen)
+                {
+                    Thread.Sleep(50);
+                    try
+                    {
+                        int count = port.BytesToRead;
+                        if (count <= 0)
+                        {
+                            continue;
+                        }
+                        byte[] buffer = new byte[count];
+                        int read = port.Read(buffer, 0, count);
+                        if (read < count)
+                        {
+                            Array.Resize(ref buffer, read);
+                        }
+                        onData(buffer);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }) { IsBackground = true }.Start();
         }
 
         public static List<string> GetDrivePrinterList()

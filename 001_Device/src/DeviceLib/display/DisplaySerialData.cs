@@ -2,7 +2,6 @@ using Device.print;
 using System;
 using System.IO.Ports;
 using System.Text;
-using System.Threading;
 
 namespace DeviceLib.display
 {
@@ -78,32 +77,14 @@ namespace DeviceLib.display
             catch (Exception)
             {
             }
-            // Mono never raises DataReceived: a thread reads what arrives while the port is open.
-            new Thread(() =>
+            PrinterUtil.ReadOnThread(port, buffer =>
             {
-                while (port.IsOpen)
+                if (transpond != null && transpond.IsOpen)
                 {
-                    Thread.Sleep(50);
-                    try
-                    {
-                        int count = port.BytesToRead;
-                        if (count <= 0)
-                        {
-                            continue;
-                        }
-                        byte[] buffer = new byte[count];
-                        count = port.Read(buffer, 0, count);
-                        if (transpond != null && transpond.IsOpen)
-                        {
-                            transpond.Write(buffer, 0, count);
-                        }
-                        parser.parse(buffer, count, DisplayListener, DisplayDataListener);
-                    }
-                    catch (Exception)
-                    {
-                    }
+                    transpond.Write(buffer, 0, buffer.Length);
                 }
-            }) { IsBackground = true }.Start();
+                parser.parse(buffer, buffer.Length, DisplayListener, DisplayDataListener);
+            });
             return port;
         }
     }
