@@ -405,7 +405,7 @@ namespace CashierServer
                 t["spuName"] = category["productName"];
                 t["gasOilTypeText"] = category["productName"];
                 t["unit"] = gun["unit"];
-                t["gasPrice"] = gun["price"];
+                t["gasPrice"] = State.round(gun.Value<decimal>("price") * d.Income / payAmount); // 优惠单价: paid per litre sold
                 t["originalPrice"] = gun["price"];
                 t["gasCount"] = Math.Round(payAmount / gun.Value<decimal>("price"), 2);
             }

@@ -179,8 +179,9 @@ namespace CashierServer
             JObject lv = level(m.Value<long>("levelId")) ?? defaultLevel();
             int status = m.Value<int>("status");
             int entity = m.Value<int>("entityStatus");
-            // 累计消费: what the member's paid trades came to, less refunds, as consumeList totals them.
-            decimal spent = round(Trades.Cast<JObject>().Where(t => t.Value<long>("memberId") == m.Value<long>("memberId") && t.Value<int>("isPaid") == 1 && (string)t["module"] != "recharge").Sum(t => t.Value<decimal>("incomeAmount") - t.Value<decimal>("refundAmount")));
+            // 累计消费: what the member's paid trades came to, less refunds, as consumeList totals them, and how many they are.
+            List<JObject> paid = Trades.Cast<JObject>().Where(t => t.Value<long>("memberId") == m.Value<long>("memberId") && t.Value<int>("isPaid") == 1 && (string)t["module"] != "recharge").ToList();
+            decimal spent = round(paid.Sum(t => t.Value<decimal>("incomeAmount") - t.Value<decimal>("refundAmount")));
             return new JObject
             {
                 ["memberId"] = m["memberId"], ["merchantId"] = Data["merchant"]["merchantId"], ["cardNumber"] = m["cardNumber"],
@@ -197,7 +198,7 @@ namespace CashierServer
                 ["memberEntityStatusText"] = String.IsNullOrEmpty((string)m["entityCardNumber"]) ? "未绑定" : (entity == 2 ? "已挂失" : "正常"),
                 ["cardCount"] = couponsOf(m.Value<long>("memberId"), true).Count(),
                 ["timesCardCount"] = arr("memberTimesCards").Cast<JObject>().Count(t => t.Value<long>("memberId") == m.Value<long>("memberId") && t.Value<int>("remainTimes") > 0),
-                ["consumeTimes"] = Trades.Cast<JObject>().Count(t => t.Value<long>("memberId") == m.Value<long>("memberId") && (string)t["module"] == "pay"),
+                ["consumeTimes"] = paid.Count,
                 ["electronicCard"] = m["cardNumber"], ["aliCardNumber"] = "", ["isRechargeJump"] = 0,
                 ["walletCardList"] = new JArray(walletCard(m))
             };
