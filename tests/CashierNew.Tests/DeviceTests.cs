@@ -25,7 +25,8 @@ namespace CashierNew.Tests
     /// <summary>
     /// The device jobs as the program runs them: the receipt of a paid trade on a network
     /// printer, an offline printer, a voice prompt, a code from the scanner service, an amount
-    /// from the serial customer display and from a screen capture.
+    /// from the serial customer display (also while it forwards to the real display) and from a
+    /// screen capture.
     /// </summary>
     [Collection("client")]
     public class DeviceTests
@@ -157,6 +158,51 @@ namespace CashierNew.Tests
                 client.OnUi(() => IdentifyUtil.stop());
                 CashierPool.identifySetting = setting;
                 socat.Kill();
+            }
+        }
+
+        [Fact]
+        public void TillBytesReachTheForwardingPtyAndTheTotalTheCashier()
+        {
+            client.Login();
+            string dir = Path.Combine(Path.GetTempPath(), "pty" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "/till pty,raw,echo=0,link=" + dir + "/display") { UseShellExecute = false });
+            // The real display: the forwarding port is one end of a second pair, the display reads the other.
+            Process forward = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "/forward pty,raw,echo=0,link=" + dir + "/real") { UseShellExecute = false });
+            SettingIdentify setting = CashierPool.identifySetting;
+            try
+            {
+                ClientFixture.waitFor(() => File.Exists(dir + "/till") && File.Exists(dir + "/display") && File.Exists(dir + "/forward") && File.Exists(dir + "/real"), 5000, "socat made no pty pairs");
+                CashierPool.identifySetting = new SettingIdentify { IsOpenMonitor = true, Type = IdentifyType.DISPLAY, DisplayData = new DisplayData { Name = dir + "/display", UseTranspond = true, TranspondDispaly = new DisplayData { Name = dir + "/forward" } } };
+                client.OnUi(() => IdentifyUtil.start());
+                byte[] total = Encoding.ASCII.GetBytes("\u001bs2\u001bQA12.50\r");
+                byte[] got = new byte[total.Length];
+                using (FileStream real = new FileStream(dir + "/real", FileMode.Open, FileAccess.Read))
+                {
+                    using (FileStream till = new FileStream(dir + "/till", FileMode.Open, FileAccess.Write))
+                    {
+                        till.Write(total, 0, total.Length);
+                    }
+                    Task read = Task.Run(() =>
+                    {
+                        int n = 0, r;
+                        while (n < got.Length && (r = real.Read(got, n, got.Length - n)) > 0)
+                        {
+                            n += r;
+                        }
+                    });
+                    Assert.True(read.Wait(10000), "the till's bytes did not reach the forwarding port");
+                }
+                Assert.Equal(total, got);
+                ClientFixture.waitFor(() => CashierPool.result == "12.50", 10000, "the display's total did not reach the cashier");
+            }
+            finally
+            {
+                client.OnUi(() => IdentifyUtil.stop());
+                CashierPool.identifySetting = setting;
+                socat.Kill();
+                forward.Kill();
             }
         }
 

@@ -1,4 +1,6 @@
+using Device.print;
 using System;
+using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
 
@@ -7,7 +9,9 @@ namespace DeviceLib.display
     /// <summary>
     /// 串口客显金额识别。Windows 下由 CommMonitorX 控件旁听别的程序占用的串口；Linux 下没有
     /// 旁听串口的办法：start(port) 直接打开这个串口读收银机发往客显的数据（用 socat 建一对
-    /// pty，收银机一端写，本程序读另一端），startCommMonitor（按进程旁听）是替身，返回 false。
+    /// pty，收银机一端写，本程序读另一端）。startCommMonitor（旁听所有串口或某进程的串口）是替身：
+    /// 打开系统列出的每个串口（设置页列出的那些），像 start(port) 一样读取解析，金额连同端口名交给
+    /// DisplayListener；进程写哪个串口这里无从得知，给了进程名也一样打开所有串口。
     /// </summary>
     public class DisplayMonitor
     {
@@ -19,7 +23,7 @@ namespace DeviceLib.display
         public static string disturbData = "";
 
         private bool isInit;
-        private SerialPort serialPort;
+        private List<SerialPort> serialPorts = new List<SerialPort>();
 
         public DisplayAmountHandler DisplayListener;
 
@@ -54,25 +58,36 @@ namespace DeviceLib.display
             {
                 return false;
             }
+            return listen(port);
+        }
+
+        private bool listen(string port)
+        {
             DisplaySerialData data = new DisplaySerialData(port, null);
             data.DisplayListener = (type, amount, portName) => DisplayListener?.Invoke(type, amount, portName);
             data.DisplayDataListener = text => DisplayDataListener?.Invoke(text);
-            serialPort = data.StartTraspond();
+            SerialPort serialPort = data.StartTraspond();
+            serialPorts.Add(serialPort);
             return serialPort.IsOpen;
         }
 
         /// <summary>
-        /// 按进程旁听串口：Linux 下没有对应物，返回 false。
+        /// 旁听串口（processName 为空时找所有串口）：这里打开系统列出的每个串口，有一个打开即成功。
         /// </summary>
         public bool startCommMonitor(string processName)
         {
             stop();
-            return false;
+            bool opened = false;
+            foreach (string port in PrinterUtil.GetComPrinterList())
+            {
+                opened |= listen(port);
+            }
+            return opened;
         }
 
         public void stop()
         {
-            if (serialPort != null)
+            foreach (SerialPort serialPort in serialPorts)
             {
                 try
                 {
@@ -81,8 +96,8 @@ namespace DeviceLib.display
                 catch (Exception)
                 {
                 }
-                serialPort = null;
             }
+            serialPorts.Clear();
         }
     }
 }
