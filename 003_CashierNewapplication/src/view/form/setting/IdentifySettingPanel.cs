@@ -47,7 +47,7 @@ namespace CashierNew.application.view.form.setting
             cbPort = new ComboBox();
             cbPort.Width = 240;
             cbPort.Items.AddRange(PrinterUtil.GetComPrinterList().ToArray());
-            addFlow("客显端口：", cbPort, newButton("自动选择串口", delegate { MainController.getInstance().autoSearchCom(initData); }));
+            addFlow("客显端口：", cbPort, newButton("自动选择串口", delegate { MainController.getInstance().autoSearchCom(initData); })).WrapContents = false;
             cbRate = addCombo("波特率：", ApplicationConfig.PRINTER_RATE);
             cbAmountType = addCombo("金额类型：", "无", "总计", "收款", "单价", "找零", "清屏", "任意金额");
             etDisturb = addText("干扰字符：");
