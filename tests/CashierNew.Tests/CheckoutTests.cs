@@ -352,6 +352,31 @@ namespace CashierNew.Tests
         }
 
         [Fact]
+        public void AmountSetWhileTheMainWindowIsHiddenIsThereWhenCheckoutOpens()
+        {
+            CashierPool.checkoutSetting.IsClearAmount = true;
+            try
+            {
+                client.OnUi(() =>
+                {
+                    MxUiManage.getInstance().showChildForm<FormMain, ChildCheckout>();
+                    MxUiManage.getInstance().currForm.Hide();
+                    MainController.requestAmount("36.80");
+                });
+                string amount = client.OnUi(() =>
+                {
+                    MxUiManage.getInstance().showChildForm<FormMain, ChildCheckout>();
+                    return ((EditText)field(MxUiManage.getInstance().currChildForm, "etAmount")).Text;
+                });
+                Assert.Equal("36.80", amount);
+            }
+            finally
+            {
+                client.OnUi(() => MxUiManage.getInstance().showForm<HostForm>());
+            }
+        }
+
+        [Fact]
         public void MiniWindowIsEmptyAfterAPayment()
         {
             try

@@ -11,7 +11,9 @@ using CashierNew.application.model.data;
 using CashierNew.application.model.result;
 using CashierNew.application.view.dialog;
 using CashierNew.application.view.form;
+using CashierNew.application.view.widget;
 using Device.print;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace CashierNew.Tests
@@ -84,6 +86,27 @@ namespace CashierNew.Tests
 
             ClientFixture.waitFor(() => MxUiManage.getInstance().currChildForm is ChildTradeDetail && CashierPool.CUR_TRADE != null, 10000, "detail not opened");
             Assert.Equal(trade.TradeId, CashierPool.CUR_TRADE.TradeId);
+            client.OnUi(() => MxUiManage.getInstance().currForm.Hide());
+        }
+
+        [Fact]
+        public void TradeListShownAgainByBackListsATradeMadeMeanwhile()
+        {
+            client.Login();
+            ChildTrade list = client.OnUi(() =>
+            {
+                MxUiManage.getInstance().showChildForm<FormMain, ChildTrade>();
+                control<Label>(page<ChildTrade>(), "lbPage").Text = "";
+                return page<ChildTrade>();
+            });
+            ClientFixture.waitFor(() => client.OnUi(() => control<Label>(list, "lbPage").Text) != "", 10000, "trade list not loaded");
+            client.OnUi(() => MxUiManage.getInstance().showChildForm<FormChild, ChildSettle>());
+            long tradeId = client.Admin("selfPay", new { amount = 3.40 })["data"].Value<long>("tradeId");
+
+            client.OnUi(() => invoke(MxUiManage.getInstance().currForm, "lbBack_Click"));
+
+            ListSource<TradeData> rows = field<ListSource<TradeData>>(list, "listSource");
+            ClientFixture.waitFor(() => client.OnUi(() => rows.getDataList().Any(t => t.TradeId == tradeId)), 10000, "the list was not loaded again");
             client.OnUi(() => MxUiManage.getInstance().currForm.Hide());
         }
 

@@ -224,6 +224,8 @@ namespace CashierNew.application.app.manage
                             if (!paren.childContainer.Controls.Contains(childForm))
                             {
                                 childForm.Hide();
+                                (childForm.ParentForm as BaseForm)?.childForms.Remove(childForm);
+                                paren.childForms.Add(childForm);
                                 paren.childContainer.Controls.Add(childForm);
                             }
                             showChildForm(paren, childForm);
@@ -234,10 +236,13 @@ namespace CashierNew.application.app.manage
                     {
                         //  将其显示到外部的父亲菜单上去
                         // A page moved from another window may still count as visible there: it is
-                        // hidden first, so that showing it below loads its data.
+                        // hidden first, so that showing it below loads its data. It then belongs to
+                        // this window, which hides it when it shows another page.
                         if (!paren.childContainer.Controls.Contains(childForm))
                         {
                             childForm.Hide();
+                            (childForm.ParentForm as BaseForm)?.childForms.Remove(childForm);
+                            paren.childForms.Add(childForm);
                             paren.childContainer.Controls.Add(childForm);
                         }
                     }

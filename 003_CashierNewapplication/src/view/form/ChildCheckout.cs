@@ -109,10 +109,12 @@ namespace CashierNew.application.view.form
             // the member form.
             etAmount.Text = CashierPool.amount;
             // The code field is cleared only when this form is hidden, never when it is shown. The
-            // amount is also cleared then if the checkout setting asks for it.
+            // amount is also cleared then if the checkout setting asks for it. Hidden while FormMain
+            // is hidden (Mono raises VisibleChanged for that too) it clears nothing: FormMain cleared
+            // it when it hid (message 5), and an amount recognised since then stays.
             VisibleChanged += delegate
             {
-                clearCode(Visible);
+                clearCode(Visible || ParentForm?.Visible == false);
             };
             // The menu entries for admin and reports appear only when the login's permission list
             // holds the matching key.

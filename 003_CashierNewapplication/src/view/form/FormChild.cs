@@ -61,7 +61,8 @@ namespace CashierNew.application.view.form
 
         /// <summary>
         /// Shows the previous window again through MxUiManage.showForm, and makes its page the
-        /// current page again. Without a previous window this one is only hidden.
+        /// current page again: hidden before the window shows and shown after, the page loads its
+        /// data (BaseForm.SetVisibleCore). Without a previous window this one is only hidden.
         /// </summary>
         private void goBack()
         {
@@ -71,10 +72,12 @@ namespace CashierNew.application.view.form
                 return;
             }
             MxUiManage manage = MxUiManage.getInstance();
+            backForm.currChildForm?.Hide();
             typeof(MxUiManage).GetMethod("showForm").MakeGenericMethod(backForm.GetType()).Invoke(manage, null);
             if (backForm.currChildForm != null)
             {
                 manage.currChildForm = backForm.currChildForm;
+                backForm.currChildForm.Show();
             }
         }
 
