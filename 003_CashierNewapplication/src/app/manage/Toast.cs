@@ -139,6 +139,13 @@ namespace CashierNew.application.app.manage
                     return;
                 }
             }
+            // Mono focuses a form it shows, ShowWithoutActivation or not: the toast hands the
+            // keyboard straight back to the control that had it.
+            if (m.Msg == MsgWparam.WM_SETFOCUS && Control.FromHandle(m.WParam) != null)
+            {
+                Control.FromHandle(m.WParam).Focus();
+                return;
+            }
             base.WndProc(ref m);
         }
     }

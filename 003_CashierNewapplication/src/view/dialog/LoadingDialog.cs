@@ -10,6 +10,8 @@ namespace CashierNew.application.view.dialog
     /// </summary>
     public class LoadingDialog : Form
     {
+        private const int WM_SETFOCUS = 0x0007;
+
         private Label lbTips;
         private ProgressBar progressBar;
 
@@ -23,6 +25,20 @@ namespace CashierNew.application.view.dialog
         {
             get { return lbTips.Text; }
             set { lbTips.Text = value; }
+        }
+
+        /// <summary>
+        /// Mono focuses a form it shows, and hiding it gives the keyboard back to no one: the
+        /// dialog hands it straight back to the control that had it.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_SETFOCUS && Control.FromHandle(m.WParam) != null)
+            {
+                Control.FromHandle(m.WParam).Focus();
+                return;
+            }
+            base.WndProc(ref m);
         }
 
         private void InitializeComponent()
