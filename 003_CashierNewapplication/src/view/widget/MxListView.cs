@@ -140,6 +140,9 @@ namespace CashierNew.application.view.widget
             this.adapters.Clear();
             this.rowColors.Clear();
             this.AutoScrollPosition = new Point(0, 0);
+            // Mono keeps the scroll bar and the area of the removed rows until the list lays out
+            // again, also when it is left empty.
+            this.PerformLayout();
         }
 
         private void bindClick(Control control, Control row)
