@@ -101,6 +101,23 @@ namespace CashierNew.application.app.manage
         }
 
         /// <summary>
+        /// Adds an existing page to this parent's container if it is missing. A page moved from
+        /// another window may still count as visible there: it is hidden first, so that showing it
+        /// afterwards loads its data. It then belongs to this window, which hides it when it shows
+        /// another page.
+        /// </summary>
+        private void moveChildForm(BaseForm paren, BaseForm childForm)
+        {
+            if (!paren.childContainer.Controls.Contains(childForm))
+            {
+                childForm.Hide();
+                (childForm.ParentForm as BaseForm)?.childForms.Remove(childForm);
+                paren.childForms.Add(childForm);
+                paren.childContainer.Controls.Add(childForm);
+            }
+        }
+
+        /// <summary>
         /// Hides the sibling pages and gives the parent the page's Title, falling back to a fixed
         /// title when it is empty.
         /// </summary>
@@ -221,13 +238,7 @@ namespace CashierNew.application.app.manage
                     {
                         paren.Invoke(new MainDelegate(delegate
                         {
-                            if (!paren.childContainer.Controls.Contains(childForm))
-                            {
-                                childForm.Hide();
-                                (childForm.ParentForm as BaseForm)?.childForms.Remove(childForm);
-                                paren.childForms.Add(childForm);
-                                paren.childContainer.Controls.Add(childForm);
-                            }
+                            moveChildForm(paren, childForm);
                             showChildForm(paren, childForm);
                         }));
                         return;
@@ -235,16 +246,7 @@ namespace CashierNew.application.app.manage
                     else
                     {
                         //  将其显示到外部的父亲菜单上去
-                        // A page moved from another window may still count as visible there: it is
-                        // hidden first, so that showing it below loads its data. It then belongs to
-                        // this window, which hides it when it shows another page.
-                        if (!paren.childContainer.Controls.Contains(childForm))
-                        {
-                            childForm.Hide();
-                            (childForm.ParentForm as BaseForm)?.childForms.Remove(childForm);
-                            paren.childForms.Add(childForm);
-                            paren.childContainer.Controls.Add(childForm);
-                        }
+                        moveChildForm(paren, childForm);
                     }
                     showChildForm(paren, childForm);
                     return;

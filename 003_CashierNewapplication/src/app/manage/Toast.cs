@@ -139,14 +139,23 @@ namespace CashierNew.application.app.manage
                     return;
                 }
             }
-            // Mono focuses a form it shows, ShowWithoutActivation or not: the toast hands the
-            // keyboard straight back to the control that had it.
-            if (m.Msg == MsgWparam.WM_SETFOCUS && Control.FromHandle(m.WParam) != null)
+            if (handFocusBack(m))
             {
-                Control.FromHandle(m.WParam).Focus();
                 return;
             }
             base.WndProc(ref m);
+        }
+
+        /// <summary>
+        /// Mono focuses a form it shows, ShowWithoutActivation or not, and hiding it gives the
+        /// keyboard back to no one: a window that must not keep it (this toast, the loading dialog)
+        /// hands it straight back to the control that had it. True when it did.
+        /// </summary>
+        internal static bool handFocusBack(Message m)
+        {
+            Control had = m.Msg == MsgWparam.WM_SETFOCUS ? Control.FromHandle(m.WParam) : null;
+            had?.Focus();
+            return had != null;
         }
     }
 }

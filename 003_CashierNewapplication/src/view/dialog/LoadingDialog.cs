@@ -10,8 +10,6 @@ namespace CashierNew.application.view.dialog
     /// </summary>
     public class LoadingDialog : Form
     {
-        private const int WM_SETFOCUS = 0x0007;
-
         private Label lbTips;
         private ProgressBar progressBar;
 
@@ -28,14 +26,12 @@ namespace CashierNew.application.view.dialog
         }
 
         /// <summary>
-        /// Mono focuses a form it shows, and hiding it gives the keyboard back to no one: the
-        /// dialog hands it straight back to the control that had it.
+        /// The dialog does not keep the keyboard (app.manage.Toast.handFocusBack).
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == WM_SETFOCUS && Control.FromHandle(m.WParam) != null)
+            if (app.manage.Toast.handFocusBack(m))
             {
-                Control.FromHandle(m.WParam).Focus();
                 return;
             }
             base.WndProc(ref m);

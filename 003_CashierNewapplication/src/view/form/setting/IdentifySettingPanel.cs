@@ -43,16 +43,17 @@ namespace CashierNew.application.view.form.setting
             cbDisableChange = addCheck("识别后禁止修改收款金额");
             cbCheckAmount = addCheck("收款时校验识别金额");
             addTitle("客显识别");
+            string[] ports = PrinterUtil.GetComPrinterList().ToArray();
             // Editable (DropDown), so a port that isn't listed (a pty) can be typed.
             cbPort = new ComboBox();
             cbPort.Width = 240;
-            cbPort.Items.AddRange(PrinterUtil.GetComPrinterList().ToArray());
+            cbPort.Items.AddRange(ports);
             addFlow("客显端口：", cbPort, newButton("自动选择串口", delegate { MainController.getInstance().autoSearchCom(initData); })).WrapContents = false;
             cbRate = addCombo("波特率：", ApplicationConfig.PRINTER_RATE);
             cbAmountType = addCombo("金额类型：", "无", "总计", "收款", "单价", "找零", "清屏", "任意金额");
             etDisturb = addText("干扰字符：");
             cbTranspond = addCheck("开启客显转发");
-            cbTranspondPort = addCombo("转发客显端口：", PrinterUtil.GetComPrinterList().ToArray());
+            cbTranspondPort = addCombo("转发客显端口：", ports);
             cbTranspondPort.DropDownStyle = ComboBoxStyle.DropDown;
             cbTranspondRate = addCombo("转发波特率：", ApplicationConfig.PRINTER_RATE);
             addTitle("串口识别");
