@@ -132,13 +132,21 @@ namespace CashierNew.Tests
             }
         }
 
+        /// <summary>
+        /// A socat pty pair linked as dir/a and dir/b: what is written to one end is read at the other.
+        /// </summary>
+        private static Process ptyPair(string dir, string a, string b)
+        {
+            return Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "/" + a + " pty,raw,echo=0,link=" + dir + "/" + b) { UseShellExecute = false });
+        }
+
         [Fact]
         public void TotalWrittenToTheTillEndOfAPtyReachesTheCashier()
         {
             client.Login();
             string dir = Path.Combine(Path.GetTempPath(), "pty" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "/till pty,raw,echo=0,link=" + dir + "/display") { UseShellExecute = false });
+            Process socat = ptyPair(dir, "till", "display");
             SettingIdentify setting = CashierPool.identifySetting;
             try
             {
@@ -167,9 +175,9 @@ namespace CashierNew.Tests
             client.Login();
             string dir = Path.Combine(Path.GetTempPath(), "pty" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "/till pty,raw,echo=0,link=" + dir + "/display") { UseShellExecute = false });
+            Process socat = ptyPair(dir, "till", "display");
             // The real display: the forwarding port is one end of a second pair, the display reads the other.
-            Process forward = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "/forward pty,raw,echo=0,link=" + dir + "/real") { UseShellExecute = false });
+            Process forward = ptyPair(dir, "forward", "real");
             SettingIdentify setting = CashierPool.identifySetting;
             try
             {

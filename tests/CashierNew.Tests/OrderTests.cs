@@ -126,24 +126,13 @@ namespace CashierNew.Tests
             {
                 OrderData o = order(id);
                 client.OnUi(() => PrintHelper.getInstance().printOrder(o));
-                printer.waitFor("订单编号：" + id);
+                // An order without group buying prints no group-buy lines.
+                Assert.DoesNotContain("团购点信息", printer.waitFor("订单编号：" + id));
                 ClientFixture.waitFor(() => order(id).PrintCount == 1, 10000, "print count not stored");
                 Assert.DoesNotContain("重打印", printer.text());
                 o = order(id);
                 client.OnUi(() => PrintHelper.getInstance().printOrder(o));
                 printer.waitFor("重打印");
-            }
-        }
-
-        [Fact]
-        public void OrderReceiptWithoutGroupBuyHasNoGroupBuyLines()
-        {
-            long id = addOrder("eatIn");
-            using (ReceiptPrinter printer = new ReceiptPrinter())
-            {
-                OrderData o = order(id);
-                client.OnUi(() => PrintHelper.getInstance().printOrder(o));
-                Assert.DoesNotContain("团购点信息", printer.waitFor("订单编号：" + id));
             }
         }
 
