@@ -186,7 +186,8 @@ namespace CashierNew.Tests
             decimal balance = wallet(5002);
             post(() => MainController.getInstance().checkout(pay("30.00", "888800000000005002")));
             waitResult("微信支付(Enter)");
-            post(() => call(field(typeof(MainController), "payResultDialog"), "btn_Click", null, EventArgs.Empty));
+            // Enter, as the button's "(Enter)" says: its key handler clicks the button.
+            post(() => call(field(typeof(MainController), "payResultDialog"), "PressEvent", Keys.Return));
             waitResult("支付成功");
             Assert.Equal(before + 1, trades());
             Assert.Equal(balance, wallet(5002));

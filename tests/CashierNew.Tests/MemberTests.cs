@@ -325,7 +325,7 @@ namespace CashierNew.Tests
             click(dialog, "btnSure");
         }
 
-        /// <summary>The deduction dialog: "减少" puts a "-" in front of the typed amount.</summary>
+        /// <summary>The deduction dialog: "减少" puts a "-" in front of the typed amount; the change prints its receipt.</summary>
         [Theory]
         [InlineData(false, 14)]
         [InlineData(true, 6)]
@@ -339,8 +339,12 @@ namespace CashierNew.Tests
             MemberChangeDeductionDialog dialog = waitDialog<MemberChangeDeductionDialog>();
             client.OnUi(() => ((RadioButton)field(dialog, minus ? "rbMinus" : "rbAdd")).Checked = true);
             setText(dialog, "etPoint", "4");
-            click(dialog, "btnSure");
-            ClientFixture.waitFor(() => decimal.Parse(detail(id).RemainDeduction) == expected, 8000, "deduction not changed");
+            using (ReceiptPrinter printer = new ReceiptPrinter())
+            {
+                click(dialog, "btnSure");
+                ClientFixture.waitFor(() => decimal.Parse(detail(id).RemainDeduction) == expected, 8000, "deduction not changed");
+                Assert.Contains("剩余抵扣金：" + expected, printer.waitFor("操作抵扣金：" + (minus ? "-4" : "+4")));
+            }
         }
 
         [Fact]

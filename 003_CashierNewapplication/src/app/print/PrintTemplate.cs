@@ -335,6 +335,8 @@ namespace CashierNew.application.app.print
                 { "memberPhone", new PrintData("手机号码：") },
                 { "operateDeduction", new PrintData("操作抵扣金：") },
                 { "remainDeduction", new PrintData("剩余抵扣金：") },
+                //备注
+                { "remark", new PrintData("备注：") },
                 //空白区
                 { "space2", new PrintData(PrintDataType.SPACE1_ROW,1)},
                 { "printTime", new PrintData("打印时间：") },

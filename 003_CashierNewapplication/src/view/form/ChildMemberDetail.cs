@@ -59,7 +59,6 @@ namespace CashierNew.application.view.form
 
         protected override void initUI()
         {
-            base.initUI();
             this.Title = "会员详情";
             lbName.Font = MxFont.Default.font_12px;
             lbName.ForeColor = MxColor.Default.text_1;
@@ -78,6 +77,8 @@ namespace CashierNew.application.view.form
             addTab(TAB_TIMES_CARD, new MemberTimeCardAdapter(), new MemberTimeCardAdapter());
             addTab(TAB_CASH_CARD, new MemberCashCardAdapter(), new MemberCashCardAdapter());
             checkTab(TAB_POINT);
+            // the tab buttons and lists are made here, so their keys are hooked after them
+            base.initUI();
         }
 
         /// <summary>
