@@ -123,9 +123,11 @@ namespace CashierNew.application.app.manage
             get
             {
                 CreateParams cp = base.CreateParams;
-                // The tool-window style keeps the toast off the taskbar and out of Alt+Tab.
+                // The tool-window style keeps the toast off the taskbar and out of Alt+Tab; as a
+                // popup (WS_POPUP) Mono shows it past the window manager, on top of a dialog that has the keyboard.
                 cp.ExStyle &= ~WS_EX_APPWINDOW;
                 cp.ExStyle |= WS_EX_TOOLWINDOW;
+                cp.Style |= unchecked((int)0x80000000);
                 return cp;
             }
         }

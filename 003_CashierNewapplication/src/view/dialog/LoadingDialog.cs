@@ -26,6 +26,20 @@ namespace CashierNew.application.view.dialog
         }
 
         /// <summary>
+        /// A popup without a caption (WS_POPUP): Mono shows it past the window manager, so a hide
+        /// right after the show (a quick request) is not undone by the manager mapping it later.
+        /// </summary>
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                CreateParams cp = base.CreateParams;
+                cp.Style |= unchecked((int)0x80000000);
+                return cp;
+            }
+        }
+
+        /// <summary>
         /// The dialog does not keep the keyboard (app.manage.Toast.handFocusBack).
         /// </summary>
         protected override void WndProc(ref Message m)
