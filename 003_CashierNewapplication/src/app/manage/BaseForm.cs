@@ -201,6 +201,9 @@ namespace CashierNew.application.app.manage
             else if (e.Control && !e.Alt && !e.Shift)
             {
                 ConbindPressEvent(Keys.Control, e.KeyCode);
+                // Ctrl+Tab has switched the page: Mono would still take the Tab as a move to the
+                // next control, away from the focus the new page gave.
+                e.IsInputKey = e.KeyCode == Keys.Tab;
             }
             else if (e.Shift && !e.Alt && !e.Control)
             {

@@ -74,6 +74,18 @@ namespace CashierNew.application.view.suspend
             lifeTimer.Start();
         }
 
+        /// <summary>
+        /// The notice does not keep the keyboard (Toast.handFocusBack).
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (Toast.handFocusBack(m))
+            {
+                return;
+            }
+            base.WndProc(ref m);
+        }
+
         private static string getPayTypeName(string payType)
         {
             if (string.IsNullOrEmpty(payType))

@@ -17,7 +17,6 @@ namespace CashierNew.application.view.form.setting
 
         public FieldSettingPanel()
         {
-            AutoScroll = true;
             BackColor = Color.White;
             Dock = DockStyle.Fill;
             table = new TableLayoutPanel();
@@ -28,7 +27,14 @@ namespace CashierNew.application.view.form.setting
             table.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             table.Location = new Point(0, 0);
             table.Padding = new Padding(10, 10, 10, 10);
-            Controls.Add(table);
+            // The rows scroll in a plain panel: Mono scrolls a UserControl to the field that takes
+            // the focus as if the field's place in the table were its place in the page, and sent a
+            // page scrolled to its bottom past its end (white until its scroll bar was dragged).
+            Panel box = new Panel();
+            box.AutoScroll = true;
+            box.Dock = DockStyle.Fill;
+            box.Controls.Add(table);
+            Controls.Add(box);
         }
 
         private Label newCaption(string text)
