@@ -228,6 +228,10 @@ namespace CashierNew.application.view.dialog
 		{
 			base.Shown += delegate(object o, EventArgs sender)
 			{
+				// Set again once shown: Mono drops a top-most state set before the window was mapped,
+				// and under a window manager the result then stood behind the main window and dialogs.
+				base.TopMost = false;
+				base.TopMost = true;
 				action();
 			};
 			base.Show();
