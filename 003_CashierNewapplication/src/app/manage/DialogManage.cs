@@ -101,15 +101,23 @@ namespace CashierNew.application.app.manage
             }
             runOnUi(() =>
             {
-                // A toast shown over an earlier current form is not re-shown with a new owner
-                // (Mono loses such a form): the current form gets a new one.
-                if (toast == null || toast.IsDisposed || toast.Owner != MxUiManage.getInstance().currForm)
-                {
-                    toast?.Dispose();
-                    toast = new Toast();
-                }
+                toast = forCurrentForm(toast);
                 toast.Show(title, msg, second);
             });
+        }
+
+        /// <summary>
+        /// The toast to show over the current form: one shown over an earlier current form is not
+        /// re-shown with a new owner (Mono loses such a form), the current form gets a new one.
+        /// </summary>
+        private static Toast forCurrentForm(Toast shown)
+        {
+            if (shown == null || shown.IsDisposed || shown.Owner != MxUiManage.getInstance().currForm)
+            {
+                shown?.Dispose();
+                shown = new Toast();
+            }
+            return shown;
         }
 
         /// <summary>
@@ -120,13 +128,7 @@ namespace CashierNew.application.app.manage
         {
             runOnUi(() =>
             {
-                // A toast shown over an earlier current form is not re-shown with a new owner
-                // (Mono loses such a form): the current form gets a new one.
-                if (tipsToast == null || tipsToast.IsDisposed || tipsToast.Owner != MxUiManage.getInstance().currForm)
-                {
-                    tipsToast?.Dispose();
-                    tipsToast = new Toast();
-                }
+                tipsToast = forCurrentForm(tipsToast);
                 tipsToast.Show(title, msg, second);
             });
         }

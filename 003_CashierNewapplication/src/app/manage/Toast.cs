@@ -28,6 +28,8 @@ namespace CashierNew.application.app.manage
 
         private const int WS_EX_TOOLWINDOW = 0x80;
 
+        internal const int WS_POPUP = unchecked((int)0x80000000);
+
         IntPtr currHandle;
 
         System.Windows.Forms.Timer lifeTimer;
@@ -127,7 +129,7 @@ namespace CashierNew.application.app.manage
                 // popup (WS_POPUP) Mono shows it past the window manager, on top of a dialog that has the keyboard.
                 cp.ExStyle &= ~WS_EX_APPWINDOW;
                 cp.ExStyle |= WS_EX_TOOLWINDOW;
-                cp.Style |= unchecked((int)0x80000000);
+                cp.Style |= WS_POPUP;
                 return cp;
             }
         }

@@ -34,7 +34,7 @@ namespace CashierNew.application.view.dialog
             get
             {
                 CreateParams cp = base.CreateParams;
-                cp.Style |= unchecked((int)0x80000000);
+                cp.Style |= app.manage.Toast.WS_POPUP;
                 return cp;
             }
         }
