@@ -272,7 +272,7 @@ namespace CashierServer
         /// <summary>Discount figures for a pending payment (HTTP, and socket action 1006).</summary>
         public static JToken couponStatic(Req q)
         {
-            JObject member = q.Long("memberId") > 0 && (q.Int("notMember") != 1 || q.Str("module") != "gas") ? S.member(q.Long("memberId")) : null;
+            JObject member = q.Long("memberId") > 0 && (q.Int("notMember") != 1 || q.Str("module") != "gas" || q.Str("payType") == "member_wallet") ? S.member(q.Long("memberId")) : null;
             Discount d = discount(member, q.Dec("payAmount"), q.Dec("unDiscountAmount"), selectedCards(q), q.Bool("usePoint"), q.Dec("point"));
             return payCardResult(member, d, q.Str("payType"));
         }

@@ -24,6 +24,20 @@ namespace CashierNew.application.view.suspend
             get { return true; }
         }
 
+        /// <summary>
+        /// A popup without a caption (WS_POPUP): Mono shows it past the window manager, which
+        /// stacked the notice, shown without activation, under the window that has the keyboard.
+        /// </summary>
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                CreateParams cp = base.CreateParams;
+                cp.Style |= Toast.WS_POPUP;
+                return cp;
+            }
+        }
+
         public SuspendTipsWindow()
         {
             InitializeComponent();
