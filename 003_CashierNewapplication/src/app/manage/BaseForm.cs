@@ -99,6 +99,17 @@ namespace CashierNew.application.app.manage
             }
         }
 
+        /// <summary>
+        /// Drops the windows of this page and of its controls; showing it makes them anew. Mono
+        /// remakes at once the windows of a page added to another window, and leaves the old
+        /// windows of its shown controls mapped inside the new ones, with no control behind them:
+        /// rows that a list removed later stayed drawn there and took the clicks.
+        /// </summary>
+        public void dropWindows()
+        {
+            DestroyHandle();
+        }
+
         protected override void OnActivated(EventArgs e)
         {
             IsActivated = true;

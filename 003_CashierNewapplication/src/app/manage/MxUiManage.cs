@@ -103,7 +103,8 @@ namespace CashierNew.application.app.manage
         /// <summary>
         /// Adds an existing page to this parent's container if it is missing. A page moved from
         /// another window may still count as visible there: it is hidden first, so that showing it
-        /// afterwards loads its data. It then belongs to this window, which hides it when it shows
+        /// afterwards loads its data, and its windows are dropped, to be made anew in this one
+        /// (BaseForm.dropWindows). It then belongs to this window, which hides it when it shows
         /// another page.
         /// </summary>
         private void moveChildForm(BaseForm paren, BaseForm childForm)
@@ -111,6 +112,7 @@ namespace CashierNew.application.app.manage
             if (!paren.childContainer.Controls.Contains(childForm))
             {
                 childForm.Hide();
+                childForm.dropWindows();
                 (childForm.ParentForm as BaseForm)?.childForms.Remove(childForm);
                 paren.childForms.Add(childForm);
                 paren.childContainer.Controls.Add(childForm);
