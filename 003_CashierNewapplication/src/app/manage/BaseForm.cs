@@ -88,6 +88,9 @@ namespace CashierNew.application.app.manage
         /// <summary>
         /// A page loads its data when it is shown, and only then: not when its window shows it
         /// along, and also after a move into another window, where Mono raises no VisibleChanged.
+        /// It takes the keyboard at its first control, as on its first show, unless initData gives
+        /// it to another: Mono gave it back to the control the page had last, often a list row's
+        /// button that the reload removes, and then to no one (Ctrl+Tab, Esc lost until a click).
         /// </summary>
         protected override void SetVisibleCore(bool value)
         {
@@ -95,6 +98,7 @@ namespace CashierNew.application.app.manage
             base.SetVisibleCore(value);
             if (load)
             {
+                SelectNextControl(null, true, true, true, false);
                 initData();
             }
         }
