@@ -11,7 +11,7 @@ namespace CashierNew.application.app.manage
     /// <summary>
     /// 消息提示
     /// </summary>
-    public partial class Toast : Form
+    public partial class Toast : PopupForm
     {
         /// <summary>
         /// The toast appears without taking focus from the window the cashier is working in.
@@ -27,8 +27,6 @@ namespace CashierNew.application.app.manage
         private const int WS_EX_APPWINDOW = 0x40000;
 
         private const int WS_EX_TOOLWINDOW = 0x80;
-
-        internal const int WS_POPUP = unchecked((int)0x80000000);
 
         IntPtr currHandle;
 
@@ -125,11 +123,9 @@ namespace CashierNew.application.app.manage
             get
             {
                 CreateParams cp = base.CreateParams;
-                // The tool-window style keeps the toast off the taskbar and out of Alt+Tab; as a
-                // popup (WS_POPUP) Mono shows it past the window manager, on top of a dialog that has the keyboard.
+                // The tool-window style keeps the toast off the taskbar and out of Alt+Tab.
                 cp.ExStyle &= ~WS_EX_APPWINDOW;
                 cp.ExStyle |= WS_EX_TOOLWINDOW;
-                cp.Style |= WS_POPUP;
                 return cp;
             }
         }
@@ -143,23 +139,7 @@ namespace CashierNew.application.app.manage
                     return;
                 }
             }
-            if (handFocusBack(m))
-            {
-                return;
-            }
             base.WndProc(ref m);
-        }
-
-        /// <summary>
-        /// Mono focuses a form it shows, ShowWithoutActivation or not, and hiding it gives the
-        /// keyboard back to no one: a window that must not keep it (this toast, the loading dialog)
-        /// hands it straight back to the control that had it. True when it did.
-        /// </summary>
-        internal static bool handFocusBack(Message m)
-        {
-            Control had = m.Msg == MsgWparam.WM_SETFOCUS ? Control.FromHandle(m.WParam) : null;
-            had?.Focus();
-            return had != null;
         }
     }
 }

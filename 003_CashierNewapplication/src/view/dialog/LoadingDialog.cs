@@ -8,7 +8,7 @@ namespace CashierNew.application.view.dialog
     /// Small borderless "please wait" window of DialogManage.showLoadingDialog. It has no close
     /// box; closeLoadingDialog hides it.
     /// </summary>
-    public class LoadingDialog : Form
+    public class LoadingDialog : PopupForm
     {
         private Label lbTips;
         private ProgressBar progressBar;
@@ -23,32 +23,6 @@ namespace CashierNew.application.view.dialog
         {
             get { return lbTips.Text; }
             set { lbTips.Text = value; }
-        }
-
-        /// <summary>
-        /// A popup without a caption (WS_POPUP): Mono shows it past the window manager, so a hide
-        /// right after the show (a quick request) is not undone by the manager mapping it later.
-        /// </summary>
-        protected override CreateParams CreateParams
-        {
-            get
-            {
-                CreateParams cp = base.CreateParams;
-                cp.Style |= app.manage.Toast.WS_POPUP;
-                return cp;
-            }
-        }
-
-        /// <summary>
-        /// The dialog does not keep the keyboard (app.manage.Toast.handFocusBack).
-        /// </summary>
-        protected override void WndProc(ref Message m)
-        {
-            if (app.manage.Toast.handFocusBack(m))
-            {
-                return;
-            }
-            base.WndProc(ref m);
         }
 
         private void InitializeComponent()

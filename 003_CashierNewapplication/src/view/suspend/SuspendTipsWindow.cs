@@ -10,7 +10,7 @@ namespace CashierNew.application.view.suspend
     /// Notice in the lower right corner of the screen for a received payment or a new order,
     /// hidden again after the given number of seconds (DialogManage.showTipsSuspend).
     /// </summary>
-    public class SuspendTipsWindow : Form
+    public class SuspendTipsWindow : PopupForm
     {
         private TableLayoutPanel tableLayoutPanel1;
         private Label lbTitle;
@@ -22,20 +22,6 @@ namespace CashierNew.application.view.suspend
         protected override bool ShowWithoutActivation
         {
             get { return true; }
-        }
-
-        /// <summary>
-        /// A popup without a caption (WS_POPUP): Mono shows it past the window manager, which
-        /// stacked the notice, shown without activation, under the window that has the keyboard.
-        /// </summary>
-        protected override CreateParams CreateParams
-        {
-            get
-            {
-                CreateParams cp = base.CreateParams;
-                cp.Style |= Toast.WS_POPUP;
-                return cp;
-            }
         }
 
         public SuspendTipsWindow()
@@ -86,18 +72,6 @@ namespace CashierNew.application.view.suspend
             lifeTimer.Stop();
             lifeTimer.Interval = Math.Max(1, windowTime) * 1000;
             lifeTimer.Start();
-        }
-
-        /// <summary>
-        /// The notice does not keep the keyboard (Toast.handFocusBack).
-        /// </summary>
-        protected override void WndProc(ref Message m)
-        {
-            if (Toast.handFocusBack(m))
-            {
-                return;
-            }
-            base.WndProc(ref m);
         }
 
         private static string getPayTypeName(string payType)
