@@ -107,7 +107,7 @@ namespace CashierNew.application.app.manage
         /// (BaseForm.dropWindows). It then belongs to this window, which hides it when it shows
         /// another page.
         /// </summary>
-        private void moveChildForm(BaseForm paren, BaseForm childForm)
+        internal void moveChildForm(BaseForm paren, BaseForm childForm)
         {
             if (!paren.childContainer.Controls.Contains(childForm))
             {

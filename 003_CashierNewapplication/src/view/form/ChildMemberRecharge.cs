@@ -352,7 +352,8 @@ namespace CashierNew.application.view.form
             base.PressEvent(keycode);
             if (keycode == Keys.Return)
             {
-                if (etMember.TextBox.Focused)
+                // An empty search box with a member chosen leaves Enter to the payment.
+                if (etMember.TextBox.Focused && (member == null || etMember.Text.Trim().Length > 0))
                 {
                     btnFindMember.PerformClick();
                 }

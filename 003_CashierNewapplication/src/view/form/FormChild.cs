@@ -76,6 +76,8 @@ namespace CashierNew.application.view.form
             typeof(MxUiManage).GetMethod("showForm").MakeGenericMethod(backForm.GetType()).Invoke(manage, null);
             if (backForm.currChildForm != null)
             {
+                // The page may have been moved into this window meanwhile: it goes back first.
+                manage.moveChildForm(backForm, backForm.currChildForm);
                 manage.currChildForm = backForm.currChildForm;
                 backForm.currChildForm.Show();
             }

@@ -250,6 +250,9 @@ namespace CashierNew.application.view.form
             lbMember.Text = "未选择会员";
             lbDiscount.Text = "";
             etSearch.requestFocus();
+            // After a payment this runs while the result dialog still holds the window disabled, so
+            // the box cannot take the keyboard yet: it gets it when the window is active again.
+            ActiveControl = etSearch.TextBox;
         }
 
         private void btnClear_Click(object sender, EventArgs e)

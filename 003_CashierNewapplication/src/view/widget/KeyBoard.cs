@@ -175,10 +175,6 @@ namespace CashierNew.application.view.widget
                     this.checkoutListener();
                 }
             };
-            // These two stay selectable: Button.PerformClick (the page's Return and Y keys) does
-            // nothing on a button that cannot take the focus.
-            this.btnOther.Selectable = true;
-            this.btnCheckout.Selectable = true;
             this.tableLayoutPanel1.Controls.Add(this.btnBack, 3, 0);
             this.tableLayoutPanel1.Controls.Add(this.btnClear, 3, 1);
             this.tableLayoutPanel1.Controls.Add(this.btnOther, 3, 2);
