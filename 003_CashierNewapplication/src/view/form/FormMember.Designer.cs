@@ -152,7 +152,7 @@ namespace CashierNew.application.view.form
             // 
             this.etAmount.Dock = System.Windows.Forms.DockStyle.Fill;
             this.etAmount.HintText = "0.00";
-            this.etAmount.InputType = CashierNew.application.view.widget.EditText.InputTypeEnum.Number;
+            this.etAmount.InputType = CashierNew.application.view.widget.EditText.InputTypeEnum.Decimal;
             this.etAmount.IsDrawBorder = true;
             this.etAmount.Margin = new System.Windows.Forms.Padding(0, 6, 0, 6);
             this.etAmount.MaxLength = 10;
@@ -163,7 +163,7 @@ namespace CashierNew.application.view.form
             // 
             this.etUnDiscount.Dock = System.Windows.Forms.DockStyle.Fill;
             this.etUnDiscount.HintText = "0.00";
-            this.etUnDiscount.InputType = CashierNew.application.view.widget.EditText.InputTypeEnum.Number;
+            this.etUnDiscount.InputType = CashierNew.application.view.widget.EditText.InputTypeEnum.Decimal;
             this.etUnDiscount.IsDrawBorder = true;
             this.etUnDiscount.Margin = new System.Windows.Forms.Padding(0, 6, 0, 6);
             this.etUnDiscount.MaxLength = 10;
