@@ -368,6 +368,9 @@ namespace CashierNew.application.view.form
             lbDiscount.Text = "";
             fillCoupons(null);
             etAmount.Focus();
+            // After a payment the result dialog still holds the window disabled, so Focus does
+            // nothing yet: the field gets the keyboard when the window is active again.
+            ActiveControl = etAmount;
         }
 
         [Action(action = CASH_OR_AUTO_SCAN)]
