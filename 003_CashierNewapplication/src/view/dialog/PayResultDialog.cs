@@ -257,6 +257,18 @@ namespace CashierNew.application.view.dialog
 				}
 			};
 			base.Close();
+			// Mono ignores the close while another modal window (the scan dialog this one was opened
+			// from) is still the active one; it is made again once this window is active.
+			if (!this.isClose)
+			{
+				base.Activated += delegate(object o, EventArgs e)
+				{
+					if (!this.isClose)
+					{
+						base.Close();
+					}
+				};
+			}
 		}
 
 		/// <summary>

@@ -100,6 +100,8 @@ namespace CashierNew.application.view.form
         private void setMember(MemberData memberData)
         {
             member = memberData;
+            // The box is emptied, so that Enter goes to the payment until another phone or card is typed.
+            etMember.Text = "";
             walletCard = null;
             clearChoice();
             gridView.DataSource = null;
