@@ -51,7 +51,7 @@ namespace CashierServer
             r["/api/Member/rechargeList"] = q => new JObject { ["rechargeList"] = new JArray(S.arr("rechargePackages").Cast<JObject>().OrderBy(p => p.Value<int>("sort")).Select(p => rechargeView(p))) };
             r["/api/Member/getRechargeByAmount"] = q =>
             {
-                JObject best = S.arr("rechargePackages").Cast<JObject>().Where(p => p.Value<decimal>("baseCash") <= q.Dec("amount")).OrderByDescending(p => p.Value<decimal>("baseCash")).FirstOrDefault();
+                JObject best = S.arr("rechargePackages").Cast<JObject>().FirstOrDefault(p => p.Value<decimal>("baseCash") == q.Dec("amount"));
                 if (best == null) throw new ApiException(0, "没有匹配的充值套餐");
                 return new JObject { ["rechargeData"] = rechargeView(best) };
             };
