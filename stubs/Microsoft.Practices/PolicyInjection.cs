@@ -59,8 +59,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.PolicyInjection
             {
                 return new ReturnMessage(result.Exception, call);
             }
-            // A handler that let no call through returns null (UpdateUI without a current form)
-            // or an empty return: the caller then gets the default value of the return type.
+            // A handler that let no call through returns an empty return (CheckPermission without
+            // a pass): the caller then gets the default value of the return type.
             object value = result?.ReturnValue;
             Type returnType = (call.MethodBase as MethodInfo)?.ReturnType;
             if (value == null && returnType != null && returnType.IsValueType && returnType != typeof(void))

@@ -43,7 +43,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void UpdateUIRunsOnTheCurrentFormsThreadAndNotAtAllWithoutAForm()
+        public void UpdateUIRunsOnTheCurrentFormsThreadOrOnTheCallersWithoutAForm()
         {
             UiProbe probe = PolicyInjection.Create<UiProbe>();
             int uiThread = client.OnUi(() => Thread.CurrentThread.ManagedThreadId);
@@ -58,13 +58,14 @@ namespace CashierNew.Tests
             MxUiManage.getInstance().currForm = null;
             try
             {
-                Assert.Equal(0, probe.mark(3));
+                Assert.Equal(7, probe.mark(3));
             }
             finally
             {
                 MxUiManage.getInstance().currForm = current;
             }
-            Assert.Equal(calls + 1, UiProbe.calls);
+            Assert.Equal(calls + 2, UiProbe.calls);
+            Assert.Equal(Thread.CurrentThread.ManagedThreadId, UiProbe.threadId);
         }
 
         [Fact]

@@ -19,8 +19,11 @@ namespace CashierNew.application.app.attribute
 
             Form form = MxUiManage.getInstance().currForm;
 
-            // With no current form the method is not called at all and null is returned.
-            form?.Invoke(new Action(() =>
+            // With no current form the method runs directly on the calling thread.
+            if (form == null)
+                return getNext()(input, getNext);
+
+            form.Invoke(new Action(() =>
             {
                 messagereturn = getNext()(input, getNext);
             }));
