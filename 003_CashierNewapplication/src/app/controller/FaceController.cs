@@ -123,9 +123,10 @@ namespace CashierNew.application.app.controller
             {
                 DialogManage.getInstance().showToast(ex.GetType().Name + ":" + ex.Message, 2);
                 Program.WriteLog(ex);
+                return false;
             }
 
-            // If the native call throws, code stays 0 and this still returns true.
+            // If the native call throws, init returns false.
             return code == 0;
         }
 
@@ -188,6 +189,7 @@ namespace CashierNew.application.app.controller
             {
                 DialogManage.getInstance().showToast(ex.GetType().Name + ":" + ex.Message, 2);
                 Program.WriteLog(ex);
+                return false;
             }
 
             getErrorMessage(code);
