@@ -326,7 +326,7 @@ namespace CashierNew.application.app.controller
             if (CashierPool.broadcastHistoryID != null)
             {
                 foreach (KeyValuePair<long, long> item in CashierPool.broadcastHistoryID.Where((KeyValuePair<long, long> time) => {
-                    return time.Value - curTime > 4 * 60 * 1000;
+                    return curTime - time.Value > 4 * 60 * 1000;
                 }))
                 {
                     ids.Add(item.Key);
@@ -340,7 +340,7 @@ namespace CashierNew.application.app.controller
             {
                 ids.Clear();
                 foreach (KeyValuePair<long, long> item in CashierPool.orderHistoryID.Where((KeyValuePair<long, long> time) => {
-                    return time.Value - curTime > 4 * 60 * 1000;
+                    return curTime - time.Value > 4 * 60 * 1000;
                 }))
                 {
                     ids.Add(item.Key);
