@@ -97,6 +97,7 @@ namespace CashierNew.Tests
         [Theory]
         [InlineData("", "请输入退款金额")]
         [InlineData("0", "请输入大于0的退款金额")]
+        [InlineData("-5", "请输入大于0的退款金额")]
         [InlineData("30.01", "退款金额不能大于可退金额")]
         public void TradeControllerChecksTheAmountBeforeAsking(string amount, string message)
         {

@@ -134,8 +134,8 @@ namespace CashierNew.application.app.controller
 
             decimal refundAmountDc = DecimalUtil.getDecimal(amountStr);
 
-            // Only exact zero is rejected here; a negative amount passes this check.
-            if (refundAmountDc.CompareTo(0) == 0)
+            // Zero and negative amounts are rejected here.
+            if (refundAmountDc.CompareTo(0) <= 0)
             {
                 DialogManage.getInstance().showToast("请输入大于0的退款金额", 2);
 
@@ -469,7 +469,7 @@ namespace CashierNew.application.app.controller
 
             decimal authAmountDc = DecimalUtil.getDecimal(authAmount);
 
-            if (authAmountDc.CompareTo(0) == 0)
+            if (authAmountDc.CompareTo(0) <= 0)
             {
                 DialogManage.getInstance().showToast("请输入大于0的消费金额", 2);
 
