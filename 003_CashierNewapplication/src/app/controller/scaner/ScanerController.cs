@@ -278,6 +278,7 @@ namespace CashierNew.application.app.controller.scaner
                 {
                     isReconnect = false;
                     connectFailCount = 0;
+                    noReceiveHeartCount = 0;
 
                     socket.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None,
                        new AsyncCallback(ReceiveMessage), socket);//开始接受欢迎信息消息
@@ -351,8 +352,15 @@ namespace CashierNew.application.app.controller.scaner
                     case "stop":
                         break;
                     case "scanCode"://{type:扫码类型,code:条码号}
-                        Dictionary<String, Object> resifon = Json.parseObject<Dictionary<String, Object>>(value);
-                        MainController.requestCode((Device.scanner.Code_Type)Conversion.ToInt32(resifon["type"]), resifon["code"].ToString());
+                        try
+                        {
+                            Dictionary<String, Object> resifon = Json.parseObject<Dictionary<String, Object>>(value);
+                            MainController.requestCode((Device.scanner.Code_Type)Conversion.ToInt32(resifon["type"]), resifon["code"].ToString());
+                        }
+                        catch (Exception e)
+                        {
+                            Program.WriteLog(e, "scaner scanCode parse fail", false);
+                        }
                         break;
                     default:
                         break;
