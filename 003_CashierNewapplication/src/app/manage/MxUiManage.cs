@@ -385,10 +385,10 @@ namespace CashierNew.application.app.manage
                     currForm.Disposed += delegate (object sender, EventArgs e)
                     {
                         //  从已知方法集合中去除
-                        methodMap.Remove(currForm);
+                        methodMap.Remove((BaseForm)sender);
 
                         //  从已知方法集合中去除
-                        formMap.Remove(currForm.GetType().FullName);
+                        formMap.Remove(tName);
                     };
                     showForm();
                 }), null);
@@ -399,10 +399,10 @@ namespace CashierNew.application.app.manage
                 currForm.Disposed += delegate (object sender, EventArgs e)
                 {
                     //  从已知方法集合中去除
-                    methodMap.Remove(currForm);
+                    methodMap.Remove((BaseForm)sender);
 
                     //  从已知方法集合中去除
-                    formMap.Remove(currForm.GetType().FullName);
+                    formMap.Remove(tName);
                 };
 
                 //  进行显示
