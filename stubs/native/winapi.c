@@ -71,3 +71,9 @@ void *CreateRoundRectRgn(int x1, int y1, int x2, int y2, int w, int h)
     deletePath(path);
     return region;
 }
+
+/*
+ * The region made above becomes the Region's own handle under Mono, which frees it when the
+ * Region is disposed, so there is nothing to delete here.
+ */
+int DeleteObject(void *object) { return 1; }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Threading;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CashierNew.application.app.utils;
 using CashierNew.application.view.widget;
@@ -31,6 +32,9 @@ namespace CashierNew.application.app.manage
         IntPtr currHandle;
 
         System.Windows.Forms.Timer lifeTimer;
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         public Toast()
         {
@@ -76,9 +80,9 @@ namespace CashierNew.application.app.manage
 
         private void initData(string title, string message, int second)
         {
-            // second is in seconds, and a negative value means the 10-second default. For example,
+            // second is in seconds, and a value of zero or below means the 10-second default. For example,
             // 3 gives an interval of 3000 ms.
-            if (second < 0)
+            if (second <= 0)
             {
                 second = 10000;
             }
@@ -94,7 +98,14 @@ namespace CashierNew.application.app.manage
             Height = labelTitle.Height + labelBody.Height + 20;
             // Corners get radius 5, clipped 3 pixels inside the size. The region is rebuilt here
             // because Height follows the text.
-            this.Region = System.Drawing.Region.FromHrgn(NativeMethods.CreateRoundRectRgn(0,0,this.Width - 3,this.Height - 3,5,5));
+            IntPtr hrgn = NativeMethods.CreateRoundRectRgn(0,0,this.Width - 3,this.Height - 3,5,5);
+            System.Drawing.Region oldRegion = this.Region;
+            this.Region = System.Drawing.Region.FromHrgn(hrgn);
+            DeleteObject(hrgn);
+            if (oldRegion != null)
+            {
+                oldRegion.Dispose();
+            }
             
             CommonLib.DllUtil.SetTopMost(currHandle);
         }
