@@ -281,6 +281,10 @@ namespace CashierNew.application.app.network
                                     // user uses the default of no logging.
                                     post(uri, data, listener);
                                 }
+                                else if (uri.Equals("/api/User/refreshToken"))
+                                {
+                                    isRefreshTokening = false;
+                                }
                             });
                         }
                         else
@@ -342,10 +346,11 @@ namespace CashierNew.application.app.network
                             }));
                             break;
                         case -1:
-                            // A -1 from the refresh endpoint itself is not handled further.
+                            // A -1 from the refresh endpoint itself only clears the refresh flag.
                             // Refreshing again here would loop.
                             if (uri.Equals("/api/User/refreshToken"))
                             {
+                                isRefreshTokening = false;
                                 break;
                             }
                             refreshToken(delegate
@@ -370,6 +375,12 @@ namespace CashierNew.application.app.network
                             {
                                 listener?.success?.Invoke(httpResult);
                             }));
+                            break;
+                        default:
+                            if (uri.Equals("/api/User/refreshToken"))
+                            {
+                                isRefreshTokening = false;
+                            }
                             break;
                     }
                 }
@@ -3368,6 +3379,9 @@ namespace CashierNew.application.app.network
             {
                 data.Add("walletPwd", walletPwd);
             }
+            verifyUserPermission(MxPermission.MEMBER_DISTRIBUTE_CARD, delegate (Boolean isPass)
+            {
+                if (!isPass) return;
             post("/api/Member/issueCard", data, "实体卡发卡", new HttpListener(delegate (HttpResult httpResult)
             {
                 MemberData member = null;
@@ -3389,6 +3403,7 @@ namespace CashierNew.application.app.network
             {
                 DialogManage.getInstance().showToast(httpResult.message, DialogToast.TYPE.ERROR);
             }));
+            });
         }
 
         public static void querySaveItem(int status, int index, string search = "")
@@ -3676,9 +3691,8 @@ namespace CashierNew.application.app.network
         }
         /// <summary>
         /// Pages through the WeChat coupon SKUs 20 at a time. Page 1 clears the local map and
-        /// barcode list. Further pages are requested until the map holds TotalCount entries.
-        /// Entries with no barcode are skipped and do not count, so skipped entries lead to
-        /// requests beyond the last page.
+        /// barcode list. Further pages are requested until the map holds TotalCount entries or
+        /// the last page is reached. Entries with no barcode are skipped and do not count.
         /// </summary>
         public static void getWxCouponSkuList(int index = 1)
         {
@@ -3706,7 +3720,7 @@ namespace CashierNew.application.app.network
                         CashierPool.wxCouponSkuMap.Add(skuData.Barcode.ToUpper(), skuData);
                     }
                 }
-                if (CashierPool.wxCouponSkuMap.Count < result.TotalCount)
+                if (CashierPool.wxCouponSkuMap.Count < result.TotalCount && index * 20 < result.TotalCount)
                 {
                     getWxCouponSkuList(++index);
                 }
