@@ -89,13 +89,18 @@ namespace CashierNew.application.app.network
                 && !string.IsNullOrEmpty(proxyType.ProxyPort) ?
                 $"http://{proxyType.ProxyIp}:{proxyType.ProxyPort}" : "",
                     proxyType.Username, proxyType.Password);
-            // If ConnectAsync throws, the client is dropped and initClient recurses with no limit,
-            // so a connect that keeps failing keeps recursing.
+            // If ConnectAsync throws, the client is dropped and the timed reconnection retries
+            // every few seconds until the link opens.
             try { client.ConnectAsync(); }
-            catch
+            catch (Exception ex)
             {
                 client = null;
-                this.initClient();
+                writerLog("socket初始化失败", ex);
+                if (!isTimingReconnection)
+                {
+                    isTimingReconnection = true;
+                    reConnect();
+                }
                 return;
             }
             writerLog("socket初始化成功");
