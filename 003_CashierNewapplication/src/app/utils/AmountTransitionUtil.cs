@@ -110,7 +110,7 @@ namespace CashierNew.application.app.utils
                     case 12:
                         break;
                     default:
-                        if (String.IsNullOrEmpty(strUpart) || strUpart.Equals("零"))
+                        if (String.IsNullOrEmpty(strUpart) || strUpart.Equals("0"))
                         {
                             skipUnit = true;
                         }
