@@ -60,9 +60,8 @@ namespace CashierNew.application.app.utils
         /// <param name="e"></param>
         private static void Wc_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
-            // A failed download that was not cancelled still reports STATUS_COMPLETED, because
-            // e.Error is not checked.
-            if (e.Cancelled)
+            // A failed download is reported as STATUS_CANCELLED, the same as a cancelled one.
+            if (e.Cancelled || e.Error != null)
             {
                 action?.Invoke(STATUS_CANCELLED);
                 return;
