@@ -206,7 +206,7 @@ namespace CashierNew.application.app.utils
                     if (timer == null)
                     {
                         timer = new System.Windows.Forms.Timer();
-                        timer.Enabled = true;
+                        timer.Enabled = false;
                         timer.Tick += form_tick; ;
                     }
 
