@@ -145,11 +145,11 @@ namespace CashierNew.application.view.adapter
                 List<RechargeCoupon> coupons = Json.parseArray<RechargeCoupon>(data.GiftTimesCard);
                 // Times cards join the coupon line with "+" when coupons were counted, giving e.g.
                 // "10积分\n2张券+1张次卡". Otherwise they start a new line only if points were written.
-                if (cardNum > 0)
+                if (coupons.Count > 0 && cardNum > 0)
                 {
                     context.Append("+");
                 }
-                else if (context.Length > 0)
+                else if (coupons.Count > 0 && context.Length > 0)
                 {
                     context.Append("\n");
                 }
@@ -158,7 +158,10 @@ namespace CashierNew.application.view.adapter
                     // This counts list entries, one per entry, without reading each entry's Count.
                     giftCardNum++;
                 }
-                context.Append(giftCardNum).Append("张次卡");
+                if (giftCardNum > 0)
+                {
+                    context.Append(giftCardNum).Append("张次卡");
+                }
             }
 
             if (data.RechargeGiftCashCard != null && data.RechargeGiftCashCard.Count > 0)
