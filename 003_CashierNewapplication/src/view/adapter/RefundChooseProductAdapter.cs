@@ -107,6 +107,10 @@ namespace CashierNew.application.view.adapter
                     this.data.PropertiesText, string.IsNullOrEmpty(this.data.PropertiesText) ? "" : "；",
                     this.data.SkuSpecString);
             }
+            else
+            {
+                this.lbPropertiesText.Text = "";
+            }
 
             this.lbCount.Dock = DockStyle.Fill;
             this.lbCount.Font = MxFont.Default.font_10px;
@@ -129,6 +133,7 @@ namespace CashierNew.application.view.adapter
             this.btnPlus.Name = "btnPlus";
             this.btnPlus.Size = new Size(24, 30);
             this.btnPlus.TabIndex = 0;
+            this.btnPlus.Click -= new EventHandler(this.btnCount_click);
             this.btnPlus.Click += new EventHandler(this.btnCount_click);
             this.btnPlus.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnPlus.BackColor = System.Drawing.Color.Transparent;
@@ -145,6 +150,7 @@ namespace CashierNew.application.view.adapter
             this.btnMinus.Name = "btnMinus";
             this.btnMinus.Size = new Size(24, 30);
             this.btnMinus.TabIndex = 0;
+            this.btnMinus.Click -= new EventHandler(this.btnCount_click);
             this.btnMinus.Click += new EventHandler(this.btnCount_click);
             this.btnMinus.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnMinus.BackColor = System.Drawing.Color.Transparent;
@@ -165,6 +171,7 @@ namespace CashierNew.application.view.adapter
             this.etInputCount.Margin = new Padding(3, 8, 3, 8);
             this.etInputCount.centerToVertical(3, 3);
             this.etInputCount.Text = this.data.RefundCount.ToString();
+            this.etInputCount.TextBox.TextChanged -= etInputCount_TextChanged;
             this.etInputCount.TextBox.TextChanged += etInputCount_TextChanged;
             this.etInputCount.InputType = EditText.InputTypeEnum.Number;
             // Each bind resets the working count to the stored RefundCount, so unsaved edits from
