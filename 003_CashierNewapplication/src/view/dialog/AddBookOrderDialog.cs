@@ -349,8 +349,14 @@ namespace CashierNew.application.view.dialog {
 							}
 						}
 						break;
+						case 6:
+						if (form.IsMust && string.IsNullOrEmpty(form.Value as string)) {
+							app.manage.DialogManage.getInstance().showToast(string.Format("请选择{0}", form.FormName), 2);
+							return;
+						}
+						break;
 						case 7:
-						if (form.IsMust && (form.Value == null || ((List<string>)form.Value).Count == 0)) {
+						if (form.IsMust && (!(form.Value is List<string>) || ((List<string>)form.Value).Count == 0)) {
 							app.manage.DialogManage.getInstance().showToast(string.Format("请选择{0}", form.FormName), 2);
 							return;
 						}
