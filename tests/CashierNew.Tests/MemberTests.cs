@@ -10,6 +10,7 @@ using CashierNew.application.model;
 using CashierNew.application.model.data;
 using CashierNew.application.view.dialog;
 using CashierNew.application.view.form;
+using CashierNew.application.view.widget;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -95,10 +96,8 @@ namespace CashierNew.Tests
             List<string> seen = new List<string>();
             client.OnUi(() =>
             {
-                if (field(DialogManage.getInstance(), "toast") == null)
-                {
-                    DialogManage.getInstance().showToast(".", 1);
-                }
+                // The current form's toast: one shown over another form is replaced at the next toast.
+                DialogManage.getInstance().showToast(".", 1);
                 Control toast = (Control)field(DialogManage.getInstance(), "toast");
                 foreach (Control c in all(toast))
                 {
@@ -405,6 +404,39 @@ namespace CashierNew.Tests
             finally
             {
                 client.OnUi(() => Application.OpenForms.OfType<CardDetailDialog>().ToList().ForEach(d => d.Close()));
+                backToHost();
+            }
+        }
+
+        [Fact]
+        public void GiftCouponRowsOfOneCardGiveTheirSum()
+        {
+            long id = issueMember();
+            ChildMemberDetail page = openDetail(id);
+            try
+            {
+                post(() => MemberController.getInstance().memberGiftCouponCard(CashierPool.CUR_MEMBER));
+                MemberGiftCouponCardDialog dialog = waitDialog<MemberGiftCouponCardDialog>();
+                ClientFixture.waitFor(() => client.OnUi(() => ((List<MemberCouponsData>)field(dialog, "cardList")).Count > 1), 8000, "no cards");
+                click(dialog, "btnAdd");
+                client.OnUi(() =>
+                {
+                    // Both rows pick 5元无门槛券: 2 and 3 of it.
+                    TableLayoutPanel rows = (TableLayoutPanel)field(dialog, "cardPanel");
+                    for (int row = 0; row < 2; row++)
+                    {
+                        ComboBox card = (ComboBox)rows.GetControlFromPosition(1, row);
+                        card.SelectedItem = card.Items.Cast<MemberCouponsData>().First(c => c.CardInfoId == 702);
+                        ((EditText)rows.GetControlFromPosition(2, row)).Text = (row + 2).ToString();
+                    }
+                });
+                List<string> seen = watchToasts();
+                click(dialog, "btnSure");
+                ClientFixture.waitFor(() => saw(seen, "操作成功"), 8000, "not given");
+                Assert.Equal(5, tab<MemberCouponsData>(page, "TAB_COUPON", () => HttpAction.queryMemberCard(id, 1, 20), l => l.Count > 0).Count);
+            }
+            finally
+            {
                 backToHost();
             }
         }

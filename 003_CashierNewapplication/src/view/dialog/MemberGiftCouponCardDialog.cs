@@ -236,9 +236,13 @@ namespace CashierNew.application.view.dialog {
 			System.Collections.Generic.List<CashierNew.application.model.data.MemberCouponsData> list2 = new System.Collections.Generic.List<CashierNew.application.model.data.MemberCouponsData>();
 			foreach (CashierNew.application.model.data.GiftData current in this.selectList) {
 				// The row's quantity is copied onto the card object itself, because only card
-				// objects are sent.
-				current.MemberCouponsData.CouponNumber = current.CouponNumber;
-				list2.Add(current.MemberCouponsData);
+				// objects are sent. Rows that pick the same card send it once with their summed quantity.
+				if (list2.Exists(c => object.ReferenceEquals(c, current.MemberCouponsData))) {
+					current.MemberCouponsData.CouponNumber += current.CouponNumber;
+				} else {
+					current.MemberCouponsData.CouponNumber = current.CouponNumber;
+					list2.Add(current.MemberCouponsData);
+				}
 			}
 			CashierNew.application.app.network.HttpAction.getInstance().giveGiftCard(list, list2, null);
 			// The dialog closes right after the request is made, with no result callback, so a
