@@ -442,6 +442,40 @@ namespace CashierNew.Tests
         }
 
         [Fact]
+        public void GiftTimesCardRowsOfOneCardKeepTheirOwnTimes()
+        {
+            long id = issueMember();
+            ChildMemberDetail page = openDetail(id);
+            try
+            {
+                post(() => MemberController.getInstance().memberGiftTimesCard(CashierPool.CUR_MEMBER));
+                MemberGiftTimesCardDialog dialog = waitDialog<MemberGiftTimesCardDialog>();
+                ClientFixture.waitFor(() => client.OnUi(() => ((List<TimesCardData>)field(dialog, "cardList")).Count > 1), 8000, "no cards");
+                click(dialog, "btnAdd");
+                client.OnUi(() =>
+                {
+                    // Both rows pick 洗车10次卡: 2 and 3 times.
+                    TableLayoutPanel rows = (TableLayoutPanel)field(dialog, "cardPanel");
+                    for (int row = 0; row < 2; row++)
+                    {
+                        ComboBox card = (ComboBox)rows.GetControlFromPosition(1, row);
+                        card.SelectedItem = card.Items.Cast<TimesCardData>().First(c => c.TimesId == 601);
+                        ((EditText)rows.GetControlFromPosition(2, row)).Text = (row + 2).ToString();
+                    }
+                });
+                List<string> seen = watchToasts();
+                click(dialog, "btnSure");
+                ClientFixture.waitFor(() => saw(seen, "操作成功"), 8000, "not given");
+                List<TimesCardData> cards = tab<TimesCardData>(page, "TAB_TIMES_CARD", () => HttpAction.queryMemberMeasuredCard(id, 1, 20, true), l => l.Count > 0);
+                Assert.Equal(new[] { 2, 3 }, cards.Select(c => c.RemainTimes).OrderBy(n => n));
+            }
+            finally
+            {
+                backToHost();
+            }
+        }
+
+        [Fact]
         public void ResetPayPasswordThenSpendWithIt()
         {
             long id = issueMember();

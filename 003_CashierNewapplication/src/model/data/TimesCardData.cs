@@ -311,5 +311,10 @@ namespace CashierNew.application.model.data
 				return string.Format("{0}(剩余{1}天)", this.title, timeSpan.Days + 1);
 			}
 		}
+
+		public TimesCardData Clone()
+		{
+			return (TimesCardData)MemberwiseClone();
+		}
 	}
 }

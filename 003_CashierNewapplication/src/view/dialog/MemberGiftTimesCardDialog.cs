@@ -271,11 +271,11 @@ namespace CashierNew.application.view.dialog {
 
             List<TimesCardData> cards = new List<TimesCardData>();
             foreach (GiftData data in selectList) {
-                // The gift quantity is sent in TimeNum. This overwrites the instance held in
-                // cardList, which every row using that card shares, so it must run only after
-                // btnSure_Click has compared quantities against TimeNum as the limit.
-                data.TimesCardData.TimeNum = data.CouponNumber;
-                cards.Add(data.TimesCardData);
+                // The gift quantity is sent in TimeNum. Each row sends its own copy of the card,
+                // so rows sharing a card in cardList keep their own quantities.
+                TimesCardData sendCard = data.TimesCardData.Clone();
+                sendCard.TimeNum = data.CouponNumber;
+                cards.Add(sendCard);
             }
 
             HttpAction.getInstance().giveGiftCard(members, null, cards);
