@@ -466,6 +466,7 @@ namespace CashierNew.application.view.dialog
                                 }
                                 else
                                 {
+                                    btnDeliver.Text = "发货";
                                     btnPane.Controls.Add(btnRefund);
                                     btnPane.Controls.Add(btnPrint);
                                     btnPane.Controls.Add(btnCancel);
