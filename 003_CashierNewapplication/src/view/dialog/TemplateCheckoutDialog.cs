@@ -239,14 +239,20 @@ namespace CashierNew.application.view.dialog {
                     break;
                 case Keys.Up:
                     // IndexOf returns -1 when currLabel is not in the list. Up then does nothing,
-                    // and Down moves to the first label.
+                    // and Down moves to the first changeable label.
                     int index = listLabel.IndexOf(currLabel);
+                    while (index > 0 && !lbList[listLabel[index - 1]].IsCanChange) {
+                        index--;
+                    }
                     if (index > 0) {
                         listLabel[index - 1].PerformClick();
                     }
                     break;
                 case Keys.Down:
                     index = listLabel.IndexOf(currLabel);
+                    while (index + 1 < listLabel.Count && !lbList[listLabel[index + 1]].IsCanChange) {
+                        index++;
+                    }
                     if (index + 1 < listLabel.Count) {
                         listLabel[index + 1].PerformClick();
                     }
