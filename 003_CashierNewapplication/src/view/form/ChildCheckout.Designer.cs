@@ -356,8 +356,8 @@ namespace CashierNew.application.view.form
             this.tpMenu.Controls.Add(this.ibVerify, 1, 4);
             this.tpMenu.Controls.Add(this.ibHandover, 0, 5);
             this.tpMenu.Controls.Add(this.ibBusinessReport, 1, 5);
-            this.tpMenu.Controls.Add(this.ibBackstage, 0, 6);
-            this.tpMenu.Controls.Add(this.ibSave, 1, 6);
+            this.tpMenu.Controls.Add(this.ibBackstage, 1, 6);
+            this.tpMenu.Controls.Add(this.ibSave, 0, 6);
             this.tpMenu.Controls.Add(this.lbSubbranch, 0, 1);
             this.tpMenu.Controls.Add(this.lbUserName, 0, 2);
             this.tpMenu.Controls.Add(this.plHead, 0, 0);
