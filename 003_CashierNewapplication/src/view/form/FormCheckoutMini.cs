@@ -220,7 +220,7 @@ namespace CashierNew.application.view.form
                  // marshalled through the current form's Invoke.
                  MxUiManage.getInstance().currForm.Invoke(new Action(() =>
                 {
-                    skuView.AddSource = getPageList(index);
+                    skuView.AddSource = CashierPool.selectWxCouponSkuDatas.Skip(skuView.Count()).Take(8).ToList();
                     addPressEvent(skuView.Controls);
                 }));
             }
