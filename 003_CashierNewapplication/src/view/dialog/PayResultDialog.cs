@@ -194,8 +194,7 @@ namespace CashierNew.application.view.dialog
 		{
 			this.second--;
 			this.canCloseTime--;
-			bool flag = this.second <= 0;
-			if (flag)
+			if (this.second <= 0)
 			{
 				this.timer?.Stop();
 				this.btn.Text = "检查支付状态(Enter)";
@@ -209,8 +208,7 @@ namespace CashierNew.application.view.dialog
 					// After 10 ticks canCloseTime is 0 and second is 50. From then on the text
 					// says the window can be closed.
 					this.lbMsg.Text = this.msg + ((this.canCloseTime <= 0) ? "\n正在等待支付中，可手动关闭窗口，请耐心等待" : string.Format("\n等待支付中，{0}秒后可手动关闭窗口，请耐心等待", this.canCloseTime));
-					bool flag2 = this.canCloseTime <= 0;
-					if (flag2)
+					if (this.canCloseTime <= 0)
 					{
 						this.ControlBox = true;
 						this.btn.Visible = true;
@@ -247,8 +245,7 @@ namespace CashierNew.application.view.dialog
 			base.FormClosed += delegate(object s, FormClosedEventArgs e)
 			{
 				this.isClose = true;
-				bool flag = this.isPaySuccess;
-				if (flag)
+				if (this.isPaySuccess)
 				{
 					// Success follow-ups run only after the window has closed.
 					MxUiManage.getInstance().sendMessage<FormMember>(5, null, false);
@@ -293,8 +290,7 @@ namespace CashierNew.application.view.dialog
 					base.FormClosed += delegate(object sender2, FormClosedEventArgs e2)
 					{
 						this.payData.IsAuthCodeMemberPay = 0;
-						bool flag2 = !string.IsNullOrEmpty(this.payData.AuthCode);
-						if (flag2)
+						if (!string.IsNullOrEmpty(this.payData.AuthCode))
 						{
 							this.payData.PayType = PayTypeUtil.getPayType(this.payData.AuthCode);
 							MainController.getInstance().goPay(this.payData, false);
@@ -305,8 +301,7 @@ namespace CashierNew.application.view.dialog
 			}
 			else
 			{
-				bool flag = this.payResult == null;
-				if (flag)
+				if (this.payResult == null)
 				{
 					// Without a result there is no trade id to query.
 					DialogManage.getInstance().showToast("支付失败，请重新支付或者联系技术支持", 2);
@@ -325,8 +320,7 @@ namespace CashierNew.application.view.dialog
 		protected override void PressEvent(Keys keycode)
 		{
 			base.PressEvent(keycode);
-			bool flag = keycode == Keys.Return && this.btn.Visible;
-			if (flag)
+			if (keycode == Keys.Return && this.btn.Visible)
 			{
 				this.btn.PerformClick();
 			}
@@ -345,8 +339,7 @@ namespace CashierNew.application.view.dialog
 			this.btn.Visible = true;
 			// InitUI always sets timer in the constructor, so Stop here needs no null check.
 			this.timer.Stop();
-			bool flag = this.checkPayStatusTimer != null;
-			if (flag)
+			if (this.checkPayStatusTimer != null)
 			{
 				this.checkPayStatusTimer.Stop();
 			}
@@ -416,12 +409,10 @@ namespace CashierNew.application.view.dialog
 						DialogManage.getInstance().showConfirmDialog(this.lbMsg.Text, delegate(bool b)
 						{
 							DllUtil.SetForegroundWindow2(MainController.currHandle);
-							bool flag5 = b;
-							if (flag5)
+							if (b)
 							{
 								this.payData.IsAuthCodeMemberPay = 0;
-								bool flag6 = !string.IsNullOrEmpty(this.payData.AuthCode);
-								if (flag6)
+								if (!string.IsNullOrEmpty(this.payData.AuthCode))
 								{
 									this.payData.PayType = PayTypeUtil.getPayType(this.payData.AuthCode);
 									MainController.getInstance().goPay(this.payData, false);
@@ -451,8 +442,7 @@ namespace CashierNew.application.view.dialog
 				Label label = this.lbPayType;
 				// When the result carries no pay-type text, falls back to the configured name for
 				// the pay-type code.
-				bool flag2 = !string.IsNullOrEmpty(payResult.PayTypeText);
-				if (flag2)
+				if (!string.IsNullOrEmpty(payResult.PayTypeText))
 				{
 					text = payResult.PayTypeText;
 				}
@@ -541,8 +531,7 @@ namespace CashierNew.application.view.dialog
 					this.imgPayTypeIcon.Image = Resources.pay_wechatpay_hand_over_icon;
 				}
 				// The coupon row appears only for a positive amount.
-				bool flag3 = payResult.CouponFee.CompareTo(0m) > 0;
-				if (flag3)
+				if (payResult.CouponFee.CompareTo(0m) > 0)
 				{
 					string left = "优惠金额:";
 					this.addMsg(left, string.Format("-￥{0}", payResult.CouponFee));
@@ -574,8 +563,7 @@ namespace CashierNew.application.view.dialog
 			// Polls every 3 s while the count runs from 1 to 19, so 19 queries cover the first 57
 			// s. The 20th tick, at about 60 s, lines up with the end of the 60 s countdown, and it
 			// stops polling before one last query.
-			bool flag = this.checkPayStatusCount < 20;
-			if (flag)
+			if (this.checkPayStatusCount < 20)
 			{
 				HttpAction.checkPayStatus(this.payResult.TradeId, this.payResult.PayType, false, true, this.payData.Uuid);
 				this.checkPayStatusCount++;
@@ -585,8 +573,7 @@ namespace CashierNew.application.view.dialog
 				this.checkPayStatusTimer?.Stop();
 				this.checkPayStatusCount = 1;
 				// Once the dialog has closed, there is no final query and no error display.
-				bool flag2 = this.isClose;
-				if (!flag2)
+				if (!this.isClose)
 				{
 					// Without a network connection the timers stop and the dialog shows a network
 					// error instead of making a final query.
@@ -617,8 +604,7 @@ namespace CashierNew.application.view.dialog
 			// once. With 3, the button reads 关闭(3), then 关闭(2), then 关闭(1), and the window closes
 			// on the third tick.
 			int checkoutWindowTime = CashierConfig.getCheckoutSetting().CheckoutWindowTime;
-			bool flag = checkoutWindowTime > 0;
-			if (flag)
+			if (checkoutWindowTime > 0)
 			{
 				// Disposing any earlier countdown keeps a repeated success result from running two
 				// countdowns against the same button.
@@ -639,8 +625,7 @@ namespace CashierNew.application.view.dialog
 								// the same variable, and it does so on the UI thread.
 								int a = checkoutWindowTime;
 								checkoutWindowTime = a - 1;
-								bool flag2 = checkoutWindowTime <= 0;
-								if (flag2)
+								if (checkoutWindowTime <= 0)
 								{
 									MxUiManage.getInstance().sendMessage<FormMember>(5, null, false);
 									MxUiManage.getInstance().sendMessage<ChildGas>(1007, null, false);
@@ -680,14 +665,12 @@ namespace CashierNew.application.view.dialog
 		/// </summary>
 		public void refreshPayResult(TradeData data, bool isPolling = false, string uuid = "")
 		{
-			bool flag = isPolling;
-			if (flag)
+			if (isPolling)
 			{
 				// While polling, a pending status only records the status and updates the text
 				// that the next countdown tick shows. The timers keep running and the rest of the
 				// dialog is left as is.
-				bool flag2 = data.PayStatus.Equals("NOTPAY") || data.PayStatus.Equals("USERPAYING");
-				if (flag2)
+				if (data.PayStatus.Equals("NOTPAY") || data.PayStatus.Equals("USERPAYING"))
 				{
 					this.msg = "支付状态：查询支付结果中...\n支付信息：" + data.PayStatusText;
 					this.payResult.PayStatus = data.PayStatus;
@@ -697,13 +680,11 @@ namespace CashierNew.application.view.dialog
 			this.ControlBox = true;
 			this.btn.Visible = true;
 			this.timer.Stop();
-			bool flag3 = this.checkPayStatusTimer != null;
-			if (flag3)
+			if (this.checkPayStatusTimer != null)
 			{
 				this.checkPayStatusTimer.Stop();
 			}
-			bool flag4 = !string.IsNullOrEmpty(uuid) && CashierPool.timers.ContainsKey(uuid);
-			if (flag4)
+			if (!string.IsNullOrEmpty(uuid) && CashierPool.timers.ContainsKey(uuid))
 			{
 				CashierPool.timers.Remove(uuid);
 			}
@@ -831,44 +812,36 @@ namespace CashierNew.application.view.dialog
 				{
 					this.imgPayTypeIcon.Image = Resources.pay_wechatpay_hand_over_icon;
 				}
-				bool flag5 = data.MemberCoupon.CompareTo(0m) > 0;
-				if (flag5)
+				if (data.MemberCoupon.CompareTo(0m) > 0)
 				{
 					this.addMsg("会员优惠", string.Format("-￥{0}", data.MemberCoupon));
 				}
-				bool flag6 = data.CardCoupon.CompareTo(0m) > 0;
-				if (flag6)
+				if (data.CardCoupon.CompareTo(0m) > 0)
 				{
 					this.addMsg("优惠券", string.Format("-￥{0}", data.CardCoupon));
 				}
-				bool flag7 = data.ActivityCoupon.CompareTo(0m) > 0;
-				if (flag7)
+				if (data.ActivityCoupon.CompareTo(0m) > 0)
 				{
 					this.addMsg("活动优惠", string.Format("-￥{0}", data.ActivityCoupon));
 				}
-				bool flag8 = data.PointDeduction.CompareTo(0m) > 0;
-				if (flag8)
+				if (data.PointDeduction.CompareTo(0m) > 0)
 				{
 					this.addMsg("积分抵扣", string.Format("-￥{0}", data.PointDeduction));
 				}
 				// The voucher and settlement rows appear only when both SettlementTotalFee and
 				// CouponFee are positive. The caption names WeChat or Alipay for those pay types.
-				bool flag9 = data.SettlementTotalFee.CompareTo(0m) > 0;
-				if (flag9)
+				if (data.SettlementTotalFee.CompareTo(0m) > 0)
 				{
-					bool flag10 = data.CouponFee.CompareTo(0m) > 0;
-					if (flag10)
+					if (data.CouponFee.CompareTo(0m) > 0)
 					{
 						string left = "代金券:";
-						bool flag11 = data.PayType.Equals("wx_pay");
-						if (flag11)
+						if (data.PayType.Equals("wx_pay"))
 						{
 							left = "微信代金券优惠";
 						}
 						else
 						{
-							bool flag12 = data.PayType.Equals("ali_pay");
-							if (flag12)
+							if (data.PayType.Equals("ali_pay"))
 							{
 								left = "支付宝代金券优惠";
 							}
@@ -877,8 +850,7 @@ namespace CashierNew.application.view.dialog
 						this.addMsg("结算金额", string.Format("￥{0}", data.SettlementTotalFee));
 					}
 				}
-				bool flag13 = data.ProductCoupon.CompareTo(0m) > 0;
-				if (flag13)
+				if (data.ProductCoupon.CompareTo(0m) > 0)
 				{
 					this.addMsg("分时优惠", string.Format("-￥{0}", data.ProductCoupon));
 				}
@@ -897,18 +869,16 @@ namespace CashierNew.application.view.dialog
 		/// </summary>
 		private void playPayFailVoice()
 		{
-			bool flag = false;
-			bool flag2 = this.payData.Module.Equals("gas");
-			if (flag2)
+			bool isVoiceOn = false;
+			if (this.payData.Module.Equals("gas"))
 			{
-				flag = (CashierPool.checkoutSetting.GasVoice != 0);
+				isVoiceOn = (CashierPool.checkoutSetting.GasVoice != 0);
 			}
 			else
 			{
-				flag = (CashierPool.checkoutSetting.VoiceCheckout != 0);
+				isVoiceOn = (CashierPool.checkoutSetting.VoiceCheckout != 0);
 			}
-			bool flag3 = flag;
-			if (flag3)
+			if (isVoiceOn)
 			{
 				SoundUtil.playSoundSingle("支付失败", 1);
 			}
@@ -941,8 +911,7 @@ namespace CashierNew.application.view.dialog
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
