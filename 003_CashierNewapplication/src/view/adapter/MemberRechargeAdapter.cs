@@ -98,15 +98,15 @@ namespace CashierNew.application.view.adapter
             lbWalletName.Margin = new Padding(0);
             lbWalletName.AutoSize = true;
             lbAmount.Dock = DockStyle.Fill;
-            string dsgje = DecimalUtil.decimal2String(data.GiftCash);
+            string giftCashText = DecimalUtil.decimal2String(data.GiftCash);
             // The gift part is appended only when GiftCash is above zero, so a zero gift shows
             // just the base amount.
-            lbAmount.Text = string.Format("充{0}{1}", DecimalUtil.decimal2String(data.BaseCash), data.GiftCash.CompareTo(0M) == 1 ? ("送" + dsgje) : "");
+            lbAmount.Text = string.Format("充{0}{1}", DecimalUtil.decimal2String(data.BaseCash), data.GiftCash.CompareTo(0M) == 1 ? ("送" + giftCashText) : "");
             // The amount drops to 12.7pt when the gift string is over 4 characters and the whole
             // text is over 13, or when there is any positive gift and the text is over 14.
             // Otherwise it uses font_14px. So a 9-character text such as 充1000送200 keeps the
             // default font.
-            lbAmount.Font = (dsgje.Length > 4 && lbAmount.Text.Length > 13) || (data.GiftCash.CompareTo(0M)==1 && lbAmount.Text.Length > 14) ? new System.Drawing.Font("微软雅黑",12.7F) : MxFont.Default.font_14px;
+            lbAmount.Font = (giftCashText.Length > 4 && lbAmount.Text.Length > 13) || (data.GiftCash.CompareTo(0M)==1 && lbAmount.Text.Length > 14) ? new System.Drawing.Font("微软雅黑",12.7F) : MxFont.Default.font_14px;
             lbAmount.TextAlign = ContentAlignment.TopLeft;
             lbAmount.ForeColor = MxColor.Default.text_1;
             lbAmount.Margin = new Padding(0);

@@ -171,18 +171,18 @@ namespace CashierNew.application.view.dialog
             }
             if (memberCouponsData.LimitShopList != null && memberCouponsData.LimitShopList.Count > 0)
             {
-                StringBuilder stringBuilder3 = new StringBuilder();
-                foreach (LimitShop item2 in memberCouponsData.LimitShopList)
+                StringBuilder shopNames = new StringBuilder();
+                foreach (LimitShop shop in memberCouponsData.LimitShopList)
                 {
-                    stringBuilder3.Append("、").Append(item2.ShopName);
+                    shopNames.Append("、").Append(shop.ShopName);
                 }
-                if (stringBuilder3.Length > 0)
+                if (shopNames.Length > 0)
                 {
                     // Each name was prefixed with the one-character separator. Removing the first
                     // character turns "、A、B" into "A、B".
-                    stringBuilder3.Remove(0, 1);
+                    shopNames.Remove(0, 1);
                 }
-                num = addLabel("适用门店：", stringBuilder3.ToString(), num);
+                num = addLabel("适用门店：", shopNames.ToString(), num);
             }
             num = addLabel("使用条件：", string.IsNullOrEmpty(memberCouponsData.Description) ? "无" : memberCouponsData.Description, num);
             if (!string.IsNullOrEmpty(memberCouponsData.GiftUserName))

@@ -94,14 +94,14 @@ namespace CashierNew.application.view.dialog {
 					CashierNew.application.model.data.GiftData current = enumerator.Current;
 					// The row's list position is its grid row and its shown number (position 0
 					// shows "1"). Deleting a row renumbers all rows below it on the rebuild.
-					int num = this.selectList.IndexOf(current);
-					if (num != -1) {
+					int row = this.selectList.IndexOf(current);
+					if (row != -1) {
 						System.Windows.Forms.Label value = new System.Windows.Forms.Label {
 							Font = CashierNew.Properties.MxFont.Default.font_10px,
 							AutoSize = true,
 							Dock = System.Windows.Forms.DockStyle.Fill,
 							Size = new System.Drawing.Size(32, 32),
-							Text = (num + 1).ToString(),
+							Text = (row + 1).ToString(),
 							TextAlign = System.Drawing.ContentAlignment.MiddleCenter,
 							Margin = new System.Windows.Forms.Padding(5)
 						};
@@ -111,8 +111,8 @@ namespace CashierNew.application.view.dialog {
 						mxCombobox.FormattingEnabled = true;
 						mxCombobox.ItemHeight = 19;
 						mxCombobox.Margin = new System.Windows.Forms.Padding(5);
-						foreach (CashierNew.application.model.data.MemberCouponsData current2 in this.cardList) {
-							mxCombobox.Items.Add(current2);
+						foreach (CashierNew.application.model.data.MemberCouponsData card in this.cardList) {
+							mxCombobox.Items.Add(card);
 						}
 						mxCombobox.SelectedItem = current.MemberCouponsData;
 						mxCombobox.SelectedValueChanged += delegate(object sender, System.EventArgs e) {
@@ -157,11 +157,11 @@ namespace CashierNew.application.view.dialog {
 						imgButton.Dock = System.Windows.Forms.DockStyle.Fill;
 						imgButton.Margin = new System.Windows.Forms.Padding(5);
 						imgButton.Click += new System.EventHandler(this.del_Click);
-						this.cardPanel.Controls.Add(value, 0, num);
-						this.cardPanel.Controls.Add(mxCombobox, 1, num);
-						this.cardPanel.Controls.Add(editText, 2, num);
-						this.cardPanel.Controls.Add(label, 3, num);
-						this.cardPanel.Controls.Add(imgButton, 4, num);
+						this.cardPanel.Controls.Add(value, 0, row);
+						this.cardPanel.Controls.Add(mxCombobox, 1, row);
+						this.cardPanel.Controls.Add(editText, 2, row);
+						this.cardPanel.Controls.Add(label, 3, row);
+						this.cardPanel.Controls.Add(imgButton, 4, row);
 					}
 				}
 			}
@@ -204,7 +204,7 @@ namespace CashierNew.application.view.dialog {
 				CashierNew.application.app.manage.DialogManage.getInstance().showToast("请选择卡券", 2);
 				return;
 			}
-			int num = 0;
+			int total = 0;
 			using (System.Collections.Generic.List<CashierNew.application.model.data.GiftData>.Enumerator enumerator = this.selectList.GetEnumerator()) {
 				while (enumerator.MoveNext()) {
 					CashierNew.application.model.data.GiftData current = enumerator.Current;
@@ -218,12 +218,12 @@ namespace CashierNew.application.view.dialog {
 						CashierNew.application.app.manage.DialogManage.getInstance().showToast(string.Format("【{0}】请输入卡券数量", current.MemberCouponsData.Title), 2);
 						return;
 					}
-					num += current.CouponNumber;
+					total += current.CouponNumber;
 				}
 			}
 			// The limit applies to the sum across all rows, not to each row. Two rows of 30 fail
 			// even though each row alone is under 50.
-			if (num > 50) {
+			if (total > 50) {
 				CashierNew.application.app.manage.DialogManage.getInstance().showToast("卡券总数量不能超过50张", 2);
 				return;
 			}
@@ -231,20 +231,20 @@ namespace CashierNew.application.view.dialog {
 		}
 
 		public void giveGiftCard() {
-			System.Collections.Generic.List<CashierNew.application.model.data.MemberData> list = new System.Collections.Generic.List<CashierNew.application.model.data.MemberData>();
-			list.Add(this.memberData);
-			System.Collections.Generic.List<CashierNew.application.model.data.MemberCouponsData> list2 = new System.Collections.Generic.List<CashierNew.application.model.data.MemberCouponsData>();
+			System.Collections.Generic.List<CashierNew.application.model.data.MemberData> members = new System.Collections.Generic.List<CashierNew.application.model.data.MemberData>();
+			members.Add(this.memberData);
+			System.Collections.Generic.List<CashierNew.application.model.data.MemberCouponsData> coupons = new System.Collections.Generic.List<CashierNew.application.model.data.MemberCouponsData>();
 			foreach (CashierNew.application.model.data.GiftData current in this.selectList) {
 				// The row's quantity is copied onto the card object itself, because only card
 				// objects are sent. Rows that pick the same card send it once with their summed quantity.
-				if (list2.Exists(c => object.ReferenceEquals(c, current.MemberCouponsData))) {
+				if (coupons.Exists(c => object.ReferenceEquals(c, current.MemberCouponsData))) {
 					current.MemberCouponsData.CouponNumber += current.CouponNumber;
 				} else {
 					current.MemberCouponsData.CouponNumber = current.CouponNumber;
-					list2.Add(current.MemberCouponsData);
+					coupons.Add(current.MemberCouponsData);
 				}
 			}
-			CashierNew.application.app.network.HttpAction.getInstance().giveGiftCard(list, list2, null);
+			CashierNew.application.app.network.HttpAction.getInstance().giveGiftCard(members, coupons, null);
 			// The dialog closes right after the request is made, with no result callback, so a
 			// failed gift does not reopen it.
 			base.Close();

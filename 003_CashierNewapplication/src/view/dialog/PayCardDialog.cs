@@ -303,19 +303,19 @@ namespace CashierNew.application.view.dialog
                 bool isContinue = false;
                 foreach (CardCouponData item in CashierPool.cardList)
                 {
-                    foreach (CardCouponData item1 in payCardResult.CardData.CardList)
+                    foreach (CardCouponData serverCard in payCardResult.CardData.CardList)
                     {
-                        if (item != null && item1 != null && item.CardMemberRelationId == item1.CardMemberRelationId && item1.CanUse != 1)
+                        if (item != null && serverCard != null && item.CardMemberRelationId == serverCard.CardMemberRelationId && serverCard.CanUse != 1)
                         {
                             isContinue = true;
                         }
 
-                        if (item != null && item1!=null && item.CardMemberRelationId == item1.CardMemberRelationId && item1.CanUse == 1)
+                        if (item != null && serverCard!=null && item.CardMemberRelationId == serverCard.CardMemberRelationId && serverCard.CanUse == 1)
                         {
                             // The server's instance is kept rather than the old one, so the
                             // selection holds the same objects the grid is bound to when
                             // selectItem calls Contains.
-                            cardCouponData.Add(item1);
+                            cardCouponData.Add(serverCard);
                             break;
                         }
                     }

@@ -100,17 +100,17 @@ namespace CashierNew.application.view.form
     public void refreshTabButton(int i)
     {
       this.currForm = i;
-      int num1 = 76;
-      int num2 = 6;
+      int tabWidth = 76;
+      int tabLeftPadding = 6;
       if (i == 5)
       {
-        num1 = 88;
-        num2 = 12;
+        tabWidth = 88;
+        tabLeftPadding = 12;
       }
       else if (this.tabGas.Visible)
       {
-        num1 = 74;
-        num2 = 3;
+        tabWidth = 74;
+        tabLeftPadding = 3;
       }
       // Only the tab at index i is checked. Indexes follow the order the tabs were added in
       // initUI: gas 0, cashier 1, trade 2, member 3, setting 4.
@@ -119,9 +119,9 @@ namespace CashierNew.application.view.form
         tab.Checked = this.tabGroup.TabList[i] == tab;
         // MinimumSize is set as well as Size because the tabs auto-size with GrowAndShrink and
         // would otherwise shrink back to their content.
-        tab.MinimumSize = new System.Drawing.Size(num1, tab.Height);
-        tab.Size = new System.Drawing.Size(num1, tab.Height);
-        tab.Padding = new Padding(num2, 0, 0, 0);
+        tab.MinimumSize = new System.Drawing.Size(tabWidth, tab.Height);
+        tab.Size = new System.Drawing.Size(tabWidth, tab.Height);
+        tab.Padding = new Padding(tabLeftPadding, 0, 0, 0);
       }
       // Shown on every tab switch, whatever initData set.
       this.btnMax.Visible = true;

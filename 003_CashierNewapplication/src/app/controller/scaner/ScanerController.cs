@@ -354,8 +354,8 @@ namespace CashierNew.application.app.controller.scaner
                     case "scanCode"://{type:扫码类型,code:条码号}
                         try
                         {
-                            Dictionary<String, Object> resifon = Json.parseObject<Dictionary<String, Object>>(value);
-                            MainController.requestCode((Device.scanner.Code_Type)Conversion.ToInt32(resifon["type"]), resifon["code"].ToString());
+                            Dictionary<String, Object> scanInfo = Json.parseObject<Dictionary<String, Object>>(value);
+                            MainController.requestCode((Device.scanner.Code_Type)Conversion.ToInt32(scanInfo["type"]), scanInfo["code"].ToString());
                         }
                         catch (Exception e)
                         {
