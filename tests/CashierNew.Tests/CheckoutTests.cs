@@ -17,7 +17,7 @@ using Xunit;
 namespace CashierNew.Tests
 {
     /// <summary>
-    /// Issue 8: taking a payment from the cashier page (MainController.checkout and the dialogs it
+    /// Taking a payment from the cashier page (MainController.checkout and the dialogs it
     /// opens) against the server stand-in.
     /// </summary>
     [Collection("client")]
@@ -129,7 +129,7 @@ namespace CashierNew.Tests
         // ---- jobs ----
 
         [Fact]
-        public void Job1_PayCodeChargedAfterUserPayingIsPolled()
+        public void PayCodeChargedAfterUserPayingIsPolled()
         {
             int before = trades();
             PayData payData = pay("1000.00", wxCode());
@@ -141,7 +141,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job2_QuickCheckoutPaysCashWithEnter()
+        public void QuickCheckoutPaysCashWithEnter()
         {
             int before = trades();
             client.OnUi(() => MainController.requestAmount("3.00"));
@@ -156,7 +156,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job3_MemberChosenInScanDialogPaysFromWalletAfterPassword()
+        public void MemberChosenInScanDialogPaysFromWalletAfterPassword()
         {
             decimal before = wallet(5003);
             post(() => MainController.getInstance().checkout(pay("10.00")));
@@ -180,7 +180,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job3_WalletShortOffersWeChatAndPaysByIt()
+        public void WalletShortOffersWeChatAndPaysByIt()
         {
             int before = trades();
             decimal balance = wallet(5002);
@@ -195,7 +195,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job4_CouponAnswerOpensCardDialogAndEnterPays()
+        public void CouponAnswerOpensCardDialogAndEnterPays()
         {
             decimal before = wallet(5001);
             post(() => MainController.getInstance().checkout(pay("10.00", "888800000000005001")));
@@ -209,7 +209,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job5_HuabeiInstalmentsPayByAlipayCode()
+        public void HuabeiInstalmentsPayByAlipayCode()
         {
             int before = trades();
             PayData payData = pay("600.00", "28" + (++codeSeq).ToString().PadLeft(16, '0'));
@@ -222,7 +222,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job6_DepositCollectedAsPreAuthorisation()
+        public void DepositCollectedAsPreAuthorisation()
         {
             int before = trades();
             PayData payData = pay("50.00", wxCode());
@@ -235,7 +235,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job7_PointTicketIsPrinted()
+        public void PointTicketIsPrinted()
         {
             System.Net.Sockets.TcpListener printer = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             printer.Start();
@@ -282,7 +282,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job8_WeChatSingleItemCouponBarcodesAreCollected()
+        public void WeChatSingleItemCouponBarcodesAreCollected()
         {
             CashierPool.selectWxCouponSkuDatas.Clear();
             try
@@ -299,7 +299,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job9_FaceTerminalCodePaysTheOpenScanDialog()
+        public void FaceTerminalCodePaysTheOpenScanDialog()
         {
             Assert.True(FaceController.getInstance().init("/dev/ttyFACE"));
             Assert.True(FaceController.getInstance().sendData(FunctionId.PAY, "2.00"));
@@ -316,7 +316,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job11_CancelPayPushShowsItsToast()
+        public void CancelPayPushShowsItsToast()
         {
             PayData payData = pay("1500.00", wxCode());
             post(() => MainController.getInstance().checkout(payData));

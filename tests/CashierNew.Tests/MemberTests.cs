@@ -17,7 +17,7 @@ using Xunit;
 namespace CashierNew.Tests
 {
     /// <summary>
-    /// Issue 9: the member tab, member detail and the member dialogs, through MemberController and
+    /// The member tab, member detail and the member dialogs, through MemberController and
     /// the HttpAction member calls as the pages make them, against the server stand-in. Each test
     /// issues an entity card to a fresh phone number, so it has a member of its own.
     /// </summary>

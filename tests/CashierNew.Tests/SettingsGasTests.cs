@@ -21,7 +21,7 @@ using Xunit;
 namespace CashierNew.Tests
 {
     /// <summary>
-    /// Issue 12: the settings page (checkout, printer, templates, kitchen printing, cash desk, hot
+    /// The settings page (checkout, printer, templates, kitchen printing, cash desk, hot
     /// keys, invoice) and the gas checkout, against the server stand-in.
     /// </summary>
     [Collection("client")]
@@ -181,7 +181,7 @@ namespace CashierNew.Tests
         // ---- jobs ----
 
         [Fact]
-        public void Job1_CheckoutSettingSavedOnThePageIsFollowedByTheCashier()
+        public void CheckoutSettingSavedOnThePageIsFollowedByTheCashier()
         {
             SettingCheckout saved = CashierConfig.getCheckoutSetting();
             try
@@ -233,7 +233,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job2_NetworkPrinterChosenOnThePagePrintsATestPageAndIsSaved()
+        public void NetworkPrinterChosenOnThePagePrintsATestPageAndIsSaved()
         {
             using (TestPrinter printer = new TestPrinter())
             {
@@ -289,7 +289,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job3_EditedCheckoutTemplateChangesTheNextReceipt()
+        public void EditedCheckoutTemplateChangesTheNextReceipt()
         {
             SettingCheckout saved = CashierConfig.getCheckoutSetting();
             SettingCheckout plain = CashierConfig.getCheckoutSetting();
@@ -311,7 +311,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job4_KitchenPrintersSplitAnAcceptedOrderAndTheOrderTemplatesApply()
+        public void KitchenPrintersSplitAnAcceptedOrderAndTheOrderTemplatesApply()
         {
             PrintCateSetting setting = null;
             Func<Action, PrintCateSetting> reload = a =>
@@ -380,7 +380,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job5_CashDeskIsBoundAndUnboundFromThePage()
+        public void CashDeskIsBoundAndUnboundFromThePage()
         {
             if (string.IsNullOrEmpty(CashierPool.deviceCode))
             {
@@ -420,7 +420,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job6_HotKeysAreSavedAndAKeyAlreadyTakenIsRefused()
+        public void HotKeysAreSavedAndAKeyAlreadyTakenIsRefused()
         {
             Dictionary<string, HotkeyData> saved = CashierConfig.getHotkeySetting();
             try
@@ -445,7 +445,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job7_InvoiceSettingsAreSavedToTheServer()
+        public void InvoiceSettingsAreSavedToTheServer()
         {
             ChildSetting page = settingPage(ChildSetting.INVOICE);
             try
@@ -508,7 +508,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job8_GasCheckoutWithMemberAndCouponByScannedCodeThenByCash()
+        public void GasCheckoutWithMemberAndCouponByScannedCodeThenByCash()
         {
             ChildGas gas = gasPage();
             using (TestPrinter printer = new TestPrinter())
@@ -557,7 +557,7 @@ namespace CashierNew.Tests
         }
 
         [Fact]
-        public void Job9_PayTypeRefusedByTheGunsLimitCreatesNoTrade()
+        public void PayTypeRefusedByTheGunsLimitCreatesNoTrade()
         {
             ChildGas gas = gasPage();
             try

@@ -19,7 +19,7 @@ using Xunit;
 namespace CashierNew.Tests
 {
     /// <summary>
-    /// The trade jobs (issue 10) as the program runs them against the server stand-in: the trade
+    /// The trade jobs as the program runs them against the server stand-in: the trade
     /// list, the detail, refunds, reprints, pay status, invoices, pre-authorisations, settlement
     /// and hand-over; then the checks TradeController.refund makes, in their order.
     /// </summary>
