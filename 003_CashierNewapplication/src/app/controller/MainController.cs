@@ -198,7 +198,7 @@ namespace CashierNew.application.app.controller
                 // 判断当前是否多图页面并展示，若是则刷新数据
                 if (MxUiManage.getInstance().currForm.Visible && MxUiManage.getInstance().currForm is FormCheckoutMini)
                 {
-                    MxUiManage.getInstance().sendMessage<FormCheckoutMini>(7, wxCouponSkuData);
+                    MxUiManage.getInstance().sendMessage<FormCheckoutMini>(FormCheckoutMini.FIND_WX_COUPON_SKU_DATA, wxCouponSkuData);
                 }
                 return true;
             }
@@ -225,7 +225,7 @@ namespace CashierNew.application.app.controller
                     DialogManage.getInstance().showToast("当前正在支付中，请完成当前支付后再进行支付....");
                     return;
                 }
-                MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(1005, result);
+                MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(ChildMemberRecharge.SCAN_CODE, result);
             }
             else if ((isScanCodeing || isScanCodeHuabei) && MxUiManage.getInstance().currForm.Visible && MxUiManage.getInstance().currForm is FormMember)
             {
@@ -245,7 +245,7 @@ namespace CashierNew.application.app.controller
                 PayParamData data = new PayParamData();
                 data.HbFqNum = hbFqNum;
                 data.Code = result;
-                MxUiManage.getInstance().sendMessage<FormMember>(4, data);
+                MxUiManage.getInstance().sendMessage<FormMember>(FormMember.SCAN_CODE, data);
             }
             else if (MxUiManage.getInstance().currForm.Visible && MxUiManage.getInstance().currForm is FormMain && MxUiManage.getInstance().currChildForm is ChildGas)
             {
@@ -257,15 +257,15 @@ namespace CashierNew.application.app.controller
                 }
                 if (result.Equals("cash_pay"))
                 {
-                    MxUiManage.getInstance().sendMessage<ChildGas>(1008, true);
+                    MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.CASH_OR_AUTO_SCAN, true);
                     return;
                 }
                 //扫码支付由交易页面处理
-                MxUiManage.getInstance().sendMessage<ChildGas>(1005, result);
+                MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.SCAN_CODE, result);
                 if (isScanCodeing || CashierPool.checkoutSetting.IsAutoCheckout)
                 {
                     // 关闭自动扫码支付
-                    MxUiManage.getInstance().sendMessage<ChildGas>(1008, false);
+                    MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.CASH_OR_AUTO_SCAN, false);
                 }
             }
             else
@@ -332,21 +332,21 @@ namespace CashierNew.application.app.controller
                         payData.IsCashPay = result.Equals("cash_pay");
                         if (CashierPool.checkoutSetting.IsOpenSkuProduct)
                         { 
-                            MxUiManage.getInstance().sendMessage<FormCheckoutMini>(4, payData);
+                            MxUiManage.getInstance().sendMessage<FormCheckoutMini>(FormCheckoutMini.GO_CHECKOUT, payData);
                         }
                         else if (CashierPool.loginResult.ShopInfo.GasSwitch == 1)
                         {
-                            MxUiManage.getInstance().sendMessage<ChildCheckout>(4, payData);
+                            MxUiManage.getInstance().sendMessage<ChildCheckout>(ChildCheckout.GO_CHECKOUT, payData);
                         }
                         else if (CashierPool.checkoutSetting.IsSmallWindow)
                         {
                             //扫码支付由交易页面处理
-                            MxUiManage.getInstance().sendMessage<FormCheckoutMini>(4, payData);
+                            MxUiManage.getInstance().sendMessage<FormCheckoutMini>(FormCheckoutMini.GO_CHECKOUT, payData);
                         }
                         else
                         {
                             //扫码支付由交易页面处理
-                            MxUiManage.getInstance().sendMessage<ChildCheckout>(4, payData);
+                            MxUiManage.getInstance().sendMessage<ChildCheckout>(ChildCheckout.GO_CHECKOUT, payData);
                         }
                     }
                 }
@@ -367,14 +367,14 @@ namespace CashierNew.application.app.controller
                     // 防止二维码跳出金额
                     if (mone.CompareTo(DecimalUtil.getDecimal(last)) != 0 && mone.CompareTo(DecimalUtil.getDecimal("1000000")) <= 0)
                     {
-                        MxUiManage.getInstance().sendMessage<ChildCheckout>(2, result);
-                        MxUiManage.getInstance().sendMessage<FormCheckoutMini>(2, result);
+                        MxUiManage.getInstance().sendMessage<ChildCheckout>(ChildCheckout.REQUEST_AMOUNT, result);
+                        MxUiManage.getInstance().sendMessage<FormCheckoutMini>(FormCheckoutMini.REQUEST_AMOUNT, result);
                         DialogManage.getInstance().setWindowAmount(result);
                     }
                     break;
                 case 1:
-                    MxUiManage.getInstance().sendMessage<ChildCheckout>(1, result);
-                    MxUiManage.getInstance().sendMessage<FormCheckoutMini>(1, result);
+                    MxUiManage.getInstance().sendMessage<ChildCheckout>(ChildCheckout.REQUEST_CODE, result);
+                    MxUiManage.getInstance().sendMessage<FormCheckoutMini>(FormCheckoutMini.REQUEST_CODE, result);
                     break;
             }
         }
@@ -717,7 +717,7 @@ namespace CashierNew.application.app.controller
                         if (payData.Uuid.Equals(CashierPool.lastUuid))
                         {
                             payResultDialog.refreshPayResult(payData, payResult, payStatus);
-                            MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(1006, payResult);
+                            MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(ChildMemberRecharge.RECHARGE_SUCCESS, payResult);
                         }
                     }
                     else
@@ -725,8 +725,8 @@ namespace CashierNew.application.app.controller
                         if (payData.Uuid.Equals(CashierPool.lastUuid))
                         {
                             payResultDialog.refreshPayResult(payData, payResult, payStatus);
-                            MxUiManage.getInstance().sendMessage<ChildCheckout>(3);
-                            MxUiManage.getInstance().sendMessage<FormCheckoutMini>(3, true);
+                            MxUiManage.getInstance().sendMessage<ChildCheckout>(ChildCheckout.CLEAR_EDITEXT);
+                            MxUiManage.getInstance().sendMessage<FormCheckoutMini>(FormCheckoutMini.CLEAR_EDITEXT, true);
                             payResultDialog.Focus();
                         }
                     }
@@ -748,8 +748,8 @@ namespace CashierNew.application.app.controller
                             payResultDialog.checkPayStatus(payData, payResult);
                             if (payData.PayFor != 2)
                             {
-                                MxUiManage.getInstance().sendMessage<ChildCheckout>(3);
-                                MxUiManage.getInstance().sendMessage<FormCheckoutMini>(3, false);
+                                MxUiManage.getInstance().sendMessage<ChildCheckout>(ChildCheckout.CLEAR_EDITEXT);
+                                MxUiManage.getInstance().sendMessage<FormCheckoutMini>(FormCheckoutMini.CLEAR_EDITEXT, false);
                             }
                         }
                     }
@@ -794,8 +794,8 @@ namespace CashierNew.application.app.controller
 
         public void refreshNetwork(Boolean b)
         {
-            MxUiManage.getInstance().sendMessage<FormMain>(1, b);
-            MxUiManage.getInstance().sendMessage<FormCheckoutMini>(5, b);
+            MxUiManage.getInstance().sendMessage<FormMain>(FormMain.REFRESH_NETWORK, b);
+            MxUiManage.getInstance().sendMessage<FormCheckoutMini>(FormCheckoutMini.REFRESH_NETWORK, b);
         }
         public void printAndPlayVoice(TradeData data, bool isPrint, bool isPlayVoice, bool isRePrint = false)
         {
@@ -1403,7 +1403,7 @@ namespace CashierNew.application.app.controller
                 // card dialog is visible. Otherwise the open card dialog receives the data.
                 if (payCardDialog == null || !payCardDialog.Visible)
                 {
-                    MxUiManage.getInstance().sendMessage<FormMember>(2, payCardResult);
+                    MxUiManage.getInstance().sendMessage<FormMember>(FormMember.COUPON_STATIC, payCardResult);
                     return;
                 }
             }
@@ -1411,7 +1411,7 @@ namespace CashierNew.application.app.controller
             {
                 if (payCardDialog == null || !payCardDialog.Visible)
                 {
-                    MxUiManage.getInstance().sendMessage<ChildGas>(1003, payCardResult);
+                    MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.COUPON_STATIC, payCardResult);
                     return;
                 }
             }
@@ -1433,7 +1433,7 @@ namespace CashierNew.application.app.controller
             {
                 if (payCardDialog == null || !payCardDialog.Visible)
                 {
-                    MxUiManage.getInstance().sendMessage<FormMember>(3);
+                    MxUiManage.getInstance().sendMessage<FormMember>(FormMember.COUPON_STATIC_FAIL);
                     return;
                 }
             }
@@ -1441,7 +1441,7 @@ namespace CashierNew.application.app.controller
             {
                 if (payCardDialog == null || !payCardDialog.Visible)
                 {
-                    MxUiManage.getInstance().sendMessage<ChildGas>(1004);
+                    MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.COUPON_STATIC_FAIL);
                     return;
                 }
             }
@@ -1501,8 +1501,8 @@ namespace CashierNew.application.app.controller
             // 清除采购金额
             CashierPool.amount = "";
             // 清除采购列表
-            MxUiManage.getInstance().sendMessage<ChildCheckout>(6);
-            MxUiManage.getInstance().sendMessage<FormCheckoutMini>(6);
+            MxUiManage.getInstance().sendMessage<ChildCheckout>(ChildCheckout.CLEAR_AMOUNT);
+            MxUiManage.getInstance().sendMessage<FormCheckoutMini>(FormCheckoutMini.CLEAR_AMOUNT);
             DialogManage.getInstance().setWindowAmount("");
         }
 

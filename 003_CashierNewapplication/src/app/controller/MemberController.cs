@@ -183,11 +183,11 @@ namespace CashierNew.application.app.controller
 			// other current form gets nothing.
 			if (MxUiManage.getInstance().currChildForm is ChildMemberDetail)
 			{
-				MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1004);
+				MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.MODIFY_SUCCESS);
 			}
 			else if (MxUiManage.getInstance().currChildForm is ChildMemberRecharge)
 			{
-				MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(1007);
+				MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(ChildMemberRecharge.MEMBER_MODIFY);
 			}
 		}
 
@@ -208,7 +208,7 @@ namespace CashierNew.application.app.controller
 			// the open coupon dialog, and only on the member detail form.
 			if (MxUiManage.getInstance().currChildForm is ChildGiftCard)
 			{
-				MxUiManage.getInstance().sendMessage<ChildGiftCard>(1001, giftCardResult, false);
+				MxUiManage.getInstance().sendMessage<ChildGiftCard>(ChildGiftCard.GIFT_CARD_RESULT, giftCardResult, false);
 			}
 			else if (MxUiManage.getInstance().currChildForm is ChildMemberDetail && giftCouponCardDialog != null)
 			{
@@ -260,11 +260,11 @@ namespace CashierNew.application.app.controller
 				}
 				else if (MxUiManage.getInstance().currForm is FormMember)
 				{
-					MxUiManage.getInstance().sendMessage<FormMember>(1, memberdata, false);
+					MxUiManage.getInstance().sendMessage<FormMember>(FormMember.SELECT_MEMBER, memberdata, false);
 				}
 				else
 				{
-					MxUiManage.getInstance().sendMessage<ChildGas>(1002, memberdata, false);
+					MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.SELECT_MEMBER, memberdata, false);
 				}
 			});
 		}

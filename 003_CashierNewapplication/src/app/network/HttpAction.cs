@@ -949,7 +949,7 @@ namespace CashierNew.application.app.network
                 CashierPool.cashDeskResult = CommonLib.Json.parseObject<CashDeskResult>(httpResult.data.ToString());
                 if (!isGet)
                 {
-                    MxUiManage.getInstance().sendMessage<ChildSetting>(2);
+                    MxUiManage.getInstance().sendMessage<ChildSetting>(ChildSetting.REFRESH_CASH_DESK);
                 }
             }, delegate (HttpResult httpResul)
             {
@@ -1389,12 +1389,12 @@ namespace CashierNew.application.app.network
                     if (resultData != null && resultData.MemberList != null && resultData.MemberList.Count > 0)
                     {
                         memberData = resultData.MemberList[0];
-                        MxUiManage.getInstance().sendMessage<ChildSendCard>(1001, memberData, false);
+                        MxUiManage.getInstance().sendMessage<ChildSendCard>(ChildSendCard.MEMBER_FOUND, memberData, false);
                         return;
                     }
                     else
                     {
-                        MxUiManage.getInstance().sendMessage<ChildSendCard>(1002);
+                        MxUiManage.getInstance().sendMessage<ChildSendCard>(ChildSendCard.MEMBER_NOT_FOUND);
                         return;
                     }
                 }
@@ -1406,13 +1406,13 @@ namespace CashierNew.application.app.network
                 }
                 else
                 {
-                    MxUiManage.getInstance().sendMessage<ChildMember>(1001, resultData, false);
+                    MxUiManage.getInstance().sendMessage<ChildMember>(ChildMember.QUERY_MEMBER_RESULT, resultData, false);
                 }
             }, delegate (HttpResult httpResult)
             {
                 if (MxUiManage.getInstance().currChildForm is ChildSendCard)
                 {
-                    MxUiManage.getInstance().sendMessage<ChildSendCard>(1002);
+                    MxUiManage.getInstance().sendMessage<ChildSendCard>(ChildSendCard.MEMBER_NOT_FOUND);
                     return;
                 }
                 DialogManage.getInstance().showToast(httpResult.message, DialogToast.TYPE.ERROR);
@@ -1448,11 +1448,11 @@ namespace CashierNew.application.app.network
                             // current, and to the gas child form otherwise.
                             if (MxUiManage.getInstance().currForm is FormMember)
                             {
-                                MxUiManage.getInstance().sendMessage<FormMember>(1, resultData.MemberList[0], false);
+                                MxUiManage.getInstance().sendMessage<FormMember>(FormMember.SELECT_MEMBER, resultData.MemberList[0], false);
                             }
                             else
                             {
-                                MxUiManage.getInstance().sendMessage<ChildGas>(1002, resultData.MemberList[0], false);
+                                MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.SELECT_MEMBER, resultData.MemberList[0], false);
                             }
                         }
                         return;
@@ -1467,11 +1467,11 @@ namespace CashierNew.application.app.network
                         {
                             if (MxUiManage.getInstance().currForm is FormMember)
                             {
-                                MxUiManage.getInstance().sendMessage<FormMember>(1, memberData, false);
+                                MxUiManage.getInstance().sendMessage<FormMember>(FormMember.SELECT_MEMBER, memberData, false);
                             }
                             else
                             {
-                                MxUiManage.getInstance().sendMessage<ChildGas>(1002, memberData, false);
+                                MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.SELECT_MEMBER, memberData, false);
                             }
                         }
                     });
@@ -1523,7 +1523,7 @@ namespace CashierNew.application.app.network
                     return;
                 }
                 CashierPool.CUR_MEMBER = memberData;
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1003);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.REFRESH_MEMBER);
             }, delegate (HttpResult httpResult)
             {
                 DialogManage.getInstance().showToast("刷新失败", DialogToast.TYPE.ERROR);
@@ -1619,10 +1619,10 @@ namespace CashierNew.application.app.network
             post("/api/Member/pointList", data, "正在加载...", new HttpListener(delegate (HttpResult httpResult)
             {
                 QueryMemberPointResult resultData = CommonLib.Json.parseObject<QueryMemberPointResult>(httpResult.data.ToString());
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1002, resultData, false);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_RESULT, resultData, false);
             }, delegate (HttpResult httpResult)
             {
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1001);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_FAIL);
             }));
         }
 
@@ -1635,10 +1635,10 @@ namespace CashierNew.application.app.network
             post("/api/Member/deductionList", data, "正在加载...", new HttpListener(delegate (HttpResult httpResult)
             {
                 QueryMemberDeductionResult resultData = CommonLib.Json.parseObject<QueryMemberDeductionResult>(httpResult.data.ToString());
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1002, resultData, false);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_RESULT, resultData, false);
             }, delegate (HttpResult httpResult)
             {
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1001);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_FAIL);
             }));
         }
 
@@ -1651,10 +1651,10 @@ namespace CashierNew.application.app.network
             post("/api/Member/walletList", data, "正在加载...", new HttpListener(delegate (HttpResult httpResult)
             {
                 QueryWalletResult resultData = CommonLib.Json.parseObject<QueryWalletResult>(httpResult.data.ToString());
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1002, resultData, false);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_RESULT, resultData, false);
             }, delegate (HttpResult httpResult)
             {
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1001);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_FAIL);
             }));
         }
 
@@ -1667,10 +1667,10 @@ namespace CashierNew.application.app.network
             post("/api/Member/cardList", data, "正在加载...", new HttpListener(delegate (HttpResult httpResult)
             {
                 QueryMemberCardResult resultData = CommonLib.Json.parseObject<QueryMemberCardResult>(httpResult.data.ToString());
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1002, resultData, false);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_RESULT, resultData, false);
             }, delegate (HttpResult httpResult)
             {
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1001);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_FAIL);
             }));
         }
 
@@ -1683,10 +1683,10 @@ namespace CashierNew.application.app.network
             post("/api/Member/consumeList", data, "正在加载...", new HttpListener(delegate (HttpResult httpResult)
             {
                 MemberTradeListResult resultData = CommonLib.Json.parseObject<MemberTradeListResult>(httpResult.data.ToString());
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1002, resultData, false);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_RESULT, resultData, false);
             }, delegate (HttpResult httpResult)
             {
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1001);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_FAIL);
             }));
         }
 
@@ -1701,7 +1701,7 @@ namespace CashierNew.application.app.network
                 QueryTimesCardResult resultData = CommonLib.Json.parseObject<QueryTimesCardResult>(httpResult.data.ToString());
                 if (isMain)
                 {
-                    MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1002, resultData, false);
+                    MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_RESULT, resultData, false);
                 }
                 else
                 {
@@ -1721,7 +1721,7 @@ namespace CashierNew.application.app.network
             post("/api/Member/cashCardList", data, "正在加载...", new HttpListener(delegate (HttpResult httpResult)
             {
                 QueryCashCardResult resultData = CommonLib.Json.parseObject<QueryCashCardResult>(httpResult.data.ToString());
-                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(1002, resultData, false);
+                MxUiManage.getInstance().sendMessage<ChildMemberDetail>(ChildMemberDetail.QUERY_RESULT, resultData, false);
             }, delegate (HttpResult httpResult)
             {
                 DialogManage.getInstance().showToast(httpResult.message, DialogToast.TYPE.ERROR);
@@ -1970,7 +1970,7 @@ namespace CashierNew.application.app.network
                 VerifyTimesRecordResult resultData = CommonLib.Json.parseObject<VerifyTimesRecordResult>(httpResult.data.ToString());
                 if (MxUiManage.getInstance().currChildForm is ChildMemberTimesCardRecord)
                 {
-                    MxUiManage.getInstance().sendMessage<ChildMemberTimesCardRecord>(1001, resultData, false);
+                    MxUiManage.getInstance().sendMessage<ChildMemberTimesCardRecord>(ChildMemberTimesCardRecord.QUERY_RESULT, resultData, false);
                 }
             }, delegate (HttpResult httpResult)
             {
@@ -1989,10 +1989,10 @@ namespace CashierNew.application.app.network
             post("/api/Member/rechargeList", data, "查询中", new HttpListener(delegate (HttpResult httpResult)
             {
                 QueryRechargeResult resultData = CommonLib.Json.parseObject<QueryRechargeResult>(httpResult.data.ToString());
-                MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(1001, resultData, false);
+                MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(ChildMemberRecharge.RECHARGE_LIST, resultData, false);
             }, delegate (HttpResult httpResult)
             {
-                MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(1002, httpResult.message, false);
+                MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(ChildMemberRecharge.RECHARGE_LIST_FAIL, httpResult.message, false);
             }));
         }
 
@@ -2008,11 +2008,11 @@ namespace CashierNew.application.app.network
                     resultData = CommonLib.Json.parseObject<QueryCashRechargeResult>(httpResult.data.ToString());
                 }
 
-                MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(1008, resultData, false);
+                MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(ChildMemberRecharge.RECHARGE_BY_AMOUNT, resultData, false);
             }, delegate (HttpResult httpResult)
             {
                 QueryCashRechargeResult resultData = new QueryCashRechargeResult();
-                MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(1008, resultData, false);
+                MxUiManage.getInstance().sendMessage<ChildMemberRecharge>(ChildMemberRecharge.RECHARGE_BY_AMOUNT, resultData, false);
             }));
 
         }
@@ -2090,7 +2090,7 @@ namespace CashierNew.application.app.network
                 }
                 else if (MxUiManage.getInstance().currChildForm is ChildVerifyCard)
                 {
-                    MxUiManage.getInstance().sendMessage<ChildVerifyCard>(1003);
+                    MxUiManage.getInstance().sendMessage<ChildVerifyCard>(ChildVerifyCard.VERIFY_COUPON_SUCCESS);
                 }
             }, delegate (HttpResult httpResult)
             {
@@ -2167,7 +2167,7 @@ namespace CashierNew.application.app.network
                 VerifyRecordResult resultData = CommonLib.Json.parseObject<VerifyRecordResult>(httpResult.data.ToString());
                 if (MxUiManage.getInstance().currChildForm is ChildVerifyCardRecord)
                 {
-                    MxUiManage.getInstance().sendMessage<ChildVerifyCardRecord>(1001, resultData, false);
+                    MxUiManage.getInstance().sendMessage<ChildVerifyCardRecord>(ChildVerifyCardRecord.QUERY_RESULT, resultData, false);
                 }
             }, delegate (HttpResult httpResult)
             {
@@ -2209,7 +2209,7 @@ namespace CashierNew.application.app.network
 
                 if (MxUiManage.getInstance().currChildForm is ChildVerifyCard)
                 {
-                    MxUiManage.getInstance().sendMessage<ChildVerifyCard>(1004);
+                    MxUiManage.getInstance().sendMessage<ChildVerifyCard>(ChildVerifyCard.VERIFY_TIMES_CARD_SUCCESS);
                 }
             }, delegate (HttpResult httpResult)
             {
@@ -2570,7 +2570,7 @@ namespace CashierNew.application.app.network
                                 orderCount = resultData.TotalCount;
                             }
                             FormMain.temOrderCount = smOrderCount + orderCount;
-                            MxUiManage.getInstance().sendMessage<FormMain>(3, FormMain.temOrderCount, false);
+                            MxUiManage.getInstance().sendMessage<FormMain>(FormMain.REFRESH_ORDER_COUNT, FormMain.temOrderCount, false);
                             break;
                         case 3:
                             callback?.Invoke(resultData);
@@ -3213,7 +3213,7 @@ namespace CashierNew.application.app.network
                     }
                     CashierPool.printCateSetting = resultData;
 
-                    MxUiManage.getInstance().sendMessage<ChildSetting>(5);
+                    MxUiManage.getInstance().sendMessage<ChildSetting>(ChildSetting.REFRESH_CATE_PRINTER);
 
                     callback?.Invoke(resultData);
                     if (CashierPool.templateSettingDialog != null && !CashierPool.templateSettingDialog.IsDisposed && CashierPool.templateSettingDialog.Visible)
@@ -3770,7 +3770,7 @@ namespace CashierNew.application.app.network
             post("/api/Gas/refueling", data, "加载加油数据中...", new HttpListener(delegate (HttpResult httpResult)
            {
                GasQueryResult result = CommonLib.Json.parseObject<GasQueryResult>(httpResult.data.ToString());
-               MxUiManage.getInstance().sendMessage<ChildGas>(1001, result, false);
+               MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.LOAD_GAS, result, false);
            }, delegate (HttpResult httpResult)
            {
                DialogManage.getInstance().showToast(httpResult.message, DialogToast.TYPE.ERROR);
@@ -3875,7 +3875,7 @@ namespace CashierNew.application.app.network
                 FreshQrResult result = CommonLib.Json.parseObject<FreshQrResult>(httpResult.data.ToString());
                 if (MxUiManage.getInstance().currChildForm is ChildGiftCard)
                 {
-                    MxUiManage.getInstance().sendMessage<ChildGiftCard>(1002, result, false);
+                    MxUiManage.getInstance().sendMessage<ChildGiftCard>(ChildGiftCard.FRESH_QR_RESULT, result, false);
                 }
             }, delegate (HttpResult httpResult)
             {

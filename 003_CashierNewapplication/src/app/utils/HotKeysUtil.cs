@@ -179,7 +179,7 @@ namespace CashierNew.application.app.utils
                 //热键
                 case "key_hot_key":
                     MxUiManage.getInstance().showChildForm<FormMain, ChildSetting>(false);
-                    MxUiManage.getInstance().sendMessage<ChildSetting>(1, 8, false);
+                    MxUiManage.getInstance().sendMessage<ChildSetting>(ChildSetting.SELECT_PAGE, 8, false);
                     break;
                 //押金模式切换
                 case "key_auto_checkout_model":
@@ -194,7 +194,7 @@ namespace CashierNew.application.app.utils
                     CashierConfig.SaveSetting("checkout_setting", checkout);
                     DialogManage.getInstance().showToast(string.Format("当前自动收款模式：{0}", checkout.AutoCheckoutModel == 0 ? "普通模式" : "押金模式"), 2);
                     // Tells an open settings page to refresh so that it shows the new mode.
-                    MxUiManage.getInstance().sendMessage<ChildSetting>(3);
+                    MxUiManage.getInstance().sendMessage<ChildSetting>(ChildSetting.REFRESH_CHECKOUT);
                     break;
                 //会员支付
                 case "key_member_pay":

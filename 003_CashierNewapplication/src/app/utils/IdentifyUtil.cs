@@ -234,11 +234,11 @@ namespace CashierNew.application.app.utils
                             {
                                 FileDownloadUtil.startDownload(FileDownloadUtil.URL, FileDownloadUtil.SAVE_PATH, (status) =>
                                 {
-                                    if (status == -1001)
+                                    if (status == FileDownloadUtil.STATUS_CANCELLED)
                                     {
                                         return;
                                     }
-                                    else if (status == 1001)
+                                    else if (status == FileDownloadUtil.STATUS_COMPLETED)
                                     {
                                         if (FileUtil.FileExist(FileDownloadUtil.SAVE_PATH))
                                         {

@@ -248,8 +248,8 @@ namespace CashierNew.application.view.dialog
 				if (this.isPaySuccess)
 				{
 					// Success follow-ups run only after the window has closed.
-					MxUiManage.getInstance().sendMessage<FormMember>(5, null, false);
-					MxUiManage.getInstance().sendMessage<ChildGas>(1007, null, false);
+					MxUiManage.getInstance().sendMessage<FormMember>(FormMember.PAY_FINISH, null, false);
+					MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.RESET, null, false);
 					AutoCheckoutUtil.executeKeyboardCommand(this.payResult, this.payData.PayFor == 2);
 				}
 			};
@@ -627,8 +627,8 @@ namespace CashierNew.application.view.dialog
 								checkoutWindowTime = a - 1;
 								if (checkoutWindowTime <= 0)
 								{
-									MxUiManage.getInstance().sendMessage<FormMember>(5, null, false);
-									MxUiManage.getInstance().sendMessage<ChildGas>(1007, null, false);
+									MxUiManage.getInstance().sendMessage<FormMember>(FormMember.PAY_FINISH, null, false);
+									MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.RESET, null, false);
 									this.Close();
 								}
 								else
@@ -653,8 +653,8 @@ namespace CashierNew.application.view.dialog
 			}
 			else
 			{
-				MxUiManage.getInstance().sendMessage<FormMember>(5, null, false);
-				MxUiManage.getInstance().sendMessage<ChildGas>(1007, null, false);
+				MxUiManage.getInstance().sendMessage<FormMember>(FormMember.PAY_FINISH, null, false);
+				MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.RESET, null, false);
 				this.Close();
 			}
 		}
@@ -858,8 +858,8 @@ namespace CashierNew.application.view.dialog
 				// This uses this.payResult.TradeId, so payResult must already be set by
 				// checkPayStatus or the other refreshPayResult before a success arrives here.
 				HttpAction.queryTradeDetail(this.payResult.TradeId, "", 1, null);
-				MxUiManage.getInstance().sendMessage<ChildCheckout>(3, null, false);
-				MxUiManage.getInstance().sendMessage<FormCheckoutMini>(3, true, false);
+				MxUiManage.getInstance().sendMessage<ChildCheckout>(ChildCheckout.CLEAR_EDITEXT, null, false);
+				MxUiManage.getInstance().sendMessage<FormCheckoutMini>(FormCheckoutMini.CLEAR_EDITEXT, true, false);
 			}
 		}
 

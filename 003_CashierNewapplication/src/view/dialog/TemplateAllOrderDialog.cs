@@ -336,7 +336,7 @@ namespace CashierNew.application.view.dialog
             // not this dialog's copy.
             CashierPool.printSetting = CashierConfig.getPrintSetting();
             DialogManage.getInstance().showToast("保存成功", 2);
-            MxUiManage.getInstance().sendMessage<FormMain>(2, 4, false);
+            MxUiManage.getInstance().sendMessage<FormMain>(FormMain.REFRESH_TAB_BUTTON, 4, false);
 
             Close();
         }

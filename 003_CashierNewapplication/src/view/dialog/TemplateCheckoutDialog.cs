@@ -227,7 +227,7 @@ namespace CashierNew.application.view.dialog {
             // Reloads from storage instead of sharing the edited instance with the pool.
             CashierPool.printSetting = CashierConfig.getPrintSetting();
             DialogManage.getInstance().showToast("保存成功", 2);
-            MxUiManage.getInstance().sendMessage<form.FormMain>(2, 4, false);
+            MxUiManage.getInstance().sendMessage<form.FormMain>(form.FormMain.REFRESH_TAB_BUTTON, 4, false);
             Close();
         }
 

@@ -344,7 +344,7 @@ namespace CashierNew.application.view.dialog
 
             DialogManage.getInstance().showToast("保存成功", 2);
 
-            MxUiManage.getInstance().sendMessage<FormMain>(2, 4, false);
+            MxUiManage.getInstance().sendMessage<FormMain>(FormMain.REFRESH_TAB_BUTTON, 4, false);
             this.Close();
         }
 

@@ -388,7 +388,7 @@ namespace CashierNew.application.view.dialog
             CashierPool.printSetting = CashierConfig.getPrintSetting();
             DialogManage.getInstance().showToast("保存成功", 2);
             // The main window is notified only after the new setting is in CashierPool.
-            MxUiManage.getInstance().sendMessage<FormMain>(2, 4, false);
+            MxUiManage.getInstance().sendMessage<FormMain>(FormMain.REFRESH_TAB_BUTTON, 4, false);
             Close();
         }
         protected override void PressEvent(Keys keycode)

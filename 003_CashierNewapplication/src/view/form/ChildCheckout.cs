@@ -139,7 +139,7 @@ namespace CashierNew.application.view.form
 
         protected override void initData()
         {
-            MxUiManage.getInstance().sendMessage<FormMain>(2, 1);
+            MxUiManage.getInstance().sendMessage<FormMain>(FormMain.REFRESH_TAB_BUTTON, 1);
             if (CashierPool.loginResult.ShopInfo.UsePreAuth == 1)
             {
                 btnWaitFinish.Visible = true;
@@ -208,7 +208,7 @@ namespace CashierNew.application.view.form
             }
         }
 
-        [Action(action = 4)]
+        [Action(action = GO_CHECKOUT)]
         public void goCheckout(PayParamData payParamData = null)
         {
             if (payParamData == null)
@@ -221,7 +221,7 @@ namespace CashierNew.application.view.form
             }
         }
 
-        [Action(action = 7)]
+        [Action(action = GO_CASH_PAY)]
         public void goCashPay(bool isPreAuth = false)
         {
             checkout(isPreAuth, true);
@@ -277,13 +277,13 @@ namespace CashierNew.application.view.form
             }
         }
 
-        [Action(action = 1)]
+        [Action(action = REQUEST_CODE)]
         public void requestCode(string code)
         {
             etCode.Text = code;
         }
 
-        [Action(action = 2)]
+        [Action(action = REQUEST_AMOUNT)]
         public void requestAmount(string mount)
         {
             etAmount.Text = mount;
@@ -370,7 +370,7 @@ namespace CashierNew.application.view.form
             MemberController.getInstance().memberPointTicketDialog();
         }
 
-        [Action(action = 3)]
+        [Action(action = CLEAR_EDITEXT)]
         public void clearEditext()
         {
             etAmount.Text = "";
@@ -378,13 +378,13 @@ namespace CashierNew.application.view.form
             etNotDiscount.Text = "";
         }
 
-        [Action(action = 6)]
+        [Action(action = CLEAR_AMOUNT)]
         public void clearAmount()
         {
             etAmount.Text = "";
         }
 
-        [Action(action = 5)]
+        [Action(action = CLEAR_CODE)]
         public void clearCode(bool isVisible)
         {
             if (!isVisible)
@@ -434,7 +434,7 @@ namespace CashierNew.application.view.form
             // Ctrl+Tab is forwarded to FormMain as message 4.
             if (conbind == Keys.Control && keycode == Keys.Tab)
             {
-                MxUiManage.getInstance().sendMessage<FormMain>(4, keycode);
+                MxUiManage.getInstance().sendMessage<FormMain>(FormMain.OPERATE_KEYCODE, keycode);
             }
         }
     }

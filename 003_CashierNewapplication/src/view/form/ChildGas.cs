@@ -104,7 +104,7 @@ namespace CashierNew.application.view.form
 
         protected override void initData()
         {
-            MxUiManage.getInstance().sendMessage<FormMain>(2, 0);
+            MxUiManage.getInstance().sendMessage<FormMain>(FormMain.REFRESH_TAB_BUTTON, 0);
             HttpAction.refueling();
             etAmount.Focus();
         }
@@ -499,7 +499,7 @@ namespace CashierNew.application.view.form
             base.ConbindPressEvent(conbind, keycode);
             if (conbind == Keys.Control && keycode == Keys.Tab)
             {
-                MxUiManage.getInstance().sendMessage<FormMain>(4, keycode);
+                MxUiManage.getInstance().sendMessage<FormMain>(FormMain.OPERATE_KEYCODE, keycode);
             }
         }
 

@@ -49,7 +49,7 @@ namespace CashierNew.application.view.form
         protected override void initData()
         {
             // Checks the member tab (index 3) of FormMain, as ChildCheckout checks the cashier tab.
-            MxUiManage.getInstance().sendMessage<FormMain>(2, 3);
+            MxUiManage.getInstance().sendMessage<FormMain>(FormMain.REFRESH_TAB_BUTTON, 3);
             etSearch.Text = CashierPool.MEMBER_SEARCH_VALUE;
             etSearch.requestFocus();
             // The first page of all members loads when the page is shown.
@@ -165,7 +165,7 @@ namespace CashierNew.application.view.form
             base.ConbindPressEvent(conbind, keycode);
             if (conbind == Keys.Control && keycode == Keys.Tab)
             {
-                MxUiManage.getInstance().sendMessage<FormMain>(4, keycode);
+                MxUiManage.getInstance().sendMessage<FormMain>(FormMain.OPERATE_KEYCODE, keycode);
             }
         }
     }

@@ -96,7 +96,7 @@ namespace CashierNew.application.view.form
 
         protected override void initData()
         {
-            MxUiManage.getInstance().sendMessage<FormMain>(2, 4);
+            MxUiManage.getInstance().sendMessage<FormMain>(FormMain.REFRESH_TAB_BUTTON, 4);
             if (lbMenu.SelectedIndex < 0)
             {
                 lbMenu.SelectedIndex = CHECKOUT;
@@ -176,7 +176,7 @@ namespace CashierNew.application.view.form
             base.ConbindPressEvent(conbind, keycode);
             if (conbind == Keys.Control && keycode == Keys.Tab)
             {
-                MxUiManage.getInstance().sendMessage<FormMain>(4, keycode);
+                MxUiManage.getInstance().sendMessage<FormMain>(FormMain.OPERATE_KEYCODE, keycode);
             }
         }
     }

@@ -108,7 +108,7 @@ namespace CashierNew.application.view.form
         /// </summary>
         protected override void initData()
         {
-            MxUiManage.getInstance().sendMessage<FormMain>(2, 2);
+            MxUiManage.getInstance().sendMessage<FormMain>(FormMain.REFRESH_TAB_BUTTON, 2);
             // Details opened from here come back here, not to the deposit list.
             CashierPool.isAuthorizationTrade = false;
             if (!isFilterLoaded)
@@ -326,7 +326,7 @@ namespace CashierNew.application.view.form
             base.ConbindPressEvent(conbind, keycode);
             if (conbind == Keys.Control && keycode == Keys.Tab)
             {
-                MxUiManage.getInstance().sendMessage<FormMain>(4, keycode);
+                MxUiManage.getInstance().sendMessage<FormMain>(FormMain.OPERATE_KEYCODE, keycode);
             }
         }
     }

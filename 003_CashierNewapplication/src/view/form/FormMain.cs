@@ -71,8 +71,8 @@ namespace CashierNew.application.view.form
       // button hides the window.
       this.VisibleChanged += (EventHandler) ((sender, e) =>
       {
-        MxUiManage.getInstance().sendMessage<ChildCheckout>(5, (object) this.Visible, false);
-        MxUiManage.getInstance().sendMessage<ChildGas>(1009, (object) this.Visible, false);
+        MxUiManage.getInstance().sendMessage<ChildCheckout>(ChildCheckout.CLEAR_CODE, (object) this.Visible, false);
+        MxUiManage.getInstance().sendMessage<ChildGas>(ChildGas.WINDOW_VISIBLE, (object) this.Visible, false);
       });
       base.initUI();
     }
@@ -88,7 +88,7 @@ namespace CashierNew.application.view.form
     /// <summary>
     /// The action number equals REFRESH_NETWORK; keep the two in step.
     /// </summary>
-    [Action(action = 1)]
+    [Action(action = REFRESH_NETWORK)]
     public void refreshNetwork(bool b)
     {
       this.lbNetwork.Visible = false;
@@ -96,7 +96,7 @@ namespace CashierNew.application.view.form
       this.lbNetwork.Text = b ? "网络良好" : "网络异常";
     }
 
-    [Action(action = 2)]
+    [Action(action = REFRESH_TAB_BUTTON)]
     public void refreshTabButton(int i)
     {
       this.currForm = i;
@@ -180,7 +180,7 @@ namespace CashierNew.application.view.form
     /// <summary>
     /// Treated as if Control were held, so only Tab has any effect.
     /// </summary>
-    [Action(action = 4)]
+    [Action(action = OPERATE_KEYCODE)]
     public void operateKeycode(Keys keycode) => this.ConbindPressEvent(Keys.Control, keycode);
 
     protected override void Dispose(bool disposing)
