@@ -15,7 +15,7 @@ if [ "$1" = "stop" ]; then
 fi
 bash "$repo/stubs/build.sh"
 dotnet build "$repo/CashierNew.sln" -v q -nologo
-app="$repo/003_CashierNewapplication/bin/Debug/net48"
+app="$repo/CashierNew/bin/Debug/net48"
 cp "$repo"/stubs/scanner/bin/Debug/net48/*.exe "$repo"/stubs/scanner/bin/Debug/net48/*.dll "$app"/ 2>/dev/null || true
 touch "$SCAN_CODES_FILE"
 bash "$repo/stubs/server/start.sh"
