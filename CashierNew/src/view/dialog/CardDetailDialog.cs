@@ -106,34 +106,34 @@ namespace CashierNew.application.view.dialog
             }
             lbTitle.Text = memberCouponsData.Title;
             lbShopName.Text = memberCouponsData.CardBrandName;
-            // num is the next free row of detailPanel. Each addLabel fills one row and returns the
+            // row is the next free row of detailPanel. Each addLabel fills one row and returns the
             // following index.
             detailPanel.Controls.Clear();
-            int num = 0;
+            int row = 0;
             if (memberCouponsData.LimitUseTimeFormat == null || memberCouponsData.LimitUseTimeFormat.Count == 0)
             {
-                num = addLabel("可用时间：", "周一至周日 全天", num);
+                row = addLabel("可用时间：", "周一至周日 全天", row);
             }
             else
             {
-                StringBuilder stringBuilder = new StringBuilder();
+                StringBuilder useTimes = new StringBuilder();
                 foreach (LimitUseTime item in memberCouponsData.LimitUseTimeFormat)
                 {
-                    stringBuilder.Append(item.Week);
-                    stringBuilder.Append(" ");
-                    stringBuilder.Append(item.Time);
-                    stringBuilder.Append("\n");
+                    useTimes.Append(item.Week);
+                    useTimes.Append(" ");
+                    useTimes.Append(item.Time);
+                    useTimes.Append("\n");
                 }
                 // Drops the trailing "\n". Two entries give "周一 9:00-12:00\n周二 9:00-12:00".
-                if (stringBuilder.Length > 0)
+                if (useTimes.Length > 0)
                 {
-                    stringBuilder.Remove(stringBuilder.Length - 1, 1);
+                    useTimes.Remove(useTimes.Length - 1, 1);
                 }
-                num = addLabel("可用时间：", stringBuilder.ToString(), num);
+                row = addLabel("可用时间：", useTimes.ToString(), row);
             }
             if (!string.IsNullOrEmpty(memberCouponsData.EffectiveTime))
             {
-                num = addLabel("可用日期：", memberCouponsData.EffectiveTime, num);
+                row = addLabel("可用日期：", memberCouponsData.EffectiveTime, row);
             }
             // This writes "" back into the shared data object so the Equals calls below cannot
             // throw. An unrecognised type adds no benefit row.
@@ -143,31 +143,31 @@ namespace CashierNew.application.view.dialog
             }
             if (memberCouponsData.CardType.Equals("CASH"))
             {
-                StringBuilder stringBuilder2 = new StringBuilder();
-                stringBuilder2.Append("价值");
-                stringBuilder2.Append(memberCouponsData.ReduceCost);
-                stringBuilder2.Append("元代金券一张;");
+                StringBuilder discountText = new StringBuilder();
+                discountText.Append("价值");
+                discountText.Append(memberCouponsData.ReduceCost);
+                discountText.Append("元代金券一张;");
                 // Only a positive threshold adds a line. ReduceCost 10 and LeastCost 100 give
                 // "价值10元代金券一张;\n消费满100可用".
                 if (memberCouponsData.LeastCost.CompareTo(Decimal.Zero) > 0)
                 {
-                    stringBuilder2.Append("\n消费满");
-                    stringBuilder2.Append(memberCouponsData.LeastCost);
-                    stringBuilder2.Append("可用");
+                    discountText.Append("\n消费满");
+                    discountText.Append(memberCouponsData.LeastCost);
+                    discountText.Append("可用");
                 }
-                num = addLabel("优惠说明：", stringBuilder2.ToString(), num);
+                row = addLabel("优惠说明：", discountText.ToString(), row);
             }
             else if (memberCouponsData.CardType.Equals("DISCOUNT"))
             {
-                num = addLabel("优惠折扣：", memberCouponsData.CouponText, num);
+                row = addLabel("优惠折扣：", memberCouponsData.CouponText, row);
             }
             else if (memberCouponsData.CardType.Equals("GIFT"))
             {
-                num = addLabel("兑换内容：", memberCouponsData.Gift, num);
+                row = addLabel("兑换内容：", memberCouponsData.Gift, row);
             }
             else if (memberCouponsData.CardType.Equals("GROUPON"))
             {
-                num = addLabel("团购详情：", memberCouponsData.DealDetail, num);
+                row = addLabel("团购详情：", memberCouponsData.DealDetail, row);
             }
             if (memberCouponsData.LimitShopList != null && memberCouponsData.LimitShopList.Count > 0)
             {
@@ -182,12 +182,12 @@ namespace CashierNew.application.view.dialog
                     // character turns "、A、B" into "A、B".
                     shopNames.Remove(0, 1);
                 }
-                num = addLabel("适用门店：", shopNames.ToString(), num);
+                row = addLabel("适用门店：", shopNames.ToString(), row);
             }
-            num = addLabel("使用条件：", string.IsNullOrEmpty(memberCouponsData.Description) ? "无" : memberCouponsData.Description, num);
+            row = addLabel("使用条件：", string.IsNullOrEmpty(memberCouponsData.Description) ? "无" : memberCouponsData.Description, row);
             if (!string.IsNullOrEmpty(memberCouponsData.GiftUserName))
             {
-                num = addLabel("赠  送 人：", memberCouponsData.GiftUserName, num);
+                row = addLabel("赠  送 人：", memberCouponsData.GiftUserName, row);
             }
         }
 
@@ -201,12 +201,12 @@ namespace CashierNew.application.view.dialog
             lbShopName.Text = timesCardRecordData.Title;
             lbTitle.Text = "";
             detailPanel.Controls.Clear();
-            int num = 0;
-            num = addLabel("门店", timesCardRecordData.ShopName, num);
+            int row = 0;
+            row = addLabel("门店", timesCardRecordData.ShopName, row);
             // Status 1 marks a recharge, which shows Nickname, "+" and "充次时间". Any other status
             // shows Realname, "-" and "核销时间".
-            num = addLabel("操作员", (timesCardRecordData.Status == 1) ? timesCardRecordData.Nickname : timesCardRecordData.Realname, num);
-            num = addLabel("类型", ApplicationConfig.get(timesCardRecordData.SystemType, ""), num);
+            row = addLabel("操作员", (timesCardRecordData.Status == 1) ? timesCardRecordData.Nickname : timesCardRecordData.Realname, row);
+            row = addLabel("类型", ApplicationConfig.get(timesCardRecordData.SystemType, ""), row);
             // SystemType, and Type below, must be non-null because Equals is called on them. The
             // quantity row appears only for TIMES and MONTH.
             if (timesCardRecordData.SystemType.Equals("TIMES") || timesCardRecordData.SystemType.Equals("MONTH"))
@@ -229,11 +229,11 @@ namespace CashierNew.application.view.dialog
                     // "+5次".
                     text = $"{((timesCardRecordData.Status == 1) ? '+' : '-')}{timesCardRecordData.Num}{((!string.IsNullOrEmpty(timesCardRecordData.Unit)) ? timesCardRecordData.Unit : "次")}";
                 }
-                num = addLabel("数量", text, num);
+                row = addLabel("数量", text, row);
             }
-            num = addLabel("渠道", timesCardRecordData.FromTypeText, num);
-            num = addLabel((timesCardRecordData.Status == 1) ? "充次时间" : "核销时间", timesCardRecordData.CreateTime, num);
-            num = addLabel("会员信息", timesCardRecordData.Nickname, num);
+            row = addLabel("渠道", timesCardRecordData.FromTypeText, row);
+            row = addLabel((timesCardRecordData.Status == 1) ? "充次时间" : "核销时间", timesCardRecordData.CreateTime, row);
+            row = addLabel("会员信息", timesCardRecordData.Nickname, row);
         }
 
         private void initCashCard()
@@ -241,12 +241,12 @@ namespace CashierNew.application.view.dialog
             // Cash cards have no action, so the button and Enter only close.
             btnOperation.Text = "关闭";
             detailPanel.Controls.Clear();
-            int num = 0;
-            num = addLabel("卡券名称：", cashCardData.StockName, num);
-            num = addLabel("优惠金额：", $"{DecimalUtil.decimal2String(cashCardData.CouponAmount)}元", num);
-            num = addLabel("有效期：", $"{cashCardData.AvailableBeginTime}至{cashCardData.AvailableEndTime}", num);
-            num = addLabel("使用门槛：", $"消费满{DecimalUtil.decimal2String(cashCardData.TransactionMinimum)}元可用", num);
-            num = addLabel("使用说用：", string.IsNullOrEmpty(cashCardData.Description) ? "无" : cashCardData.Description, num);
+            int row = 0;
+            row = addLabel("卡券名称：", cashCardData.StockName, row);
+            row = addLabel("优惠金额：", $"{DecimalUtil.decimal2String(cashCardData.CouponAmount)}元", row);
+            row = addLabel("有效期：", $"{cashCardData.AvailableBeginTime}至{cashCardData.AvailableEndTime}", row);
+            row = addLabel("使用门槛：", $"消费满{DecimalUtil.decimal2String(cashCardData.TransactionMinimum)}元可用", row);
+            row = addLabel("使用说用：", string.IsNullOrEmpty(cashCardData.Description) ? "无" : cashCardData.Description, row);
         }
 
         /// <summary>
