@@ -348,7 +348,12 @@ namespace CashierNew.Tests
             }
             finally
             {
-                client.OnUi(() => MxUiManage.getInstance().showForm<HostForm>());
+                // The cashier page keeps what was typed; the next payment starts from empty fields.
+                client.OnUi(() =>
+                {
+                    MxUiManage.getInstance().sendMessage<ChildCheckout>(ChildCheckout.CLEAR_EDITEXT);
+                    MxUiManage.getInstance().showForm<HostForm>();
+                });
             }
         }
 
