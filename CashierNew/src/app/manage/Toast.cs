@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Threading;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CashierNew.application.app.utils;
 using CashierNew.application.view.widget;
@@ -32,9 +31,6 @@ namespace CashierNew.application.app.manage
         IntPtr currHandle;
 
         System.Windows.Forms.Timer lifeTimer;
-
-        [DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(IntPtr hObject);
 
         public Toast()
         {
@@ -101,7 +97,7 @@ namespace CashierNew.application.app.manage
             IntPtr hrgn = NativeMethods.CreateRoundRectRgn(0,0,this.Width - 3,this.Height - 3,5,5);
             System.Drawing.Region oldRegion = this.Region;
             this.Region = System.Drawing.Region.FromHrgn(hrgn);
-            DeleteObject(hrgn);
+            NativeMethods.DeleteObject(hrgn);
             if (oldRegion != null)
             {
                 oldRegion.Dispose();
