@@ -145,14 +145,6 @@ namespace CashierNew.application.view.adapter
                 List<RechargeCoupon> coupons = Json.parseArray<RechargeCoupon>(data.GiftTimesCard);
                 // Times cards join the coupon line with "+" when coupons were counted, giving e.g.
                 // "10积分\n2张券+1张次卡". Otherwise they start a new line only if points were written.
-                if (coupons.Count > 0 && cardNum > 0)
-                {
-                    context.Append("+");
-                }
-                else if (coupons.Count > 0 && context.Length > 0)
-                {
-                    context.Append("\n");
-                }
                 foreach (var coupon in coupons)
                 {
                     // This counts list entries, one per entry, without reading each entry's Count.
@@ -160,6 +152,14 @@ namespace CashierNew.application.view.adapter
                 }
                 if (giftCardNum > 0)
                 {
+                    if (cardNum > 0)
+                    {
+                        context.Append("+");
+                    }
+                    else if (context.Length > 0)
+                    {
+                        context.Append("\n");
+                    }
                     context.Append(giftCardNum).Append("张次卡");
                 }
             }
