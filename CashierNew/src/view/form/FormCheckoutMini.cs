@@ -39,10 +39,6 @@ namespace CashierNew.application.view.form
         public const int GO_CASH_PAY = 8;
         //关闭时是否总是清空单品券
         private bool isClearSku;
-        /// <summary>
-        /// Zero-based index of the last loaded page of the coupon product list.
-        /// </summary>
-        private int index = 0;
         public FormCheckoutMini()
         {
             InitializeComponent();
@@ -215,7 +211,6 @@ namespace CashierNew.application.view.form
             // shows the toast.
             if (skuView.Count() < CashierPool.selectWxCouponSkuDatas.Count())
             {
-                index++;
                  // This runs from the scroll-to-end and delete handlers, so the grid change is
                  // marshalled through the current form's Invoke.
                  MxUiManage.getInstance().currForm.Invoke(new Action(() =>
@@ -276,8 +271,6 @@ namespace CashierNew.application.view.form
             {
                 keyBoard1.btnCheckout.Text = "收款";
             }
-            // Restart paging from the first page each time data is loaded.
-            index = 0;
             skuPane.Visible = CashierConfig.getCheckoutSetting().IsOpenSkuProduct;
             if (CashierConfig.getCheckoutSetting().IsOpenSkuProduct)
             {
@@ -316,7 +309,7 @@ namespace CashierNew.application.view.form
                     MxUiManage.getInstance().currForm.Invoke(new Action(
                       () =>
                       {
-                          skuView.DataSource = getPageList(index);
+                          skuView.DataSource = getPageList(0);
                           addPressEvent(skuView.Controls);
 
                       }));
@@ -707,7 +700,6 @@ namespace CashierNew.application.view.form
             etSku.Text = "";
             // The selection is emptied in every mode. Only SKU_SELECT refills it with all entries;
             // other modes leave the list empty.
-            index = 0;
             CashierPool.selectWxCouponSkuDatas.Clear();
             if (CashierConfig.getCheckoutSetting().SkuProductType == SettingCheckout.SkuType.SKU_SELECT)
             {
@@ -724,7 +716,7 @@ namespace CashierNew.application.view.form
                 MxUiManage.getInstance().currForm.Invoke(new Action(
                 () =>
                 {
-                    skuView.DataSource = getPageList(index);
+                    skuView.DataSource = getPageList(0);
                     addPressEvent(skuView.Controls);
 
                 }));
