@@ -415,24 +415,8 @@ namespace CashierNew.Tests
             ChildMemberDetail page = openDetail(id);
             try
             {
-                post(() => MemberController.getInstance().memberGiftCouponCard(CashierPool.CUR_MEMBER));
-                MemberGiftCouponCardDialog dialog = waitDialog<MemberGiftCouponCardDialog>();
-                ClientFixture.waitFor(() => client.OnUi(() => ((List<MemberCouponsData>)field(dialog, "cardList")).Count > 1), 8000, "no cards");
-                click(dialog, "btnAdd");
-                client.OnUi(() =>
-                {
-                    // Both rows pick 5元无门槛券: 2 and 3 of it.
-                    TableLayoutPanel rows = (TableLayoutPanel)field(dialog, "cardPanel");
-                    for (int row = 0; row < 2; row++)
-                    {
-                        ComboBox card = (ComboBox)rows.GetControlFromPosition(1, row);
-                        card.SelectedItem = card.Items.Cast<MemberCouponsData>().First(c => c.CardInfoId == 702);
-                        ((EditText)rows.GetControlFromPosition(2, row)).Text = (row + 2).ToString();
-                    }
-                });
-                List<string> seen = watchToasts();
-                click(dialog, "btnSure");
-                ClientFixture.waitFor(() => saw(seen, "操作成功"), 8000, "not given");
+                // Both rows pick 5元无门槛券: 2 and 3 of it.
+                giveTwoRowsOfOneCard<MemberGiftCouponCardDialog>(() => MemberController.getInstance().memberGiftCouponCard(CashierPool.CUR_MEMBER), c => ((MemberCouponsData)c).CardInfoId == 702);
                 Assert.Equal(5, tab<MemberCouponsData>(page, "TAB_COUPON", () => HttpAction.queryMemberCard(id, 1, 20), l => l.Count > 0).Count);
             }
             finally
@@ -448,24 +432,8 @@ namespace CashierNew.Tests
             ChildMemberDetail page = openDetail(id);
             try
             {
-                post(() => MemberController.getInstance().memberGiftTimesCard(CashierPool.CUR_MEMBER));
-                MemberGiftTimesCardDialog dialog = waitDialog<MemberGiftTimesCardDialog>();
-                ClientFixture.waitFor(() => client.OnUi(() => ((List<TimesCardData>)field(dialog, "cardList")).Count > 1), 8000, "no cards");
-                click(dialog, "btnAdd");
-                client.OnUi(() =>
-                {
-                    // Both rows pick 洗车10次卡: 2 and 3 times.
-                    TableLayoutPanel rows = (TableLayoutPanel)field(dialog, "cardPanel");
-                    for (int row = 0; row < 2; row++)
-                    {
-                        ComboBox card = (ComboBox)rows.GetControlFromPosition(1, row);
-                        card.SelectedItem = card.Items.Cast<TimesCardData>().First(c => c.TimesId == 601);
-                        ((EditText)rows.GetControlFromPosition(2, row)).Text = (row + 2).ToString();
-                    }
-                });
-                List<string> seen = watchToasts();
-                click(dialog, "btnSure");
-                ClientFixture.waitFor(() => saw(seen, "操作成功"), 8000, "not given");
+                // Both rows pick 洗车10次卡: 2 and 3 times.
+                giveTwoRowsOfOneCard<MemberGiftTimesCardDialog>(() => MemberController.getInstance().memberGiftTimesCard(CashierPool.CUR_MEMBER), c => ((TimesCardData)c).TimesId == 601);
                 List<TimesCardData> cards = tab<TimesCardData>(page, "TAB_TIMES_CARD", () => HttpAction.queryMemberMeasuredCard(id, 1, 20, true), l => l.Count > 0);
                 Assert.Equal(new[] { 2, 3 }, cards.Select(c => c.RemainTimes).OrderBy(n => n));
             }
@@ -473,6 +441,31 @@ namespace CashierNew.Tests
             {
                 backToHost();
             }
+        }
+
+        /// <summary>
+        /// Opens a member gift dialog, adds a second row, has both rows pick the card that pick
+        /// finds with 2 and 3 as their quantities, confirms, and waits until the gift is made.
+        /// </summary>
+        private void giveTwoRowsOfOneCard<T>(Action open, Func<object, bool> pick) where T : Form
+        {
+            post(open);
+            T dialog = waitDialog<T>();
+            ClientFixture.waitFor(() => client.OnUi(() => ((System.Collections.ICollection)field(dialog, "cardList")).Count > 1), 8000, "no cards");
+            click(dialog, "btnAdd");
+            client.OnUi(() =>
+            {
+                TableLayoutPanel rows = (TableLayoutPanel)field(dialog, "cardPanel");
+                for (int row = 0; row < 2; row++)
+                {
+                    ComboBox card = (ComboBox)rows.GetControlFromPosition(1, row);
+                    card.SelectedItem = card.Items.Cast<object>().First(pick);
+                    ((EditText)rows.GetControlFromPosition(2, row)).Text = (row + 2).ToString();
+                }
+            });
+            List<string> seen = watchToasts();
+            click(dialog, "btnSure");
+            ClientFixture.waitFor(() => saw(seen, "操作成功"), 8000, "not given");
         }
 
         [Fact]
