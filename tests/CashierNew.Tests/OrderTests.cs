@@ -149,6 +149,41 @@ namespace CashierNew.Tests
             }
         }
 
+        /// <summary>
+        /// An order template and a kitchen-slip template whose product list holds no sample rows:
+        /// the rows print with the defaults, a barcode and a name too long for its column among them.
+        /// </summary>
+        [Fact]
+        public void TemplatesWithoutSampleProductRowsStillPrint()
+        {
+            OrderData o = order(addOrder("eatIn"));
+            o.DetailList[0].SkuBarCode = "6901234567892";
+            o.DetailList[0].SpuName = "测试菜加上一个放不下的长名字";
+            TemplateSetting templates = CashierPool.printSetting.TemplateSetting;
+            List<PrintData> orderRows = templates.OrderTemplate["detailList"].ListData;
+            List<PrintData> slipRows = templates.OrderAllTemplate["detailList"].ListData;
+            templates.OrderTemplate["detailList"].ListData = new List<PrintData>();
+            templates.OrderAllTemplate["detailList"].ListData = new List<PrintData>();
+            try
+            {
+                using (ReceiptPrinter printer = new ReceiptPrinter())
+                {
+                    client.OnUi(() => PrintHelper.getInstance().printOrder(o));
+                    printer.waitFor("6901234567892");
+                }
+                using (TestPrinter printer = new TestPrinter())
+                {
+                    client.OnUi(() => PrintHelper.getInstance().printOrderAll(o, o.DetailList, 1, 1, new PrinterDevice { Type = PrinterType.NET, Name = printer.Name }));
+                    printer.waitFor("x2");
+                }
+            }
+            finally
+            {
+                templates.OrderTemplate["detailList"].ListData = orderRows;
+                templates.OrderAllTemplate["detailList"].ListData = slipRows;
+            }
+        }
+
         [Fact]
         public void ListOrdersOnThePageAndOpenOne()
         {

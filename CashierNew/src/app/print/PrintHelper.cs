@@ -1344,14 +1344,14 @@ namespace CashierNew.application.app.print
                 PrintData _productData4 = new PrintData(PrintDataType.BAR_CODE, 0);
                 if (!string.IsNullOrEmpty(item.SkuBarCode))
                 {
-                    _productData4.IsPrint = itemData3.IsPrint;
+                    _productData4.IsPrint = itemData3?.IsPrint ?? true;
                     _productData4.Value = item.SkuBarCode;
-                    productData3.IsPrint = itemData4.IsPrint;
-                    productData3.Font = itemData4.Font;
+                    productData3.IsPrint = itemData4?.IsPrint ?? true;
+                    productData3.Font = itemData4?.Font ?? productData3.Font;
                     productData3.Value = item.SkuBarCode;
                     // The barcode is left aligned unless the break before it is printed, in which
                     // case the template's alignment is used.
-                    productData3.Align = _productData4.IsPrint ? itemData4.Align : Align.LEFT;
+                    productData3.Align = _productData4.IsPrint && itemData4 != null ? itemData4.Align : Align.LEFT;
                 }
                 else
                 {
@@ -1482,12 +1482,12 @@ namespace CashierNew.application.app.print
                 PrintData _productData4 = new PrintData(PrintDataType.BAR_CODE, 0);
                 if (!string.IsNullOrEmpty(item.SkuBarCode))
                 {
-                    _productData4.IsPrint = itemData3.IsPrint;
+                    _productData4.IsPrint = itemData3?.IsPrint ?? true;
                     _productData4.Value = item.SkuBarCode;
-                    productData3.IsPrint = itemData4.IsPrint;
-                    productData3.Font = itemData4.Font;
+                    productData3.IsPrint = itemData4?.IsPrint ?? true;
+                    productData3.Font = itemData4?.Font ?? productData3.Font;
                     productData3.Value = item.SkuBarCode;
-                    productData3.Align = _productData4.IsPrint ? itemData4.Align : Align.LEFT;
+                    productData3.Align = _productData4.IsPrint && itemData4 != null ? itemData4.Align : Align.LEFT;
                 }
                 else
                 {
@@ -2009,7 +2009,7 @@ namespace CashierNew.application.app.print
 
 
                 tempList.Add(productData0);
-                if (productData0.IsLn && (itemData1.IsPrint && itemData2.IsPrint))
+                if (productData0.IsLn && (_productData1.IsPrint && _productData2.IsPrint))
                 {
                     PrintData _productData0 = new PrintData();
                     _productData0.Width = (int)(16 * scale);
@@ -2123,7 +2123,7 @@ namespace CashierNew.application.app.print
 
 
                 tempList.Add(productData0);
-                if (productData0.IsLn && (itemData1.IsPrint && itemData2.IsPrint))
+                if (productData0.IsLn && (_productData1.IsPrint && _productData2.IsPrint))
                 {
                     PrintData _productData0 = new PrintData();
                     _productData0.Width = (int)(16 * scale);
