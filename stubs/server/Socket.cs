@@ -77,7 +77,7 @@ namespace CashierServer
                         reply(1000, uuid, new JObject { ["errCode"] = 0, ["userId"] = s.UserId });
                         break;
                     case 1001:
-                        reply(1001, uuid, new JObject { ["errCode"] = 0, ["currentTimestamp"] = DateTime.Now.ToFileTime().ToString() });
+                        reply(1001, uuid, new JObject { ["errCode"] = 0, ["currentTimestamp"] = DateTimeOffset.Now.ToUnixTimeMilliseconds().ToString() });
                         break;
                     case 1003:
                     case 1006:

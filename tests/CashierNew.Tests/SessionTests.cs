@@ -127,6 +127,40 @@ namespace CashierNew.Tests
             client.Reset();
         }
 
+        /// <summary>
+        /// The server's time check (1001) carries its clock in milliseconds: a clock that agrees
+        /// passes quietly, one an hour off is warned of.
+        /// </summary>
+        [Fact]
+        public void TimeCheckPushWarnsOnlyOfAClockThatIsOff()
+        {
+            client.Login("admin");
+            ClientFixture.waitFor(() => client.Admin("state")["data"].Value<int>("sockets") > 0 && SocketAction.getInstance().SocketLoginStatus, 15000, "socket not logged in");
+            long now = DateTimeOffset.Now.ToUnixTimeMilliseconds();
+            Assert.Equal(1, client.Admin("push", new { action = 1001, data = new { currentTimestamp = now.ToString() } })["data"].Value<int>("pushed"));
+            System.Threading.Thread.Sleep(1500);
+            Assert.DoesNotContain("时间误差", toastText());
+            client.Admin("push", new { action = 1001, data = new { currentTimestamp = (now - 3600000).ToString() } });
+            ClientFixture.waitFor(() => toastText().Contains("时间误差"), 5000, "no warning of a clock an hour off");
+        }
+
+        [Fact]
+        public void MainWindowShowsTheNetworkState()
+        {
+            client.Login("admin");
+            ClientFixture.waitFor(() => SocketAction.getInstance().SocketLoginStatus, 15000, "socket not logged in");
+            client.OnUi(() => MxUiManage.getInstance().showCheckoutForm());
+            try
+            {
+                Label label = client.OnUi(() => (Label)Application.OpenForms.OfType<FormMain>().Single().Controls.Find("lbNetwork", true).Single());
+                ClientFixture.waitFor(() => client.OnUi(() => label.Visible && label.Text == "网络良好"), 5000, "network state not shown");
+            }
+            finally
+            {
+                client.OnUi(() => MxUiManage.getInstance().hideForm<FormMain>());
+            }
+        }
+
         [Fact]
         public void AnswerMinus2LogsOutToTheLoginWindow()
         {

@@ -743,10 +743,10 @@ namespace CashierNew.application.app.network
             VerifyTimeData result = Json.parseObject<VerifyTimeData>(socketResponData.Data.ToString());
             if (result != null)
             {
-                // CurrentTimestamp is compared with DateTime.Now.ToFileTime(), which counts 100 ns
-                // ticks since 1601. The limit 60*30*100 = 180000 ticks is 18 ms.
+                // CurrentTimestamp is in milliseconds, as DateTimeUtil.getTimestamp. The limit
+                // 60*30*100 = 180000 ms is 3 minutes.
                 long serverTime = long.Parse(result.CurrentTimestamp);
-                long timeDiffrence = Math.Abs(DateTime.Now.ToFileTime() - serverTime);
+                long timeDiffrence = Math.Abs(DateTimeUtil.getTimestamp() - serverTime);
                 if (timeDiffrence > 60 * 30 * 100)
                 {
                     DialogManage.getInstance().showToast("当前设备时间误差比较大,请设置当前设备时间");

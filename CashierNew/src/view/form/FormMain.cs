@@ -91,7 +91,7 @@ namespace CashierNew.application.view.form
     [Action(action = REFRESH_NETWORK)]
     public void refreshNetwork(bool b)
     {
-      this.lbNetwork.Visible = false;
+      this.lbNetwork.Visible = true;
       this.lbNetwork.Image = b ? (Image) Resources.bar_network_good_icon : (Image) Resources.bar_network_bad_icon;
       this.lbNetwork.Text = b ? "网络良好" : "网络异常";
     }
