@@ -338,6 +338,26 @@ namespace CashierNew.Tests
             client.OnUi(() => asked.Close());
         }
 
+        /// <summary>
+        /// A refund answered with the cards the trade gave and that were used since: the
+        /// confirmation names them before the refund is sent again.
+        /// </summary>
+        [Fact]
+        public void UsedCardsOfTheRefundAnswerAreNamedInTheConfirmation()
+        {
+            client.Login();
+            string answer = "{\"useTimesCardList\":[{\"title\":\"洗车次卡\",\"originTimes\":10,\"remainTimes\":7}],\"useCardList\":[{\"title\":\"5元无门槛券\"}]}";
+
+            client.Host.BeginInvoke(new Action(() => TradeController.getInstance().refundFindedCardUserRecord(1, "wx_pay", "1.00", "", answer, false)));
+
+            ConfirmDialog asked = null;
+            ClientFixture.waitFor(() => (asked = shown<ConfirmDialog>()) != null, 10000, "no confirmation asked");
+            string text = client.OnUi(() => texts(asked));
+            Assert.Contains("【洗车次卡】(10次,剩7次)", text);
+            Assert.Contains("【5元无门槛券】", text);
+            client.OnUi(() => asked.Close());
+        }
+
         // ---- helpers ----
 
         /// <summary>

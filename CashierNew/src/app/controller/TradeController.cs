@@ -216,13 +216,12 @@ namespace CashierNew.application.app.controller
         }
 
         /// <summary>
-        /// refundResult is built empty here, so both card lists start null and the confirm message
-        /// is empty unless RefundResult fills them in its constructor.
+        /// result is the refund answer that lists the used cards; the confirm message names them.
         /// </summary>
         public void refundFindedCardUserRecord(long tradeId, string payType, string amountStr, string refundReason, string result, bool isShortcutRefund)
         {
 
-            RefundResult refundResult = new RefundResult();
+            RefundResult refundResult = CommonLib.Json.parseObject<RefundResult>(result);
 
             System.Text.StringBuilder messageStr = new System.Text.StringBuilder();
 
